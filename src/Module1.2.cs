@@ -1,0 +1,1324 @@
+internal partial class Module1
+{
+    internal static unsafe std.filesystem.path* ReleasePath(std.filesystem.path* d)
+    {
+        hyr((std.dp*)d);
+        return d;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.filesystem.path* AssignPath(std.filesystem.path* d, std.filesystem.path* A_0)
+    {
+        hyr((std.dp*)d, (std.dp*)A_0);
+        return d;
+    }
+
+    internal static unsafe void SetFileType(std.filesystem.file_status* d, std.filesystem.file_type _Ft)
+    {
+        *(int*)d = (int)_Ft;
+    }
+
+    internal static unsafe std.filesystem.file_type GetFileType(std.filesystem.file_status* d)
+    {
+        return (std.filesystem.file_type)(*(int*)d);
+    }
+
+    internal static std.filesystem.directory_options IntersectDirectoryOptions(std.filesystem.directory_options _Left, std.filesystem.directory_options _Right)
+    {
+        return _Left & _Right;
+    }
+
+    internal static unsafe __std_win_error FindNextEntry(__std_fs_dir_handle _Dir_handle, __std_fs_find_data* _Data)
+    {
+        if (hvs(_Data))
+        {
+            __std_win_error d;
+            do
+            {
+                d = __std_fs_directory_iterator_advance(_Dir_handle, _Data);
+                if ((uint)d != 0)
+                {
+                    return d;
+                }
+            }
+            while (hvs(_Data));
+        }
+
+        return 0;
+    }
+
+    internal static unsafe std.filesystem._Find_file_handle* InvalidateFindHandle(std.filesystem._Find_file_handle* d)
+    {
+        *(long*)d = (-1);
+        return d;
+    }
+
+    internal static unsafe std.filesystem.path* AssignPathIfDifferent(std.filesystem.path* d, std.filesystem.path* A_0)
+    {
+        if ((nint)d != (nint)A_0)
+        {
+            hzm((std.dp*)d);
+            hzp((std.dp*)d, (std.dp*)A_0);
+        }
+
+        return d;
+    }
+
+    internal static unsafe std.filesystem.directory_entry* GetCurrentEntry(std.filesystem.directory_iterator* d)
+    {
+        return (std.filesystem.directory_entry*)(*(long*)d);
+    }
+
+    internal static unsafe std.filesystem.directory_entry* GetCurrentEntryAlias(std.filesystem.directory_iterator* d)
+    {
+        return (std.filesystem.directory_entry*)(*(long*)d);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IteratorEquals(std.filesystem.directory_iterator* d, std.filesystem.directory_iterator* _Rhs)
+    {
+        return IteratorNotEquals((std.ky*)d, (std.ky*)_Rhs);
+    }
+
+    internal static unsafe void AppendDataSubfolder(sbyte* szPath, ulong BufferLen)
+    {
+        _strupr_s(szPath, BufferLen);
+        sbyte* d;
+        sbyte* e = GetResourceString2(2003, g_hUtilsInstance);
+        if (nbc(szPath, (sbyte*)e) == (sbyte*)0)
+        {
+            d = GetResourceString2(1377, g_hUtilsInstance);
+            if (nbc(szPath, (sbyte*)d) == (sbyte*)0)
+            {
+                AddSlash((sbyte*)szPath);
+                strcat_s((sbyte*)szPath, BufferLen, GetResourceString2(2003, g_hUtilsInstance));
+            }
+        }
+    }
+
+    internal static unsafe void GetSettingsFolder(CSGString* szPath, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
+    {
+        GetSettingsFolder((CSGString*)szPath, 34, allowFlexiblePath);
+    }
+
+    internal static unsafe void GetCompanyFileFolder(CSGString* strPath, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
+    {
+        if (!ldb((CSGString*)strPath, 0, (bool)allowFlexiblePath))
+        {
+            GetSettingsFolder((CSGString*)strPath, false);
+        }
+    }
+
+    internal static unsafe void GetCompanyFileFolder(CSGString* strPath, int majorVersion, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
+    {
+        if (!ldb((CSGString*)strPath, 0, (bool)allowFlexiblePath, (int)majorVersion))
+        {
+            GetSettingsFolder((CSGString*)strPath, (int)majorVersion, (bool)allowFlexiblePath);
+        }
+    }
+
+    internal static unsafe void GetSettingsFolder(sbyte* szPath, ulong BufferLen, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
+    {
+        GetSettingsFolder((sbyte*)szPath, BufferLen, 34, (bool)allowFlexiblePath);
+    }
+
+    internal static int GetVariantTrialDays()
+    {
+        return 30;
+    }
+
+    internal static unsafe int DoesDirExist(sbyte* szPath)
+    {
+        int d;
+        uint e = GetFileAttributesA((sbyte*)szPath);
+        if (e != 4294967295)
+        {
+            if (System.Convert.ToBoolean(e & 16))
+            {
+                d = 1;
+            }
+            else
+            {
+                d = 0;
+            }
+        }
+        else
+        {
+            d = 0;
+        }
+
+        return d;
+    }
+
+    internal static unsafe void RemoveDirectories(sbyte* lpszPath, int bDoICare)
+    {
+        DeleteDirectory((sbyte*)lpszPath, (int)bDoICare);
+    }
+
+    internal static unsafe int SgCopyFile(sbyte* lpSource, sbyte* lpDest)
+    {
+        int d = 1;
+        if (CopyFileA((sbyte*)lpSource, (sbyte*)lpDest, 0) == 0)
+        {
+            d = 0;
+            LogSystemError();
+        }
+
+        return d;
+    }
+
+    internal static unsafe void DisposeContainer(std.dp* d)
+    {
+    }
+
+    internal static unsafe ulong GetMaxSize(std.dp* d)
+    {
+        return 9223372036854775806;
+    }
+
+    internal static unsafe std.dp* AssignContainer(std.dp* d, std.dp* _Right)
+    {
+        if ((nint)d == (nint)_Right)
+        {
+            return d;
+        }
+
+        hzm((std.dp*)d);
+        hzp((std.dp*)d, (std.dp*)_Right);
+        return d;
+    }
+
+    internal static unsafe std.eg* AsAllocatorBase(std.eg* d)
+    {
+        return d;
+    }
+
+    internal static unsafe std.dn* AppendChar(std.dn* d, sbyte _Ch)
+    {
+        hzz((std.dn*)d, (sbyte)_Ch);
+        return d;
+    }
+
+    internal static unsafe std.dn* AppendString(std.dn* d, std.dn* _Right)
+    {
+        return hyy((std.dn*)d, (std.dn*)_Right);
+    }
+
+    internal static unsafe void DisposeHolder(std.dz* d)
+    {
+    }
+
+    internal static unsafe void DisposeEntry(std.ee* d)
+    {
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImpl(std.kz* d)
+    {
+        return (std.filesystem._Dir_enum_impl*)(*(long*)d);
+    }
+
+    internal static unsafe std.eg* CastToBase(std.dp* d)
+    {
+        return (std.eg*)d;
+    }
+
+    internal static unsafe std.eg* CastToBaseView(std.dp* d)
+    {
+        return (std.eg*)d;
+    }
+
+    internal static unsafe void DisposeBxty(std.ee._Bxty* d)
+    {
+    }
+
+    internal static unsafe std.eg* AssignAllocator(std.eg* d, std.eg* _Al)
+    {
+        return d;
+    }
+
+    internal static unsafe ulong GetMaxAllocSize(std.eg* A_0)
+    {
+        return 9223372036854775807;
+    }
+
+    internal static unsafe std.eh* AssignEh(std.eh* d, std.eh* _Al)
+    {
+        return d;
+    }
+
+    internal static unsafe void AssignChar(char* _Left, char* _Right)
+    {
+        *(ushort*)_Left = *(ushort*)_Right;
+    }
+
+    internal static unsafe char* MoveChars(char* _First1, char* _First2, ulong _Count)
+    {
+        memmove((void*)_First1, (void*)_First2, _Count * 2);
+        return _First1;
+    }
+
+    internal static unsafe std.eg* AsAllocatorFromHolder(std.dz* d)
+    {
+        return (std.eg*)d;
+    }
+
+    internal static unsafe std.eg* AsAllocatorFromHolderView(std.dz* d)
+    {
+        return (std.eg*)d;
+    }
+
+    internal static unsafe void SwapContainers(std.dp* d, std.dp* _Right)
+    {
+    }
+
+    internal static unsafe void ReleaseBxty(std.ee._Bxty* d)
+    {
+    }
+
+    internal static unsafe void ReleaseEntry(std.ee* d)
+    {
+    }
+
+    internal static unsafe void AssignStringBase(std.dn* d, std.dn* _Right)
+    {
+    }
+
+    internal static unsafe void ReleaseEf(std.ef* d)
+    {
+    }
+
+    internal static unsafe sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
+    {
+        memmove((void*)_First1, (void*)_First2, _Count);
+        return _First1;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool HasStatsFlags(__std_fs_stats_flags _Left, __std_fs_stats_flags _Elements)
+    {
+        int d;
+        if (0 == (_Left & _Elements))
+        {
+            d = 0;
+        }
+        else
+        {
+            d = 1;
+        }
+        return System.Convert.ToBoolean(d);
+    }
+
+    internal static unsafe void ResetCharRange(char** _First, char** _Last)
+    {
+    }
+
+    internal static unsafe void ResetByteRange(sbyte** _First, sbyte** _Last)
+    {
+    }
+
+    internal static unsafe char* GetCharIterator(char** _It)
+    {
+        return (char*)(*(long*)_It);
+    }
+
+    internal static unsafe char* GetCharIteratorBase(char** _It)
+    {
+        return (char*)(*(long*)_It);
+    }
+
+    internal static unsafe __std_fs_dir_handle ExchangeDirHandle(__std_fs_dir_handle* _Val, __std_fs_dir_handle* _New_val)
+    {
+        long d = *(long*)_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return (__std_fs_dir_handle)d;
+    }
+
+    internal static unsafe char** IdentityCharPtr(char** _Arg)
+    {
+        return _Arg;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool HasFileAttributes(__std_fs_file_attr _Left, __std_fs_file_attr _Elements)
+    {
+        int d;
+        if (0 == (_Left & _Elements))
+        {
+            d = 0;
+        }
+        else
+        {
+            d = 1;
+        }
+        return System.Convert.ToBoolean(d);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool HasAllStatsFlags(__std_fs_stats_flags _Left, __std_fs_stats_flags _Elements)
+    {
+        return System.Convert.ToBoolean(System.Convert.ToInt32((_Left & _Elements) == _Elements));
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplFromKy(std.ky* d)
+    {
+        return (std.filesystem._Dir_enum_impl*)(*(long*)d);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool HasDirectoryOptions(std.filesystem.directory_options _Left, std.filesystem.directory_options _Elements)
+    {
+        int d;
+        if (0 == (_Left & _Elements))
+        {
+            d = 0;
+        }
+        else
+        {
+            d = 1;
+        }
+        return System.Convert.ToBoolean(d);
+    }
+
+    internal static unsafe std.filesystem._Find_file_handle* IdentityFindHandle(std.filesystem._Find_file_handle* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.filesystem.path* IdentityPath(std.filesystem.path* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplAlias(std.ky* d)
+    {
+        return (std.filesystem._Dir_enum_impl*)(*(long*)d);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IteratorNotEquals(std.ky* _Left, std.ky* _Right)
+    {
+        int d;
+        if (*(long*)_Left == *(long*)_Right)
+        {
+            d = 0;
+        }
+        else
+        {
+            d = 1;
+        }
+        return System.Convert.ToBoolean(d);
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl._Creator* IdentityCreator(std.filesystem._Dir_enum_impl._Creator* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe int CopyToPathBuffer(a.fq* _Destination, sbyte* _Source)
+    {
+        return strcpy_s((sbyte*)_Destination, 260, (sbyte*)_Source);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualToString(std.dn* _Left, sbyte* _Right)
+    {
+        return System.Convert.ToBoolean(false == ifk(_Left, (sbyte*)_Right));
+    }
+
+    internal static unsafe void FreeIfNotFixed(sbyte* pBuff, sbyte* pszFixedBuffer, int nFixedBufferLength)
+    {
+        if ((nint)pBuff != (nint)pszFixedBuffer)
+        {
+            free((void*)pBuff);
+        }
+    }
+
+    internal static unsafe std.ky* IdentityKy(std.ky* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe sbyte* GetByteIterator(sbyte** _It)
+    {
+        return (sbyte*)(*(long*)_It);
+    }
+
+    internal static unsafe std.dn* IdentityStringBase(std.dn* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.dp* IdentityContainer(std.dp* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.ee* IdentityEntry(std.ee* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.dp* IdentityContainerAlias(std.dp* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void SwapAllocators(std.eg* _Left, std.eg* _Right)
+    {
+    }
+
+    internal static unsafe void ReleaseAllocatorPair(std.eg* _Left, std.eg* _Right)
+    {
+    }
+
+    internal static unsafe std.eg* IdentityAllocator(std.eg* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe char* IdentityCharPointer(char* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void AssignCharPointer(char** _Obj, char** d)
+    {
+        *(long*)_Obj = *(long*)d;
+    }
+
+    internal static unsafe void AssignBytePointer(sbyte** _Obj, sbyte** d)
+    {
+        *(long*)_Obj = *(long*)d;
+    }
+
+    internal static unsafe void SwapRefCounts(std._Ref_count_base** _Left, std._Ref_count_base** _Right)
+    {
+        std._Ref_count_base* d = (std._Ref_count_base*)(*(long*)_Left);
+        *(long*)_Left = *(long*)_Right;
+        *(long*)_Right = (long)d;
+    }
+
+    internal static unsafe void SwapDirEnumImpls(std.filesystem._Dir_enum_impl** _Left, std.filesystem._Dir_enum_impl** _Right)
+    {
+        std.filesystem._Dir_enum_impl* d = (std.filesystem._Dir_enum_impl*)(*(long*)_Left);
+        *(long*)_Left = *(long*)_Right;
+        *(long*)_Right = (long)d;
+    }
+
+    internal static unsafe void AssignCharIterator(char** _Obj, char** d)
+    {
+        *(long*)_Obj = *(long*)d;
+    }
+
+    internal static unsafe void ResetCharIterator(char** _Obj)
+    {
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.ej* AssignEj(std.ej* d, std.ej* A_0)
+    {
+        return d;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.ek* AssignEk(std.ek* d, std.ek* A_0)
+    {
+        return d;
+    }
+
+    internal static unsafe std._Generic_error_category* IdentityGenericErrorCategory(std._Generic_error_category* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std._System_error_category* IdentitySystemErrorCategory(std._System_error_category* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void AssignCharUnchecked(char** _It, char** _UIt)
+    {
+        *(long*)_It = *(long*)_UIt;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool EqualsString(std.dn* _Left, sbyte* _Right)
+    {
+        return ifk(_Left, (sbyte*)_Right);
+    }
+
+    internal static unsafe char* AllocateCharsIncremented(std.eg* _Al, ulong* _Capacity)
+    {
+        *(long*)_Capacity = *(long*)_Capacity + 1;
+        ulong d = (ulong)(*(long*)_Capacity);
+        char* e = AllocateChars((std.eg*)_Al, (ulong)d);
+        *(long*)_Capacity = *(long*)_Capacity - 1;
+        return e;
+    }
+
+    internal static unsafe std.eg* IdentityAllocatorAlias(std.eg* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe char** IdentityCharPtrVal(char** _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe char** IdentityCharPtrArg(char** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.eh* IdentityEh(std.eh* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std._Ref_count_base** IdentityRefCountPtr(std._Ref_count_base** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl** IdentityDirEnumImplPtr(std.filesystem._Dir_enum_impl** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe char** IdentityCharPtrArgAlias(char** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe long* CastToLongPtr(HandleRef* _Source)
+    {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long* CastToLongPtrAlias(HandleRef* _Source)
+    {
+        return (long*)_Source;
+    }
+
+    internal static unsafe long ReadUlongAsLong(ulong* _Source)
+    {
+        return *(long*)_Source;
+    }
+
+    internal static unsafe std.eg* IdentityAllocatorArg(std.eg* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl._Creator* IdentityCreatorArg(std.filesystem._Dir_enum_impl._Creator* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.filesystem.directory_options* IdentityDirectoryOptionsPtr(std.filesystem.directory_options* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.filesystem._Dir_enum_impl* IdentityDirEnumImplVal(std.filesystem._Dir_enum_impl* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe char* AllocateCharsFromCount(std.eg* _Al, ulong* _Count)
+    {
+        return AllocateChars((std.eg*)_Al, (ulong)(*(long*)_Count));
+    }
+
+    internal static unsafe char* AllocateChars(std.eg* d, ulong _Count)
+    {
+        if (_Count > 9223372036854775807)
+        {
+            hiy();
+        }
+
+        ulong e = _Count * 2;
+        void* h;
+        if (e >= 4096)
+        {
+            h = hkw(e);
+        }
+        else if (e == 0)
+        {
+            h = (void*)0;
+        }
+        else
+        {
+            h = @new(e);
+        }
+
+        return (char*)h;
+    }
+
+    internal static unsafe void InitDirEnumImpl(std.filesystem._Dir_enum_impl* _Obj, std.filesystem._Dir_enum_impl._Creator* d, std.filesystem.directory_options* e)
+    {
+        hxh((std.filesystem._Dir_enum_impl*)_Obj, (std.filesystem._Dir_enum_impl._Creator*)d, (std.filesystem.directory_options)(*(int*)e));
+    }
+
+    internal static ulong GetCharByteSize(ulong _Count)
+    {
+        if (_Count > 9223372036854775807)
+        {
+            hiy();
+        }
+
+        return _Count * 2;
+    }
+
+    internal static unsafe int CopyFile(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists)
+    {
+        return CopyFileA((sbyte*)lpExistingFileName, (sbyte*)lpNewFileName, (int)bFailIfExists);
+    }
+
+    internal static unsafe ulong _tcsclen(sbyte* _String)
+    {
+        return _mbslen((byte*)_String);
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, ad.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe uint GetPrivateProfileString(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpDefault, sbyte* lpReturnedString, uint nSize, sbyte* lpFileName)
+    {
+        return GetPrivateProfileStringA((sbyte*)lpAppName, (sbyte*)lpKeyName, (sbyte*)lpDefault, (sbyte*)lpReturnedString, (uint)nSize, (sbyte*)lpFileName);
+    }
+
+    internal static unsafe uint GetPrivateProfileInt(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName)
+    {
+        return GetPrivateProfileIntA((sbyte*)lpAppName, (sbyte*)lpKeyName, (int)nDefault, (sbyte*)lpFileName);
+    }
+
+    internal static unsafe sbyte* strrchr(sbyte* _String, int _Ch)
+    {
+        return nbb((sbyte*)_String, (int)_Ch);
+    }
+
+    internal static unsafe sbyte* strstr(sbyte* _String, sbyte* _SubString)
+    {
+        return nbc((sbyte*)_String, (sbyte*)_SubString);
+    }
+
+    internal static unsafe sbyte* strchr(sbyte* _String, int _Ch)
+    {
+        return nbd((sbyte*)_String, (int)_Ch);
+    }
+
+    internal static unsafe int CreateDirectory(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
+    {
+        return CreateDirectoryA((sbyte*)lpPathName, (_SECURITY_ATTRIBUTES*)lpSecurityAttributes);
+    }
+
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ad.__clr_placement_new_t __unnamed002)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void ResetFinancialDate(CFinancialDate* d)
+    {
+    }
+
+    internal static unsafe ushort GetFinancialDay(CFinancialDate* d)
+    {
+        return igv((CFinancialDate*)d);
+    }
+
+    internal static unsafe ushort GetFinancialMonthValue(CFinancialDate* d)
+    {
+        return igw((CFinancialDate*)d);
+    }
+
+    internal static unsafe ushort GetFinancialDayAlias(CFinancialDate* d)
+    {
+        return igv((CFinancialDate*)d);
+    }
+
+    internal static unsafe ushort GetFinancialYearValue(CFinancialDate* d)
+    {
+        return igk((CFinancialDate*)d);
+    }
+
+    internal static unsafe ushort GetFinancialMonthEnd(CFinancialDate* d)
+    {
+        return igl((CFinancialDate*)d);
+    }
+
+    internal static unsafe ushort GetFinancialMonthValueAlias(CFinancialDate* d)
+    {
+        return igw((CFinancialDate*)d);
+    }
+
+    internal static unsafe int GetDaysInMonth(CFinancialDate* d, CFinancialDate.eMonths month, int nYear)
+    {
+        switch ((int)month - 1)
+        {
+            case 0:
+            {
+                return 31;
+            }
+
+            case 1:
+            {
+                int e;
+                if (!IsLeapYear2((CFinancialDate*)d, (int)nYear))
+                {
+                    e = 28;
+                }
+                else
+                {
+                    e = 29;
+                }
+                return e;
+            }
+
+            case 2:
+            {
+                return 31;
+            }
+
+            case 3:
+            {
+                return 30;
+            }
+
+            case 4:
+            {
+                return 31;
+            }
+
+            case 5:
+            {
+                return 30;
+            }
+
+            case 6:
+            {
+                return 31;
+            }
+
+            case 7:
+            {
+                return 31;
+            }
+
+            case 8:
+            {
+                return 30;
+            }
+
+            case 9:
+            {
+                return 31;
+            }
+
+            case 10:
+            {
+                return 30;
+            }
+
+            case 11:
+            {
+                return 31;
+            }
+
+            default:
+            {
+                return 0;
+            }
+        }
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsLeapYear2(CFinancialDate* d, int nYear)
+    {
+        if (nYear % 4 != 0)
+        {
+            return false;
+        }
+
+        if (nYear - nYear / 400 * 400 == 0)
+        {
+            return true;
+        }
+
+        int e;
+        if (nYear - nYear / 100 * 100 != 0)
+        {
+            e = 1;
+        }
+        else
+        {
+            e = 0;
+        }
+        return e != 0;
+    }
+
+    internal static unsafe Sage.SBD.GridExport.CGridExportSink* IdentityGridExportSink(Sage.SBD.GridExport.CGridExportSink* d, Sage.SBD.GridExport.CGridExportSink* A_0)
+    {
+        return d;
+    }
+
+    internal static unsafe void* DeleteGridExportSink(Sage.SBD.GridExport.CGridExportSink* d, uint A_0)
+    {
+        iia((Sage.SBD.GridExport.CGridExportSink*)d);
+        if ((A_0 & 1) != 0)
+        {
+            delete((void*)d, 8);
+        }
+
+        return (void*)d;
+    }
+
+    internal static unsafe void ReleaseGridExporter(Sage.SBD.GridExport.CGridExporter* d)
+    {
+    }
+
+    internal static unsafe void DisposeGridExporter(Sage.SBD.GridExport.CGridExporter* d)
+    {
+    }
+
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ah.__clr_placement_new_t __unnamed002)
+    {
+        return _Where;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool OnStartExport(Sage.SBD.GridExport.CGridExportSink* d, HWND__* hDlg)
+    {
+        return false;
+    }
+
+    internal static unsafe void OnEndExport(Sage.SBD.GridExport.CGridExportSink* d, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSuccess)
+    {
+    }
+
+    internal static unsafe void OnBeginTable(Sage.SBD.GridExport.CGridExportSink* d)
+    {
+    }
+
+    internal static unsafe void WriteCell(Sage.SBD.GridExport.CGridExportSink* d, sbyte* szContents)
+    {
+    }
+
+    internal static unsafe void WriteFormattedCell(Sage.SBD.GridExport.CGridExportSink* d, sbyte* szContents, sbyte* szFormat)
+    {
+    }
+
+    internal static unsafe void SetCellAlignment(Sage.SBD.GridExport.CGridExportSink* d, Sage.SBD.GridExport.CellAlignment alignment)
+    {
+    }
+
+    internal static unsafe void SetCellBold(Sage.SBD.GridExport.CGridExportSink* d, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBold)
+    {
+    }
+
+    internal static unsafe void SetDecimalPlaces(Sage.SBD.GridExport.CGridExportSink* d, int iDecimals)
+    {
+    }
+
+    internal static unsafe int GetRowHeight(Sage.SBD.GridExport.CGridExportSink* d, int gridRowCount)
+    {
+        return 0;
+    }
+
+    internal static unsafe void EndRow(Sage.SBD.GridExport.CGridExportSink* d)
+    {
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsCancelled(Sage.SBD.GridExport.CGridExportSink* d)
+    {
+        return false;
+    }
+
+    internal static unsafe std.rg* ResetPrintItemPtr(std.rg* d)
+    {
+        *(long*)d = 0;
+        return d;
+    }
+
+    internal static unsafe Sage.SBD.GridExport.tagPRINTITEM* GetPrintItem(std.rg* d)
+    {
+        return (Sage.SBD.GridExport.tagPRINTITEM*)(*(long*)d);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IteratorNotEqualsRh(std.rh* d, std.rh* _Right)
+    {
+        return System.Convert.ToBoolean(*(long*)d == *(long*)_Right == false);
+    }
+
+    internal static unsafe std.rh* ResetRhIterator(std.rh* d)
+    {
+        *(long*)d = 0;
+        return d;
+    }
+
+    internal static unsafe std.rg* AssignRgFromRf(std.rf* d, std.rg* e)
+    {
+        *(long*)e = *(long*)d;
+        return e;
+    }
+
+    internal static unsafe std.rg* InitPrintItemPtr(std.rg* d, Sage.SBD.GridExport.tagPRINTITEM* A_0, std._Container_base0* A_1)
+    {
+        *(long*)d = (long)A_0;
+        return d;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IteratorEqualsRh(std.rh* d, std.rh* _Right)
+    {
+        return System.Convert.ToBoolean(*(long*)d == *(long*)_Right);
+    }
+
+    internal static unsafe std.rh* AdvancePrintItemIterator(std.rh* d)
+    {
+        *(long*)d = *(long*)d + 160;
+        return d;
+    }
+
+    internal static unsafe Sage.SBD.GridExport.tagPRINTITEM* GetPrintItemIterator(std.rh* d)
+    {
+        return (Sage.SBD.GridExport.tagPRINTITEM*)(*(long*)d);
+    }
+
+    internal static unsafe std.rh* InitPrintItemIterator(std.rh* d, Sage.SBD.GridExport.tagPRINTITEM* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)d = (long)_Parg;
+        return d;
+    }
+
+    internal static unsafe void AssignPrintItemIterator(std.rh* d, std.rh* _Right)
+    {
+    }
+
+    internal static unsafe std.ri* IdentityRi(std.ri* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ai.__clr_placement_new_t __unnamed002)
+    {
+        return _Where;
+    }
+
+    internal static unsafe SBD.Line50.Utils.INIToRegistryUtils* IdentityIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* d)
+    {
+        return d;
+    }
+
+    internal static unsafe void DisposeIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* d)
+    {
+    }
+
+    internal static unsafe SBD.Line50.Utils.INIToRegistryUtils* AssignIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* d, SBD.Line50.Utils.INIToRegistryUtils* A_0)
+    {
+        return d;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, u.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, u.__clr_placement_new_t __unnamed002)
+    {
+        return _Where;
+    }
+
+    internal static unsafe int CopyToSmallBuffer(a.rj* _Destination, sbyte* _Source)
+    {
+        return strcpy_s((sbyte*)_Destination, 20, (sbyte*)_Source);
+    }
+
+    internal static unsafe ulong SafeStrLength(sbyte* _String, ulong _MaxCount)
+    {
+        long d;
+        if (_String == (sbyte*)0)
+        {
+            d = 0;
+        }
+        else
+        {
+            d = (long)strnlen((sbyte*)_String, (ulong)_MaxCount);
+        }
+        return (ulong)d;
+    }
+
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, k.__clr_placement_new_t __unnamed002)
+    {
+        return _Where;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsDirectoryAttribute(sbyte* lpszEntityToTest)
+    {
+        return (~(GetFileAttributesA((sbyte*)lpszEntityToTest) >> 4) & 1) != 0;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsExistingFile(CSGString* filePath)
+    {
+        bool d = false;
+        if (ijk(lgm((CSGString*)filePath), false))
+        {
+            d = IsDirectoryAttribute((sbyte*)lgm((CSGString*)filePath));
+        }
+        return d;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsExistingFolder(CSGString* folderPath)
+    {
+        bool d = false;
+        if (ijk(lgm((CSGString*)folderPath), true))
+        {
+            d = false == IsDirectoryAttribute((sbyte*)lgm((CSGString*)folderPath));
+        }
+        return d;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, o.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, o.__clr_placement_new_t __unnamed002)
+    {
+        return _Where;
+    }
+
+    internal static int MatchesLanguage(ushort wLangIdToTest, ushort wTargetPrimaryLangId, ushort wTargetSubLangId)
+    {
+        int d;
+        if ((ushort)(wLangIdToTest & 1023) == wTargetPrimaryLangId)
+        {
+            if ((wLangIdToTest >> 10) == wTargetSubLangId)
+            {
+                d = 1;
+            }
+            else
+            {
+                d = 0;
+            }
+        }
+        else
+        {
+            d = 0;
+        }
+        return d;
+    }
+
+    internal static int IsUserLanguage(ushort wTargetPrimaryLangId, ushort wTargetSubLangId)
+    {
+        int d = 0;
+        ushort e = (ushort)GetUserDefaultLCID();
+        int h;
+        if (0 == MatchesLanguage((ushort)e, (ushort)wTargetPrimaryLangId, (ushort)wTargetSubLangId))
+        {
+            h = d;
+        }
+        else
+        {
+            h = 1;
+        }
+        d = h;
+        return d;
+    }
+
+    internal static int LocaleIsEire()
+    {
+        return IsUserLanguage((ushort)9, (ushort)6);
+    }
+
+    internal static int LocaleIsUK()
+    {
+        return IsUserLanguage((ushort)9, (ushort)2);
+    }
+
+    internal static unsafe Sage.Security.MD5Hash* AssignMd5Hash(Sage.Security.MD5Hash* d, Sage.Security.MD5Hash* A_0)
+    {
+        return d;
+    }
+
+    internal static unsafe Sage.Security.MD5Hash* AssignMd5HashAlias(Sage.Security.MD5Hash* d, Sage.Security.MD5Hash* A_0)
+    {
+        return d;
+    }
+
+    internal static unsafe byte* GetDataAt(std.rm* d, ulong _Pos)
+    {
+        return (byte*)(*(long*)d + (long)_Pos);
+    }
+
+    internal static unsafe byte* GetDataAtAlias(std.rm* d, ulong _Pos)
+    {
+        return (byte*)(*(long*)d + (long)_Pos);
+    }
+
+    internal static unsafe void ShrinkToFit(std.rm* d)
+    {
+        ikk((std.rm*)d);
+    }
+
+    internal static unsafe std.rn* IdentityRn(std.rn* d)
+    {
+        return d;
+    }
+
+    internal static unsafe std.kd* InitStringIterator(std.kd* d, sbyte* _Parg, std._Container_base0* _Pstring)
+    {
+        *(long*)d = (long)_Parg;
+        return d;
+    }
+
+    internal static unsafe std.rn* AsRnFromRm(std.rm* d)
+    {
+        return (std.rn*)d;
+    }
+
+    internal static unsafe std.rn* AsRnFromRo(std.ro* d)
+    {
+        return (std.rn*)d;
+    }
+
+    internal static unsafe sbyte* GetStringIterator(std.kd* _It)
+    {
+        return (sbyte*)(*(long*)_It);
+    }
+
+    internal static unsafe sbyte* IdentitySbytePtr(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe std.ef* IdentityEf(std.ef* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void ReleaseByteRange(byte* _First, byte* _Last, std.rn* _Al)
+    {
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.rn* AssignRn(std.rn* d, std.rn* A_0)
+    {
+        return d;
+    }
+
+    internal static unsafe void FreeIfAllocated(std.rp* d)
+    {
+        ulong e = (ulong)(*(long*)d);
+        if (e != 0)
+        {
+            ikk((std.rm*)e);
+        }
+    }
+
+    internal static unsafe sbyte* GetStringData(std.kd* d)
+    {
+        return (sbyte*)(*(long*)d);
+    }
+
+    internal static unsafe void ReserveCapacity(std.rm* d, ulong _Newcapacity)
+    {
+        if (_Newcapacity > 9223372036854775807)
+        {
+            ikz();
+        }
+
+        ila((std.rm*)d, (ulong)_Newcapacity);
+    }
+
+    internal static unsafe ulong GetMaxSizeRm(std.rm* d)
+    {
+        return 9223372036854775807;
+    }
+
+    internal static unsafe std.rn* AsRnView(std.rm* d)
+    {
+        return (std.rn*)d;
+    }
+
+    internal static unsafe ulong GetMaxSizeRn(std.rn* A_0)
+    {
+        return 18446744073709551615;
+    }
+
+    internal static unsafe std.rn* AsRnViewRo(std.ro* d)
+    {
+        return (std.rn*)d;
+    }
+
+    internal static unsafe void ReleaseStringRange(std.kd* _First, std.kd* _Last)
+    {
+    }
+
+    internal static unsafe sbyte** IdentitySbytePtrPtr(sbyte** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.rn* IdentityRnArg(std.rn* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe sbyte* IdentitySbyteArg(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe byte* AllocateBytes(std.rn* _Al, ulong* _Count)
+    {
+        ulong d = (ulong)(*(long*)_Count);
+        void* e;
+        if (d >= 4096)
+        {
+            e = hkw(d);
+        }
+        else
+        {
+            if (d == 0)
+            {
+                e = (void*)0;
+            }
+            else
+            {
+                e = @new(d);
+            }
+        }
+        return (byte*)e;
+    }
+
+    internal static unsafe void DisposeRs(std.rs* d)
+    {
+    }
+
+    internal static unsafe byte* AllocateByteCount(std.rn* d, ulong _Count)
+    {
+        void* e;
+        if (_Count >= 4096)
+        {
+            e = hkw(_Count);
+        }
+        else
+        {
+            if (_Count == 0)
+            {
+                e = (void*)0;
+            }
+            else
+            {
+                e = @new(_Count);
+            }
+        }
+        return (byte*)e;
+    }
+}

@@ -1,0 +1,1155 @@
+using System;
+
+internal partial class Module1
+{
+    internal static unsafe sbyte** IdentitySbytePointerPointer(sbyte** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe byte* CopyBytesAndAdvance(sbyte* _First, sbyte* _Last, byte* _Dest, std.rn* _Al)
+    {
+        ilx(_First, _Last, _Dest);
+        return (byte*)((nint)_Last - (nint)_First + (nint)_Dest);
+    }
+    internal static unsafe sbyte* ReadSbytePointerValue(sbyte** _It)
+    {
+        return *_It;
+    }
+    internal static unsafe sbyte* ReadSbytePointerTarget(sbyte** _Val)
+    {
+        return *_Val;
+    }
+    internal static unsafe byte* IdentityBytePointer(byte* _Ptr)
+    {
+        return _Ptr;
+    }
+    internal static unsafe byte* ReadBytePointerValue(byte** _Val)
+    {
+        return *_Val;
+    }
+    internal static unsafe sbyte* IdentitySbytePointer(sbyte* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe void AssignByteFromSbyte(std.rn* allocator, byte* _Ptr, sbyte* source)
+    {
+        *_Ptr = (byte)(*source);
+    }
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, g.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal static unsafe int LocalTimeFromTime64(tm* _Tm, long* _Time)
+    {
+        return _localtime64_s(_Tm, _Time);
+    }
+    internal static unsafe long GetTime64(long* _Time)
+    {
+        return _time64(_Time);
+    }
+    internal static int IsGreaterOrEqual(double dfFirst, double dfSecond, double dfComparison)
+    {
+        int result;
+        if (dfFirst - dfSecond >= dfComparison)
+        {
+            result = 1;
+        }
+        else if (dfSecond - dfComparison < dfFirst && dfFirst < dfSecond + dfComparison)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsGreater(double dfFirst, double dfSecond)
+    {
+        int result;
+        if (dfFirst > dfSecond && IsNotEqual(dfFirst, dfSecond))
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return (byte)result != 0;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsEqual(double dfFirst, double dfSecond)
+    {
+        int result;
+        if (System.Math.Abs(dfFirst - dfSecond) <= 5e-09)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return (byte)result != 0;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsNotEqual(double dfFirst, double dfSecond)
+    {
+        return (byte)(!IsEqual(dfFirst, dfSecond) ? 1 : 0) != 0;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsEqual(double dfFirst, double dfSecond, short decimalPlaces)
+    {
+        double roundedFirst;
+        double roundedSecond = Round(dfSecond, decimalPlaces);
+        roundedFirst = Round(dfFirst, decimalPlaces);
+        return IsEqual(roundedFirst, roundedSecond);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsNotEqual(double dfFirst, double dfSecond, short decimalPlaces)
+    {
+        return (byte)(!IsEqual(dfFirst, dfSecond, decimalPlaces) ? 1 : 0) != 0;
+    }
+    internal static unsafe SBD.Line50.Utils.MSXMLUtils* IdentityMsxmlUtils(SBD.Line50.Utils.MSXMLUtils* utils)
+    {
+        return utils;
+    }
+    internal static unsafe void ReleaseMsxmlUtils(SBD.Line50.Utils.MSXMLUtils* utils)
+    {
+    }
+    internal static unsafe SBD.Line50.Utils.MSXMLUtils* ReturnFirstMsxmlUtils(SBD.Line50.Utils.MSXMLUtils* utils, SBD.Line50.Utils.MSXMLUtils* other)
+    {
+        return utils;
+    }
+    internal static unsafe ry* InitNullTextPointer(ry* holder)
+    {
+        *(long*)holder = 0L;
+        return holder;
+    }
+    internal static unsafe rx* InitNullElementPointer(rx* holder)
+    {
+        *(long*)holder = 0L;
+        return holder;
+    }
+    internal static unsafe MSXML2.IXMLDOMElement* CheckedElementPointer(rx* holder)
+    {
+        MSXML2.IXMLDOMElement* element = *(MSXML2.IXMLDOMElement**)holder;
+        if (element != null)
+        {
+            return element;
+        }
+        _com_issue_error(-2147467261);
+        return null;
+    }
+    internal static unsafe MSXML2.IXMLDOMElement* ElementPointerValue(rx* holder)
+    {
+        return *(MSXML2.IXMLDOMElement**)holder;
+    }
+    internal static unsafe rx* MoveElementPointer(rx* holder, rx* cp)
+    {
+        *(long*)holder = *(long*)cp;
+        *(long*)cp = 0L;
+        return holder;
+    }
+    internal static unsafe MSXML2.IXMLDOMText* TextPointerValue(ry* holder)
+    {
+        return *(MSXML2.IXMLDOMText**)holder;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool HasDocumentPointer(rw* holder)
+    {
+        int result;
+        if (*(long*)holder == 0L)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return (byte)result != 0;
+    }
+    internal static unsafe MSXML2.IXMLDOMDocument* CheckedDocumentPointer(rw* holder)
+    {
+        MSXML2.IXMLDOMDocument* document = *(MSXML2.IXMLDOMDocument**)holder;
+        if (document != null)
+        {
+            return document;
+        }
+        _com_issue_error(-2147467261);
+        return null;
+    }
+    internal static unsafe rw* MoveDocumentPointer(rw* holder, rw* cp)
+    {
+        *(long*)holder = *(long*)cp;
+        *(long*)cp = 0L;
+        return holder;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool HasNodePointer(rz* holder)
+    {
+        int result;
+        if (*(long*)holder == 0L)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return (byte)result != 0;
+    }
+    internal static unsafe MSXML2.IXMLDOMNode* CheckedNodePointer(rz* holder)
+    {
+        MSXML2.IXMLDOMNode* node = *(MSXML2.IXMLDOMNode**)holder;
+        if (node != null)
+        {
+            return node;
+        }
+        _com_issue_error(-2147467261);
+        return null;
+    }
+    internal static unsafe rz* MoveNodePointer(rz* holder, rz* cp)
+    {
+        *(long*)holder = *(long*)cp;
+        *(long*)cp = 0L;
+        return holder;
+    }
+    internal static unsafe void ChangeVariantType(_variant_t* variant, ushort vartype, _variant_t* pSrc)
+    {
+        if (pSrc == null)
+        {
+            pSrc = variant;
+        }
+        if (variant != pSrc || vartype != *(ushort*)variant)
+        {
+            int hr = VariantChangeType((tagVARIANT*)variant, (tagVARIANT*)pSrc, 0, vartype);
+            if (hr < 0)
+            {
+                _com_issue_error(hr);
+            }
+        }
+    }
+    internal static void ThrowIfFailed(int hr)
+    {
+        if (hr < 0)
+        {
+            _com_issue_error(hr);
+        }
+    }
+    internal static unsafe void ClearVariantChecked(_variant_t* variant)
+    {
+        int hr = VariantClear((tagVARIANT*)variant);
+        if (hr < 0)
+        {
+            _com_issue_error(hr);
+        }
+    }
+    internal static unsafe void ClearVariant(_variant_t* variant)
+    {
+        VariantClear((tagVARIANT*)variant);
+    }
+    internal static unsafe _variant_t* InitVariant(_variant_t* variant)
+    {
+        VariantInit((tagVARIANT*)variant);
+        return variant;
+    }
+    internal static unsafe _bstr_t* InitBstr(_bstr_t* bstr)
+    {
+        *(long*)bstr = 0L;
+        return bstr;
+    }
+    internal static unsafe char* BstrValue(ATL.CComBSTR* bstr)
+    {
+        return *(char**)bstr;
+    }
+    internal static unsafe void FreeBstr(ATL.CComBSTR* bstr)
+    {
+        SysFreeString(*(char**)bstr);
+    }
+    internal static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.im* InitSafeAlloca(ATL._ATL_SAFE_ALLOCA_IMPL.im* allocator)
+    {
+        *(long*)allocator = 0L;
+        return allocator;
+    }
+    internal static unsafe void FreeMemory(void* p)
+    {
+        free(p);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBstrNull(ATL.CComBSTR* bstr)
+    {
+        return (byte)(*(long*)bstr == 0L ? 1 : 0) != 0;
+    }
+    internal static unsafe void delete(void* pointer, void* place, ap.__clr_placement_new_t tag)
+    {
+    }
+    internal static unsafe void* AllocateMemory(ulong sz)
+    {
+        return @new(sz);
+    }
+    internal static unsafe void ReleaseBstrData(_bstr_t.Data_t* data)
+    {
+        ioo(data);
+    }
+    internal static unsafe void* ReleaseBstrDataAndFree(_bstr_t.Data_t* data, uint flags)
+    {
+        ioo(data);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)data, 24ul);
+        }
+        return (void*)data;
+    }
+    internal static unsafe void ReleaseBstr(_bstr_t* bstr)
+    {
+        _bstr_t.Data_t* data = *(_bstr_t.Data_t**)bstr;
+        if (data != null)
+        {
+            ior(data);
+            *(long*)bstr = 0L;
+        }
+    }
+    internal static unsafe void ReleaseBstrValue(_bstr_t* bstr)
+    {
+        _bstr_t.Data_t* data = *(_bstr_t.Data_t**)bstr;
+        if (data != null)
+        {
+            ior(data);
+            *(long*)bstr = 0L;
+        }
+    }
+    internal static unsafe char** BstrDataAsCharPointers(_bstr_t.Data_t* data)
+    {
+        return (char**)data;
+    }
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, ap.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool PrintTextFile(HWND__* hWnd, std.dn* filename)
+    {
+        return aj.TextFilePrintDocument.Print(hWnd, filename);
+    }
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, aj.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal static sbyte MaxSbyteValue()
+    {
+        return 127;
+    }
+    internal static byte MaxByteValue()
+    {
+        return 255;
+    }
+    internal static unsafe std._Container_base0* NullContainerBase(std._Iterator_base0* iterator)
+    {
+        return null;
+    }
+    internal static unsafe int CompareCollation(sbyte* _First1, sbyte* _Last1, sbyte* _First2, sbyte* _Last2, _Collvec* _Vector)
+    {
+        return _Strcoll(_First1, _Last1, _First2, _Last2, _Vector);
+    }
+    internal static unsafe ulong TransformCollation(sbyte* _First1, sbyte* _Last1, sbyte* _First2, sbyte* _Last2, _Collvec* _Vector)
+    {
+        return _Strxfrm(_First1, _Last1, _First2, _Last2, _Vector);
+    }
+    internal static std.regex_constants.syntax_option_type BitwiseAndSyntaxOption(std.regex_constants.syntax_option_type _Left, std.regex_constants.syntax_option_type _Right)
+    {
+        return _Left & _Right;
+    }
+    internal static std.regex_constants.match_flag_type BitwiseAndMatchFlag(std.regex_constants.match_flag_type _Left, std.regex_constants.match_flag_type _Right)
+    {
+        return _Left & _Right;
+    }
+    internal static std.regex_constants.match_flag_type BitwiseOrMatchFlag(std.regex_constants.match_flag_type _Left, std.regex_constants.match_flag_type _Right)
+    {
+        return _Left | _Right;
+    }
+    internal static unsafe std.regex_constants.match_flag_type* AndAssignMatchFlag(std.regex_constants.match_flag_type* _Left, std.regex_constants.match_flag_type _Right)
+    {
+        *(int*)_Left = *(int*)_Left & (int)_Right;
+        return _Left;
+    }
+    internal static unsafe std.regex_constants.match_flag_type* OrAssignMatchFlag(std.regex_constants.match_flag_type* _Left, std.regex_constants.match_flag_type _Right)
+    {
+        *(int*)_Left = *(int*)_Left | (int)_Right;
+        return _Left;
+    }
+    internal static std.regex_constants.match_flag_type ComplementMatchFlag(std.regex_constants.match_flag_type _Left)
+    {
+        return (std.regex_constants.match_flag_type)~(int)_Left;
+    }
+    internal static unsafe int DigitValueForBase(std.tr* traits, sbyte _Ch, int _Base)
+    {
+        if (_Base == 8)
+        {
+            if (_Ch >= '0' && _Ch <= '7')
+            {
+                return _Ch - '0';
+            }
+            return -1;
+        }
+        if (_Ch >= '0' && _Ch <= '9')
+        {
+            return _Ch - '0';
+        }
+        if (_Base != 16)
+        {
+            return -1;
+        }
+        if (_Ch >= 'a' && _Ch <= 'f')
+        {
+            return _Ch - 'a' + 10;
+        }
+        if (_Ch >= 'A' && _Ch <= 'F')
+        {
+            return _Ch - 'A' + 10;
+        }
+        return -1;
+    }
+    internal static std._Node_flags BitwiseAndNodeFlags(std._Node_flags _Left, std._Node_flags _Right)
+    {
+        return _Left & _Right;
+    }
+    internal static std._Node_flags BitwiseOrNodeFlags(std._Node_flags _Left, std._Node_flags _Right)
+    {
+        return _Left | _Right;
+    }
+    internal static std._Node_flags BitwiseXorNodeFlags(std._Node_flags _Left, std._Node_flags _Right)
+    {
+        return _Left ^ _Right;
+    }
+    internal static unsafe std._Node_flags* OrAssignNodeFlags(std._Node_flags* _Left, std._Node_flags _Right)
+    {
+        *(int*)_Left = *(int*)_Left | (int)_Right;
+        return _Left;
+    }
+    internal static unsafe std._Node_flags* XorAssignNodeFlags(std._Node_flags* _Left, std._Node_flags _Right)
+    {
+        *(int*)_Left = *(int*)_Left ^ (int)_Right;
+        return _Left;
+    }
+    internal static unsafe void ReleaseTyBuffer(std.ty* buffer)
+    {
+        iuq(buffer);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualTu(std.tu* left, std.tu* _Right)
+    {
+        return (byte)(!iuy(left, _Right) ? 1 : 0) != 0;
+    }
+    internal static unsafe sbyte* ReadUaPointer(std.ua* buffer)
+    {
+        return *(sbyte**)buffer;
+    }
+    internal static unsafe void ReleaseUa(std.ua* buffer)
+    {
+        iva(buffer);
+    }
+    internal static unsafe void AssignTt(std.tt* vector, int* _Val)
+    {
+        ixp(vector, _Val);
+    }
+    internal static unsafe void ReleaseTt(std.tt* vector)
+    {
+        ive(vector);
+    }
+    internal static unsafe std.ul* IdentityUl(std.ul* allocator)
+    {
+        return allocator;
+    }
+    internal static unsafe sbyte* IdentitySbytePointerArg(sbyte* _Val)
+    {
+        return _Val;
+    }
+    internal static int NoPosition()
+    {
+        return -1;
+    }
+    internal static int MetaOrZero(int _Meta)
+    {
+        int result;
+        if (_Meta == -1)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = _Meta;
+        }
+        return result;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool AreIntsEqual(int _Left, int _Right)
+    {
+        return (byte)(_Left == _Right ? 1 : 0) != 0;
+    }
+    internal static int SbyteToInt(sbyte _Ch)
+    {
+        return (byte)_Ch;
+    }
+    internal static sbyte IntToSbyte(int _Meta)
+    {
+        return (sbyte)_Meta;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool AreSbytesEqual(sbyte _Left, sbyte _Right)
+    {
+        return (byte)(_Left == _Right ? 1 : 0) != 0;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualSx(std.sx* left, std.sx* _Right)
+    {
+        return (byte)((byte)(*(long*)left == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+    internal static unsafe std.uz* CastTyToUz(std.ty* buffer)
+    {
+        return (std.uz*)buffer;
+    }
+    internal static unsafe std.uz* CastTyToAllocator(std.ty* buffer)
+    {
+        return (std.uz*)buffer;
+    }
+    internal static unsafe std.uz* IdentityUzWithAllocator(std.uz* allocator, std.uz* _Al)
+    {
+        return allocator;
+    }
+    internal static unsafe std.eh* CastUaToEh(std.ua* buffer)
+    {
+        return (std.eh*)buffer;
+    }
+    internal static int BuildOpenMode(int _Mode)
+    {
+        int mode = 0;
+        int initial;
+        if ((_Mode & 1) != 0)
+        {
+            initial = mode;
+        }
+        else
+        {
+            initial = 4;
+        }
+        mode = initial;
+        if ((_Mode & 2) == 0)
+        {
+            mode = mode | 2;
+        }
+        if ((_Mode & 8) != 0)
+        {
+            mode = mode | 8;
+        }
+        if ((_Mode & 4) != 0)
+        {
+            mode = mode | 16;
+        }
+        return mode;
+    }
+    internal static unsafe std.ul* CastTtToUl(std.tt* vector)
+    {
+        return (std.ul*)vector;
+    }
+    internal static unsafe int* GetIntAtIndex(std.tt* vector, ulong _Pos)
+    {
+        return *(int**)vector + _Pos;
+    }
+    internal static unsafe std.sx* CopyTtToSx(std.tt* vector, std.sx* result)
+    {
+        *(long*)result = *(long*)vector;
+        return result;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualKd(std.kd* left, std.kd* _Right)
+    {
+        return (byte)((byte)(*(long*)left == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsEqualKd(std.kd* left, std.kd* _Right)
+    {
+        return (byte)(*(long*)left == *(long*)_Right ? 1 : 0) != 0;
+    }
+    internal static unsafe std.kd* IncrementKd(std.kd* iterator)
+    {
+        *(long*)iterator = *(long*)iterator + 1L;
+        return iterator;
+    }
+    internal static unsafe sbyte* GetKdValue(std.kd* iterator)
+    {
+        return *(sbyte**)iterator;
+    }
+    internal static unsafe std.kd* InitKdNull(std.kd* iterator)
+    {
+        *(long*)iterator = 0L;
+        return iterator;
+    }
+    internal static unsafe std.dn* AssignDn(std.dn* target, std.dn* _Right)
+    {
+        if ((nint)target == (nint)_Right)
+        {
+            return target;
+        }
+        hjo(target);
+        iad(target, _Right);
+        return target;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.uz* AssignUzAllocator(std.uz* allocator, std.uz* other)
+    {
+        return allocator;
+    }
+    internal static unsafe std.jf* InitJfFromPointer(std.jf* iterator, sbyte* pointer, std._Container_base0* container)
+    {
+        *(sbyte**)iterator = pointer;
+        return iterator;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsEqualSx(std.sx* left, std.sx* _Right)
+    {
+        return (byte)(*(long*)left == *(long*)_Right ? 1 : 0) != 0;
+    }
+    internal static unsafe std.sx* InitSxFromPointer(std.sx* iterator, int* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int**)iterator = _Parg;
+        return iterator;
+    }
+    internal static unsafe std.uz* CastVjToUz(std.vj* value)
+    {
+        return (std.uz*)value;
+    }
+    internal static unsafe std.uz* CastVjToAllocator(std.vj* value)
+    {
+        return (std.uz*)value;
+    }
+    internal static unsafe std.tx* GetTyAt24(std.ty* buffer, ulong _Pos)
+    {
+        return (std.tx*)(*(byte**)buffer + _Pos * 24ul);
+    }
+    internal static unsafe std.tx* GetTyElementAddress(std.ty* buffer, ulong _Pos)
+    {
+        return (std.tx*)(*(byte**)buffer + _Pos * 24ul);
+    }
+    internal static unsafe std.eh* CastVkToEh(QueueNode* node)
+    {
+        return (std.eh*)node;
+    }
+    internal static unsafe std.ul* CastVlToUl(QueueCursor* cursor)
+    {
+        return (std.ul*)cursor;
+    }
+    internal static unsafe void NoOpKdCopy(std.kd* iterator, std.kd* _Right)
+    {
+    }
+    internal static unsafe void NoOpSxCopy(std.sx* iterator, std.sx* _Right)
+    {
+    }
+    internal static unsafe void NoOpSbytePointerRange(sbyte** _First, sbyte** _Last)
+    {
+    }
+    internal static unsafe std.tx* IdentityTx(std.tx* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe int* ReadIntPointerValue(int** _It)
+    {
+        return *_It;
+    }
+    internal static unsafe sbyte* IdentitySbytePointerCopy(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+    internal static unsafe sbyte** MaxSbytePointer(sbyte** _Left, sbyte** _Right)
+    {
+        sbyte** result;
+        if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
+        {
+            result = _Left;
+        }
+        else
+        {
+            result = _Right;
+        }
+        return result;
+    }
+    internal static unsafe std.ub* IdentityUb(std.ub* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe void DestroyTxRange(std.tx* _First, std.tx* _Last, std.uz* _Al)
+    {
+    }
+    internal static unsafe std.tw* IdentityTw(std.tw* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.tw* IdentityTwCopy(std.tw* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.tz* IdentityTz(std.tz* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe int* GetSxPointer(std.sx* _It)
+    {
+        return *(int**)_It;
+    }
+    internal static unsafe int* GetSxTargetPointer(std.sx* _It)
+    {
+        return *(int**)_It;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsLessTx(std.tx* _Left, std.tx* _Right)
+    {
+        return ize(_Left, _Right);
+    }
+    internal static unsafe void DeallocateSbyteRange(sbyte* _First, sbyte* _Last, std.eh* _Al)
+    {
+    }
+    internal static unsafe void DeallocateIntRange(int* _First, int* _Last, std.ul* _Al)
+    {
+    }
+    internal static unsafe sbyte* IdentitySbyteValue(sbyte* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.vr* IdentityVr(std.vr* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.lk* IdentityLk(std.lk* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.kr* IdentityKr(std.kr* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe sbyte* IdentitySbytePtrAlt(sbyte* _Ptr)
+    {
+        return _Ptr;
+    }
+    internal static unsafe void NoOpEhSwap(std.eh* _Left, std.eh* _Right)
+    {
+    }
+    internal static unsafe void ReleaseWa(std.wa* groups)
+    {
+        izx(groups);
+    }
+    internal static unsafe void ReleaseWb(std.wb* holder)
+    {
+        std.ty* buffer = *(std.ty**)holder;
+        if (buffer != null)
+        {
+            iuq(buffer);
+        }
+    }
+    internal static unsafe std._Facet_base* ReleaseFacetBase(std.oh* holder)
+    {
+        std._Facet_base* facet = *(std._Facet_base**)holder;
+        *(long*)holder = 0L;
+        return facet;
+    }
+    internal static unsafe int* GetSxIntPointer(std.sx* iterator)
+    {
+        return *(int**)iterator;
+    }
+    internal static unsafe void ReserveTy(std.ty* buffer, ulong _Newcapacity)
+    {
+        if (_Newcapacity > 768614336404564650ul)
+        {
+            jab();
+        }
+        jac(buffer, _Newcapacity);
+    }
+    internal static unsafe std.uz* IdentityUzAllocator(std.uz* allocator)
+    {
+        return allocator;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsTzNull(std.tz* holder)
+    {
+        return (byte)(*(long*)holder == 0L ? 1 : 0) != 0;
+    }
+    internal static unsafe std._Root_node* GetTzRootNode(std.tz* holder)
+    {
+        return *(std._Root_node**)holder;
+    }
+    internal static unsafe void NoOpUaAssign(std.ua* buffer, sbyte* first, sbyte* last)
+    {
+    }
+    internal static unsafe int* GetTtPointer(std.tt* vector)
+    {
+        return *(int**)vector;
+    }
+    internal static unsafe long DiffKd(std.kd* left, std.kd* _Right)
+    {
+        return *(long*)left - *(long*)_Right;
+    }
+    internal static unsafe void ReleaseWe(std.we* loops)
+    {
+        jae(loops);
+    }
+    internal static unsafe void ReleaseWf(std.wf* words)
+    {
+        jav((std.wk*)words);
+    }
+    internal static unsafe std.ol* CastOkToOl(std.ok* value)
+    {
+        return (std.ol*)value;
+    }
+    internal static unsafe ulong MaxTyCount(std.ty* buffer)
+    {
+        return 768614336404564650ul;
+    }
+    internal static unsafe void ReleaseWh(std.wh* words)
+    {
+        jav((std.wk*)words);
+    }
+    internal static unsafe std.wi* CastWaToWi(std.wa* groups)
+    {
+        return (std.wi*)groups;
+    }
+    internal static unsafe ulong MaxUzCount(std.uz* allocator)
+    {
+        return 768614336404564650ul;
+    }
+    internal static unsafe std.wj* CastWeToWj(std.we* loops)
+    {
+        return (std.wj*)loops;
+    }
+    internal static unsafe void ReleaseWk(std.wk* words)
+    {
+        jav(words);
+    }
+    internal static unsafe std.wl* IdentityWl(std.wl* allocator)
+    {
+        return allocator;
+    }
+    internal static unsafe std.wi* CastWmToWi(StreamBuffer* buffer)
+    {
+        return (std.wi*)buffer;
+    }
+    internal static unsafe std.wj* CastWnToWj(DequeBlock* block)
+    {
+        return (std.wj*)block;
+    }
+    internal static unsafe std.wo* CastWkToWo(std.wk* words)
+    {
+        return (std.wo*)words;
+    }
+    internal static unsafe std.wo* CastWpToWo(std.wp* words)
+    {
+        return (std.wo*)words;
+    }
+    internal static unsafe std.oh* AssignOhPointer(std.oh* holder, std._Facet_base* _Ptr)
+    {
+        *(std._Facet_base**)holder = _Ptr;
+        return holder;
+    }
+    internal static unsafe int* IdentityIntPointer(int* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe int* IdentityIntPointerCopy(int* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe void NoOpIntPointerRange(int** _First, int** _Last)
+    {
+    }
+    internal static unsafe int** IdentityIntPointerPointer(int** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe int* IdentityIntPtr(int* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe sbyte* ReadSbytePointerTarget2(sbyte** _It)
+    {
+        return *_It;
+    }
+    internal static unsafe sbyte* ReadSbytePointerValue2(sbyte** _Val)
+    {
+        return *_Val;
+    }
+    internal static unsafe std.uz* IdentityUzArg(std.uz* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.tx** IdentityTxPointerPointer(std.tx** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.tx* ReadTxPointer(std.tx** _It)
+    {
+        return *_It;
+    }
+    internal static unsafe std.tx* ReadTxPointerValue(std.tx** _Val)
+    {
+        return *_Val;
+    }
+    internal static unsafe void NoOpSxRange(std.sx* _First, std.sx* _Last)
+    {
+    }
+    internal static unsafe int* FindIntValue(int* _First, int* _Last, int* _Val)
+    {
+        int value = *_Val;
+        int inRange;
+        if (int.MinValue <= value && value <= int.MaxValue)
+        {
+            inRange = 1;
+        }
+        else
+        {
+            inRange = 0;
+        }
+        if ((byte)inRange == 0)
+        {
+            return _Last;
+        }
+        int searched = value;
+        return jic(_First, _Last, searched);
+    }
+    internal static unsafe int* ReadIntPointerTarget(int** _Val)
+    {
+        return *_Val;
+    }
+    internal static unsafe void AssignSxFromIntPointer(std.sx* _It, int** _UIt)
+    {
+        *(long*)_It = *(long*)_UIt;
+    }
+    internal static unsafe std._Facet_base* ExchangeFacetBase(std._Facet_base** _Val, void** _New_val)
+    {
+        std._Facet_base* old = *_Val;
+        *(void**)_Val = *_New_val;
+        return old;
+    }
+    internal static unsafe int* IdentityIntPointerArg(int* _Ptr)
+    {
+        return _Ptr;
+    }
+    internal static unsafe sbyte* GetKdPointer(std.kd* _It)
+    {
+        return *(sbyte**)_It;
+    }
+    internal static unsafe void DeallocateGrpRange(std.vy._Grp_t* _First, std.vy._Grp_t* _Last, std.wi* _Al)
+    {
+    }
+    internal static unsafe std.tx* AllocateTxFromCount(std.uz* _Al, ulong* _Count)
+    {
+        return AllocateTxArray(_Al, (ulong)(*(long*)_Count));
+    }
+    internal static unsafe void DeallocateLoopValsRange(std._Loop_vals_t* _First, std._Loop_vals_t* _Last, std.wj* _Al)
+    {
+    }
+    internal static unsafe std.wo* IdentityWo(std.wo* allocator, std.wl* other)
+    {
+        return allocator;
+    }
+    internal static unsafe void DeallocateUintRange(uint* _First, uint* _Last, std.wo* _Al)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.ul* AssignUl(std.ul* allocator, std.ul* other)
+    {
+        return allocator;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.wo* AssignWo(std.wo* allocator, std.wo* other)
+    {
+        return allocator;
+    }
+    internal static unsafe void NoOpXgRelease(std.xg* holder)
+    {
+    }
+    internal static unsafe void NoOpXhRelease(std.xh* holder)
+    {
+    }
+    internal static unsafe void ReleaseXi(std.xi* holder)
+    {
+        ulong value = (ulong)(*(long*)holder);
+        if (value != 0ul)
+        {
+            jgs(value);
+        }
+    }
+    internal static unsafe void ReleaseXj(std.xj* holder)
+    {
+        std.tt* vector = *(std.tt**)holder;
+        if (vector != null)
+        {
+            ive(vector);
+        }
+    }
+    internal static unsafe std.vy._Grp_t* GetGrpAt16(std.wa* groups, ulong _Pos)
+    {
+        return (std.vy._Grp_t*)(*(byte**)groups + _Pos * 16ul);
+    }
+    internal static unsafe std.wi* IdentityWi(std.wi* allocator)
+    {
+        return allocator;
+    }
+    internal static unsafe void AssignSxFromIntPointerValue(std.sx* iterator, int* _It)
+    {
+        *(int**)iterator = _It;
+    }
+    internal static unsafe std.tx* AllocateTxArray(std.uz* allocator, ulong _Count)
+    {
+        if (_Count > 768614336404564650ul)
+        {
+            hiy();
+        }
+        ulong size = _Count * 24ul;
+        void* memory;
+        if (size >= 4096ul)
+        {
+            memory = hkw(size);
+        }
+        else if (size != 0ul)
+        {
+            memory = @new(size);
+        }
+        else
+        {
+            memory = null;
+        }
+        return (std.tx*)memory;
+    }
+    internal static unsafe ulong MaxUaCount(std.ua* buffer)
+    {
+        return 9223372036854775807ul;
+    }
+    internal static unsafe void NoOpTtRange(std.tt* vector, int* first, int* last)
+    {
+    }
+    internal static unsafe void ReserveTt(std.tt* vector, ulong _Newcapacity)
+    {
+        if (_Newcapacity > 4611686018427387903ul)
+        {
+            jdu();
+        }
+        jet(vector, _Newcapacity);
+    }
+    internal static unsafe ulong MaxTtCount(std.tt* vector)
+    {
+        return 4611686018427387903ul;
+    }
+    internal static unsafe void NoOpWeRange(std.we* loops, std._Loop_vals_t* first, std._Loop_vals_t* last)
+    {
+    }
+    internal static unsafe std.wj* IdentityWj(std.wj* allocator)
+    {
+        return allocator;
+    }
+    internal static unsafe uint* GetXdPointer(std.xd* holder)
+    {
+        return *(uint**)holder;
+    }
+    internal static unsafe std.eh* CastUaToEhPointer(std.ua* buffer)
+    {
+        return (std.eh*)buffer;
+    }
+    internal static unsafe std.ul* CastTtToUlPointer(std.tt* vector)
+    {
+        return (std.ul*)vector;
+    }
+    internal static unsafe ulong MaxUlCount(std.ul* allocator)
+    {
+        return 4611686018427387903ul;
+    }
+    internal static unsafe std.lk* GetUjLk(std.uj* holder)
+    {
+        return *(std.lk**)holder;
+    }
+    internal static unsafe std.tg* OffsetTg(std.tg* iterator, long _Off)
+    {
+        jge((std.te*)iterator, _Off);
+        return iterator;
+    }
+    internal static unsafe std.eh* CastVkToEhAlt(QueueNode* node)
+    {
+        return (std.eh*)node;
+    }
+    internal static unsafe std.ul* CastVlToUlAlt(QueueCursor* cursor)
+    {
+        return (std.ul*)cursor;
+    }
+    internal static unsafe ulong MaxWfCount(std.wf* words)
+    {
+        return 9223372036854775807ul;
+    }
+    internal static unsafe uint* GetUintAtIndex(std.wk* words, ulong _Pos)
+    {
+        return *(uint**)words + _Pos;
+    }
+    internal static unsafe std.xy* CopyWkToXy(std.wk* words, std.xy* result)
+    {
+        *(long*)result = *(long*)words;
+        return result;
+    }
+    internal static unsafe uint* GetWkPointer(std.wk* words)
+    {
+        return *(uint**)words;
+    }
+    internal static ulong BitsToWords(ulong _Count)
+    {
+        return _Count + 31ul >> 5;
+    }
+    internal static unsafe std.xy* InitXyFromPointer(std.xy* iterator, uint* pointer, std._Container_base0* container)
+    {
+        *(uint**)iterator = pointer;
+        return iterator;
+    }
+    internal static unsafe std.xy* OffsetXy(std.xy* iterator, long _Off)
+    {
+        *(long*)iterator = *(long*)iterator + _Off * 4L;
+        return iterator;
+    }
+    internal static unsafe std.tf* InitTfFromPointer(std.tf* iterator, uint* _Parg, std._Container_base0* _Pvector)
+    {
+        *(uint**)iterator = _Parg;
+        return iterator;
+    }
+    internal static unsafe void NoOpTeAssign(std.te* iterator, std.te* _Right)
+    {
+    }
+    internal static unsafe void NoOpWkRange(std.wk* words, uint* first, uint* last)
+    {
+    }
+    internal static unsafe ulong MaxWkCount(std.wk* words)
+    {
+        return 4611686018427387903ul;
+    }
+    internal static unsafe void ResizeWk(std.wk* words, ulong _Newsize, uint* _Val)
+    {
+        jjc(words, _Newsize, _Val);
+    }
+    internal static unsafe std.tf* OffsetTf(std.tf* iterator, long _Off)
+    {
+        *(long*)iterator = *(long*)iterator + _Off * 4L;
+        return iterator;
+    }
+    internal static unsafe std.wo* CastWkToWoPointer(std.wk* words)
+    {
+        return (std.wo*)words;
+    }
+    internal static unsafe ulong MaxWoCount(std.wo* allocator)
+    {
+        return 4611686018427387903ul;
+    }
+    internal static unsafe void NoOpTfOffset(std.tf* iterator, long _Off)
+    {
+    }
+    internal static unsafe std.wo* CastWpToWoPointer(std.wp* words)
+    {
+        return (std.wo*)words;
+    }
+    internal static unsafe void ThrowStdError(std.vw* traits, std.regex_constants.error_type errorType)
+    {
+        ljh(errorType);
+    }
+}
