@@ -1,9 +1,4 @@
 using ATL;
-using Cxb;
-using j;
-using l;
-using lj;
-using SBDUtils;
 using std;
 using System;
 using System.Runtime.InteropServices;

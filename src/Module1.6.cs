@@ -1,0 +1,76 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe void* @new(ulong size)
+    {
+        return NativeMemory.Alloc((nuint)size);
+    }
+
+    // A large block (4096 bytes or more): the same heap, so that delete frees either kind.
+    internal static unsafe void* hkw(ulong size)
+    {
+        return NativeMemory.Alloc((nuint)size);
+    }
+
+    internal static unsafe void delete(void* ptr, ulong size)
+    {
+        NativeMemory.Free(ptr);
+    }
+
+    internal static void hiy()
+    {
+        throw new OutOfMemoryException("bad array new length");
+    }
+
+    internal static void ikz()
+    {
+        throw new InvalidOperationException("vector too long");
+    }
+
+    internal static void jdu()
+    {
+        throw new InvalidOperationException("vector too long");
+    }
+
+    internal static void jab()
+    {
+        throw new InvalidOperationException("vector too long");
+    }
+
+    internal static void ljh(std.regex_constants.error_type error)
+    {
+        throw new ArgumentException("regex error " + (int)error);
+    }
+
+    internal static unsafe void __ehvec_dtor(void* ptr, ulong size, ulong count, delegate*<void*, void> destructor)
+    {
+        byte* p = (byte*)ptr + size * count;
+        while (count-- > 0)
+        {
+            p -= size;
+            destructor(p);
+        }
+    }
+
+    internal static unsafe ushort igv(CFinancialDate* d)
+    {
+        return d->m_nDay;
+    }
+
+    internal static unsafe ushort igw(CFinancialDate* d)
+    {
+        return d->m_nMonth;
+    }
+
+    internal static unsafe ushort igk(CFinancialDate* d)
+    {
+        return d->m_nYear;
+    }
+
+    internal static unsafe ushort igl(CFinancialDate* d)
+    {
+        return (ushort)GetDaysInMonth(d, (CFinancialDate.eMonths)d->m_nMonth, d->m_nYear);
+    }
+}

@@ -1,0 +1,251 @@
+// The std library layouts (x64) that the module's code works on. A struct has fields only where
+// the module's own code reads or writes them; every other one is only ever held by pointer.
+namespace std
+{
+    // std::string: a 16-byte buffer or a pointer to the heap, the size, the capacity (small when < 16).
+    internal unsafe struct dn { internal fixed sbyte _Buf[16]; internal ulong _Mysize; internal ulong _Myres; }
+    // std::wstring, the storage of a path: 8 wide chars or a pointer, small when capacity < 8.
+    internal unsafe struct dp { internal fixed char _Buf[8]; internal ulong _Mysize; internal ulong _Myres; }
+    // vectors: first, last, end of storage.
+    internal unsafe struct rm { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct tt { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct ty { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct ua { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct wa { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct we { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct wk { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    // ordered maps: the head node and the size.
+    internal unsafe struct alx { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct alz { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct amb { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct amd { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct amf { internal void* _Myhead; internal ulong _Mysize; }
+    // tree nodes: left, parent, right, color, isnil, then the value at +32.
+    internal unsafe struct amh { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct amj { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct aml { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct amn { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct amp { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal struct _Container_base0 { }
+    internal struct _Facet_base { }
+    internal struct _Generic_error_category { }
+    internal struct _Iterator_base0 { }
+    internal struct _Loop_vals_t { }
+    internal struct _One_then_variadic_args_t { }
+    internal struct _Ref_count_base { }
+    internal struct _Root_node { }
+    internal struct _System_error_category { }
+    internal struct _Zero_then_variadic_args_t { }
+    internal struct _Exact_args_t { }
+    internal struct piecewise_construct_t { }
+    internal struct alk { }
+    internal struct all { }
+    internal struct alm { }
+    internal struct aln { }
+    internal struct alo { }
+    internal struct als { }
+    internal struct alt { }
+    internal struct alu { }
+    internal struct alv { }
+    internal struct alw { }
+    internal struct aly { }
+    internal struct ama { }
+    internal struct amc { }
+    internal struct ame { }
+    internal struct amg { }
+    internal struct ami { }
+    internal struct amk { }
+    internal struct amm { }
+    internal struct amo { }
+    internal struct amq { }
+    internal struct amr { }
+    internal struct ams { }
+    internal struct amt { }
+    internal struct amu { }
+    internal struct amv { }
+    internal struct amw { }
+    internal struct amx { }
+    internal struct amz { }
+    internal struct ana { }
+    internal struct anc { }
+    internal struct ane { }
+    internal struct ang { }
+    internal struct ani { }
+    internal struct anp { }
+    internal struct anq { }
+    internal struct anr { }
+    internal struct ans { }
+    internal struct ant { }
+    internal struct aos { }
+    internal struct aot { }
+    internal struct aou { }
+    internal struct aov { }
+    internal struct aow { }
+    internal struct alp { }
+    internal struct alq { }
+    internal struct alr { }
+    internal struct aoy { }
+    internal struct apa { }
+    internal struct ape { }
+    internal struct apf { }
+    internal struct apo { }
+    internal struct app { }
+    internal struct dm { }
+    internal struct dz { }
+    internal struct ef { }
+    internal struct eg { }
+    internal struct eh { }
+    internal struct ej { }
+    internal struct ek { }
+    internal struct jf { }
+    internal struct kd { }
+    internal struct kr { }
+    internal struct ky { }
+    internal struct kz { }
+    internal struct lk { }
+    internal struct oh { }
+    internal struct ok { }
+    internal struct ol { }
+    internal struct rf { }
+    internal struct rg { }
+    internal struct rh { }
+    internal struct ri { }
+    internal struct rn { }
+    internal struct ro { }
+    internal struct rp { }
+    internal struct rs { }
+    internal struct sx { }
+    internal struct te { }
+    internal struct tf { }
+    internal struct tg { }
+    internal struct tr { }
+    internal struct tu { }
+    internal struct tw { }
+    internal struct tx { }
+    internal struct tz { }
+    internal struct ub { }
+    internal struct uj { }
+    internal struct ul { }
+    internal struct uz { }
+    internal struct vj { }
+    internal struct vr { }
+    internal struct vw { }
+    internal struct wb { }
+    internal struct wf { }
+    internal struct wh { }
+    internal struct wi { }
+    internal struct wj { }
+    internal struct wl { }
+    internal struct wo { }
+    internal struct wp { }
+    internal struct xd { }
+    internal struct xg { }
+    internal struct xh { }
+    internal struct xi { }
+    internal struct xj { }
+    internal struct xy { }
+    internal struct ee { internal struct _Bxty { } }
+    internal struct vy { internal struct _Grp_t { } }
+    internal enum _Node_flags { }
+}
+namespace std.filesystem
+{
+    internal struct path { }
+    internal struct file_status { }
+    internal struct directory_entry { }
+    internal struct directory_iterator { }
+    internal struct _Find_file_handle { }
+    internal struct _Dir_enum_impl { internal struct _Creator { } }
+    internal enum file_type { }
+    internal enum directory_options { }
+}
+namespace std.regex_constants
+{
+    internal enum syntax_option_type { }
+    internal enum match_flag_type { }
+    internal enum error_type { }
+}
+namespace a
+{
+    internal struct fq { }
+    internal struct rj { }
+}
+namespace ad { internal struct __clr_placement_new_t { } }
+namespace ae { internal struct __clr_placement_new_t { } }
+namespace af { internal struct __clr_placement_new_t { } }
+namespace ah { internal struct __clr_placement_new_t { } }
+namespace ai { internal struct __clr_placement_new_t { } }
+namespace aj { internal struct __clr_placement_new_t { } }
+namespace ak { internal struct __clr_placement_new_t { } }
+namespace al { internal struct __clr_placement_new_t { } }
+namespace am { internal struct __clr_placement_new_t { } }
+namespace an { internal struct __clr_placement_new_t { } }
+namespace ap { internal struct __clr_placement_new_t { } }
+namespace g { internal struct __clr_placement_new_t { } }
+namespace k { internal struct __clr_placement_new_t { } }
+namespace o { internal struct __clr_placement_new_t { } }
+namespace r { internal struct __clr_placement_new_t { } }
+namespace u { internal struct __clr_placement_new_t { } }
+namespace y { internal struct __clr_placement_new_t { } }
+
+// The module's own types.
+// CSGString, the module's string: its text, in memory of the module, or null when empty.
+internal unsafe struct CSGString { internal sbyte* m_pszText; }
+internal struct CFinancialDate
+{
+    internal ushort m_nDay;
+    internal ushort m_nMonth;
+    internal ushort m_nYear;
+    internal enum eMonths { January = 1, February, March, April, May, June, July, August, September, October, November, December }
+}
+internal enum CLOSType { Windows10 }
+internal struct LEDGERBARMAP { }
+internal struct QueueNode { }
+internal struct QueueCursor { }
+internal struct StreamBuffer { }
+internal struct DequeBlock { }
+internal struct CodecBuffer { }
+internal struct CodecOptions { }
+internal struct CodecState { }
+internal struct ConvertBuffer { }
+internal struct ConvertState { }
+internal struct ByteSpan { }
+internal struct ArenaSlot { }
+internal struct AlignmentInfo { }
+internal struct AllocationInfo { }
+internal struct ChunkInfo { }
+internal struct HandleRef { }
+internal struct WPFMessageBox { }
+internal struct arn { }
+// _com_ptr_t holders of the XML document, element, text and node.
+internal struct rw { }
+internal struct rx { }
+internal struct ry { }
+internal struct rz { }
+namespace Sage.Security
+{
+    internal struct MD5Hash { }
+    internal struct StringCipherWrapper { }
+}
+namespace Sage.SBD.Utils
+{
+    internal struct WaitDialogWrapper { }
+    internal struct SagePayBrowserWrapper { }
+}
+namespace Sage.SBD.GridExport
+{
+    internal struct CGridExportSink { }
+    internal struct CGridExporter { }
+    internal struct tagPRINTITEM { }
+    internal enum CellAlignment { }
+}
+namespace Sage.ManagedCpp.Utils
+{
+    internal struct LocalAssemblyResolver { }
+}
+namespace SBD.Line50.Utils
+{
+    internal struct CBCompanyPathSettings { }
+    internal struct INIToRegistryUtils { }
+    internal struct MSXMLUtils { }
+}

@@ -1,0 +1,34 @@
+// Stand-in for the C++/CLI module runtime (namespace b): the load exceptions, the unload handlers
+// and the start-up state.
+internal enum __scrt_native_startup_state { uninitialized, initializing, initialized }
+namespace b
+{
+    internal struct LanguageSupport { }
+    internal enum Progress { NotStarted, Started, Finished }
+}
+namespace b
+{
+    internal class ModuleLoadException : System.Exception
+    {
+        internal ModuleLoadException(string message) : base(message) { }
+        internal ModuleLoadException(string message, System.Exception innerException) : base(message, innerException) { }
+    }
+
+    internal class ModuleLoadExceptionHandlerException : ModuleLoadException
+    {
+        internal System.Exception NestedException { get; }
+
+        internal ModuleLoadExceptionHandlerException(string message, System.Exception innerException, System.Exception nestedException) : base(message, innerException)
+        {
+            NestedException = nestedException;
+        }
+    }
+
+    internal static class ModuleUninitializer
+    {
+        internal static class _ModuleUninitializer
+        {
+            internal static void AddHandler(System.EventHandler handler) => throw new System.NotImplementedException("ModuleUninitializer.AddHandler");
+        }
+    }
+}
