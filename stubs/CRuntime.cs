@@ -25,7 +25,11 @@ internal partial class Module1
         }
         return n;
     }
+}
 
+// strings
+internal partial class Module1
+{
     internal static unsafe int strcpy_s(sbyte* dest, ulong size, sbyte* src) => throw new System.NotImplementedException("strcpy_s");
     internal static unsafe int strcat_s(sbyte* dest, ulong size, sbyte* src) => throw new System.NotImplementedException("strcat_s");
     internal static unsafe int _strupr_s(sbyte* s, ulong size) => throw new System.NotImplementedException("_strupr_s");
@@ -35,6 +39,11 @@ internal partial class Module1
     internal static unsafe int _Strcoll(sbyte* first1, sbyte* last1, sbyte* first2, sbyte* last2, _Collvec* vector) => throw new System.NotImplementedException("_Strcoll");
     internal static unsafe ulong _Strxfrm(sbyte* first1, sbyte* last1, sbyte* first2, sbyte* last2, _Collvec* vector) => throw new System.NotImplementedException("_Strxfrm");
     internal static unsafe void* __std_find_trivial_1(void* first, void* last, byte val) => throw new System.NotImplementedException("__std_find_trivial_1");
+}
+
+// time and exit tables
+internal partial class Module1
+{
     internal static unsafe long _time64(long* time) => throw new System.NotImplementedException("_time64");
     internal static unsafe int _localtime64_s(tm* tmDest, long* time) => throw new System.NotImplementedException("_localtime64_s");
     internal static unsafe long _mktime64(tm* tmSrc) => throw new System.NotImplementedException("_mktime64");

@@ -3,6 +3,7 @@
 internal struct _SECURITY_ATTRIBUTES { }
 internal struct _RTL_CRITICAL_SECTION { }
 
+// files, folders, INI files, environment, errors
 internal partial class Module1
 {
     internal static unsafe uint GetFileAttributesA(sbyte* lpFileName) => throw new System.NotImplementedException("GetFileAttributesA");
@@ -12,9 +13,24 @@ internal partial class Module1
     internal static unsafe uint GetPrivateProfileIntA(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName) => throw new System.NotImplementedException("GetPrivateProfileIntA");
     internal static unsafe uint GetEnvironmentVariableA(sbyte* lpName, sbyte* lpBuffer, uint nSize) => throw new System.NotImplementedException("GetEnvironmentVariableA");
     internal static uint GetLastError() => throw new System.NotImplementedException("GetLastError");
+}
+
+// locale
+internal partial class Module1
+{
     internal static uint GetUserDefaultLCID() => throw new System.NotImplementedException("GetUserDefaultLCID");
+}
+
+// text
+internal partial class Module1
+{
     internal static unsafe int MultiByteToWideChar(uint codePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, char* lpWideCharStr, int cchWideChar) => throw new System.NotImplementedException("MultiByteToWideChar");
     internal static unsafe int lstrlenA(sbyte* lpString) => throw new System.NotImplementedException("lstrlenA");
+}
+
+// critical sections
+internal partial class Module1
+{
     internal static unsafe int ljq(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint flags) => throw new System.NotImplementedException("InitializeCriticalSectionEx");
     internal static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection) => throw new System.NotImplementedException("DeleteCriticalSection");
 }
