@@ -10,7 +10,6 @@ internal partial class Module1
     internal static unsafe void ljv(Sage.ManagedCpp.Utils.LocalAssemblyResolver* self) => throw new NotImplementedException("ljv");
     internal static unsafe void lju(Sage.ManagedCpp.Utils.LocalAssemblyResolver* self) => throw new NotImplementedException("lju");
     internal static unsafe void iia(Sage.SBD.GridExport.CGridExportSink* self) => throw new NotImplementedException("iia");
-    internal static unsafe void kdw(ATL.aej* self) => throw new NotImplementedException("kdw");
 }
 
 namespace aj

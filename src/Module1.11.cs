@@ -20,6 +20,7 @@ internal partial class Module1
     internal static unsafe void ioo(_bstr_t.Data_t* data) => throw new NotImplementedException("ioo");
     internal static unsafe void ior(_bstr_t.Data_t* data) => throw new NotImplementedException("ior");
     internal static void _com_issue_error(int hr) => throw new NotImplementedException("_com_issue_error");
+    internal static unsafe void kdw(ATL.aej* self) => throw new NotImplementedException("kdw");
     internal static void kdk() => throw new NotImplementedException("kdk");
     internal static bool lec() => throw new NotImplementedException("lec");
     internal static bool led() => throw new NotImplementedException("led");
