@@ -77,7 +77,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(std.filesystem.directory_iterator* d, std.filesystem.directory_iterator* _Rhs)
     {
-        return IteratorNotEquals((std.ky*)d, (std.ky*)_Rhs);
+        return !IteratorNotEquals((std.ky*)d, (std.ky*)_Rhs);
     }
 
     internal static unsafe void AppendDataSubfolder(sbyte* szPath, ulong BufferLen)

@@ -94,4 +94,12 @@ public unsafe class DatesAndMoneyTests
         Module1.delete(nodes, 4800);
         Assert.Throws<OutOfMemoryException>(() => Module1.AllocateNodes1(null, 192153584101141163UL));
     }
+
+    [Fact]
+    public void DirectoryIteratorsAreEqualWhenTheyShareTheirState()
+    {
+        long a = 42, b = 42, c = 7;
+        Assert.True(Module1.IteratorEquals((std.filesystem.directory_iterator*)&a, (std.filesystem.directory_iterator*)&b));
+        Assert.False(Module1.IteratorEquals((std.filesystem.directory_iterator*)&a, (std.filesystem.directory_iterator*)&c));
+    }
 }
