@@ -100,7 +100,7 @@ internal partial class Module1
 
     internal static unsafe string hqc(std.dn* d)
     {
-        return new string(GetDnData(d), 0, (int)d->_Mysize);
+        return new string(GetDnData(d), 0, (int)d->_Mysize, AnsiCodePage(0));
     }
 
     // An empty CSGString holds no block; its text is then this empty C string.
@@ -149,15 +149,138 @@ internal partial class Module1
         return *GetCSGStringText(s) == 0 ? 1 : 0;
     }
 
-    internal static unsafe void ljp(CSGString* s) => throw new NotImplementedException("ljp");
-    internal static unsafe void lgy(CSGString* s) => throw new NotImplementedException("lgy");
-    internal static unsafe CSGString* lgp(CSGString* s) => throw new NotImplementedException("lgp");
-    internal static unsafe void FormatLongRightJustified(sbyte* lpszString, int nNo, ulong size, sbyte pad) => throw new NotImplementedException("FormatLongRightJustified");
-    internal static unsafe sbyte* nbb(sbyte* s, int ch) => throw new NotImplementedException("nbb");
-    internal static unsafe sbyte* nbc(sbyte* s, sbyte* sub) => throw new NotImplementedException("nbc");
-    internal static unsafe sbyte* nbd(sbyte* s, int ch) => throw new NotImplementedException("nbd");
-    internal static unsafe void hyr(std.dp* d) => throw new NotImplementedException("hyr");
-    internal static unsafe void hyr(std.dp* d, std.dp* right) => throw new NotImplementedException("hyr");
-    internal static unsafe void hzm(std.dp* d) => throw new NotImplementedException("hzm");
-    internal static unsafe void hzp(std.dp* d, std.dp* right) => throw new NotImplementedException("hzp");
+    private static bool IsSpaceChar(sbyte c)
+    {
+        return c == ' ' || (c >= 9 && c <= 13);
+    }
+
+    // Trims white space from the left, moving the text down in its block.
+    internal static unsafe void ljp(CSGString* s)
+    {
+        sbyte* p = s->m_pszText;
+        if (p == null)
+        {
+            return;
+        }
+        sbyte* q = p;
+        while (IsSpaceChar(*q))
+        {
+            q++;
+        }
+        if (q != p)
+        {
+            MoveBytes(p, q, strnlen(q, ulong.MaxValue) + 1);
+        }
+    }
+
+    internal static unsafe void lgy(CSGString* s)
+    {
+        sbyte* p = s->m_pszText;
+        if (p == null)
+        {
+            return;
+        }
+        ulong n = strnlen(p, ulong.MaxValue);
+        while (n > 0 && IsSpaceChar(p[n - 1]))
+        {
+            n--;
+        }
+        p[n] = 0;
+    }
+
+    internal static unsafe CSGString* lgp(CSGString* s)
+    {
+        ljp(s);
+        lgy(s);
+        return s;
+    }
+
+    // nNo right-justified in size - 1 characters and a terminating 0, padded with pad; a zero pad
+    // goes after the sign. A number wider than that keeps its leading characters.
+    internal static unsafe void FormatLongRightJustified(sbyte* lpszString, int nNo, ulong size, sbyte pad)
+    {
+        if (size == 0)
+        {
+            return;
+        }
+        int width = (int)Math.Min(size - 1, int.MaxValue);
+        string text = nNo.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        if (nNo < 0 && pad == '0')
+        {
+            text = "-" + text.Substring(1).PadLeft(Math.Max(width - 1, 0), '0');
+        }
+        else
+        {
+            text = text.PadLeft(width, (char)(byte)pad);
+        }
+        for (int i = 0; i < width; i++)
+        {
+            lpszString[i] = (sbyte)text[i];
+        }
+        lpszString[width] = 0;
+    }
+
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strrchr")]
+    internal static extern unsafe sbyte* nbb(sbyte* s, int ch);
+
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strstr")]
+    internal static extern unsafe sbyte* nbc(sbyte* s, sbyte* sub);
+
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strchr")]
+    internal static extern unsafe sbyte* nbd(sbyte* s, int ch);
+
+    // The text of a std::wstring: its buffer while small (capacity < 8), else the heap block.
+    private static unsafe char* GetDpData(std.dp* d)
+    {
+        return d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf;
+    }
+
+    internal static unsafe void hyr(std.dp* d)
+    {
+        hzm(d);
+    }
+
+    internal static unsafe void hyr(std.dp* d, std.dp* right)
+    {
+        if (d == right)
+        {
+            return;
+        }
+        if (right->_Mysize <= d->_Myres)
+        {
+            MoveChars(GetDpData(d), GetDpData(right), right->_Mysize + 1);
+            d->_Mysize = right->_Mysize;
+            return;
+        }
+        hzm(d);
+        hzp(d, right);
+    }
+
+    internal static unsafe void hzm(std.dp* d)
+    {
+        if (d->_Myres >= 8)
+        {
+            delete(*(char**)d->_Buf, (d->_Myres + 1) * 2);
+        }
+        d->_Mysize = 0;
+        d->_Myres = 7;
+        d->_Buf[0] = '\0';
+    }
+
+    // Copies right into d, which holds no block.
+    internal static unsafe void hzp(std.dp* d, std.dp* right)
+    {
+        ulong size = right->_Mysize;
+        char* dest = d->_Buf;
+        d->_Myres = 7;
+        if (size >= 8)
+        {
+            ulong cap = size | 7;
+            dest = AllocateCharsIncremented(null, &cap);
+            *(char**)d->_Buf = dest;
+            d->_Myres = cap;
+        }
+        MoveChars(dest, GetDpData(right), size + 1);
+        d->_Mysize = size;
+    }
 }

@@ -24,8 +24,47 @@ internal partial class Module1
 // text
 internal partial class Module1
 {
-    internal static unsafe int MultiByteToWideChar(uint codePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, char* lpWideCharStr, int cchWideChar) => throw new System.NotImplementedException("MultiByteToWideChar");
-    internal static unsafe int lstrlenA(sbyte* lpString) => throw new System.NotImplementedException("lstrlenA");
+    // The ANSI code page (0, CP_ACP, and 3, CP_THREAD_ACP) is Windows-1252; 65001 is UTF-8; other
+    // code pages as .NET knows them; null when unknown.
+    internal static System.Text.Encoding AnsiCodePage(uint codePage)
+    {
+        if (codePage == 65001)
+        {
+            return System.Text.Encoding.UTF8;
+        }
+        int page = codePage == 0 || codePage == 3 ? 1252 : (int)codePage;
+        return System.Text.CodePagesEncodingProvider.Instance.GetEncoding(page);
+    }
+
+    // cbMultiByte -1: up to and with the terminating 0. cchWideChar 0: the count needed. 0 on failure
+    // (unknown code page, bad argument, buffer too small).
+    internal static unsafe int MultiByteToWideChar(uint codePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, char* lpWideCharStr, int cchWideChar)
+    {
+        System.Text.Encoding encoding = AnsiCodePage(codePage);
+        if (encoding == null || lpMultiByteStr == null || cbMultiByte == 0 || cchWideChar < 0)
+        {
+            return 0;
+        }
+        if (cbMultiByte < 0)
+        {
+            cbMultiByte = lstrlenA(lpMultiByteStr) + 1;
+        }
+        int count = encoding.GetCharCount((byte*)lpMultiByteStr, cbMultiByte);
+        if (cchWideChar == 0)
+        {
+            return count;
+        }
+        if (count > cchWideChar)
+        {
+            return 0;
+        }
+        return encoding.GetChars((byte*)lpMultiByteStr, cbMultiByte, lpWideCharStr, cchWideChar);
+    }
+
+    internal static unsafe int lstrlenA(sbyte* lpString)
+    {
+        return lpString == null ? 0 : (int)strnlen(lpString, int.MaxValue);
+    }
 }
 
 // critical sections
