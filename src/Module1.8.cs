@@ -1,61 +1,382 @@
-using System;
-
 internal partial class Module1
 {
-    internal static unsafe void ikk(std.rm* d) => throw new NotImplementedException("ikk");
-    internal static unsafe void ila(std.rm* d, ulong newCapacity) => throw new NotImplementedException("ila");
-    internal static unsafe void ilx(sbyte* first, sbyte* last, byte* dest) => throw new NotImplementedException("ilx");
-    internal static unsafe void ixp(std.tt* d, int* val) => throw new NotImplementedException("ixp");
-    internal static unsafe void jet(std.tt* d, ulong newCapacity) => throw new NotImplementedException("jet");
-    internal static unsafe void ive(std.tt* d) => throw new NotImplementedException("ive");
-    internal static unsafe void iuq(std.ty* d) => throw new NotImplementedException("iuq");
-    internal static unsafe void jac(std.ty* d, ulong newCapacity) => throw new NotImplementedException("jac");
-    internal static unsafe void iva(std.ua* d) => throw new NotImplementedException("iva");
-    internal static unsafe void izx(std.wa* d) => throw new NotImplementedException("izx");
-    internal static unsafe void jae(std.we* d) => throw new NotImplementedException("jae");
-    internal static unsafe void jav(std.wk* d) => throw new NotImplementedException("jav");
-    internal static unsafe void jjc(std.wk* d, ulong newSize, uint* val) => throw new NotImplementedException("jjc");
-    internal static unsafe void jge(std.te* d, long off) => throw new NotImplementedException("jge");
-    internal static unsafe void jgs(ulong owned) => throw new NotImplementedException("jgs");
-    internal static unsafe bool ize(std.tx* left, std.tx* right) => throw new NotImplementedException("ize");
-    internal static unsafe bool iuy(std.tu* left, std.tu* right) => throw new NotImplementedException("iuy");
-    internal static unsafe int* jic(int* first, int* last, int val) => throw new NotImplementedException("jic");
-    internal static unsafe void kgt(std.alx* d) => throw new NotImplementedException("kgt");
-    internal static unsafe void kha(std.alz* d) => throw new NotImplementedException("kha");
-    internal static unsafe void khh(std.amb* d) => throw new NotImplementedException("khh");
-    internal static unsafe void kho(std.amd* d) => throw new NotImplementedException("kho");
-    internal static unsafe void khv(std.amf* d) => throw new NotImplementedException("khv");
-    internal static unsafe void kms(std.alx* d, std.alx* right) => throw new NotImplementedException("kms");
-    internal static unsafe void kmx(std.alz* d, std.alz* right) => throw new NotImplementedException("kmx");
-    internal static unsafe void knc(std.amb* d, std.amb* right) => throw new NotImplementedException("knc");
-    internal static unsafe void knh(std.amd* d, std.amd* right) => throw new NotImplementedException("knh");
-    internal static unsafe void knm(std.amf* d, std.amf* right) => throw new NotImplementedException("knm");
-    internal static unsafe long kls(std.alx* d, std.dn* key) => throw new NotImplementedException("kls");
-    internal static unsafe long klx(std.alz* d, int* key) => throw new NotImplementedException("klx");
-    internal static unsafe long kmc(std.amb* d, int* key) => throw new NotImplementedException("kmc");
-    internal static unsafe long kmh(std.amd* d, std.dn* key) => throw new NotImplementedException("kmh");
-    internal static unsafe long kmm(std.amf* d, std.dn* key) => throw new NotImplementedException("kmm");
-    internal static unsafe void klu(std.ami* d, std.amw* al) => throw new NotImplementedException("klu");
-    internal static unsafe void klz(std.amk* d, std.amz* al) => throw new NotImplementedException("klz");
-    internal static unsafe void kme(std.amm* d, std.anc* al) => throw new NotImplementedException("kme");
-    internal static unsafe void kmj(std.amo* d, std.ang* al) => throw new NotImplementedException("kmj");
-    internal static unsafe void kmo(std.amq* d, std.ani* al) => throw new NotImplementedException("kmo");
-    internal static unsafe long kno(std.amw* al) => throw new NotImplementedException("kno");
-    internal static unsafe long knp(std.amz* al) => throw new NotImplementedException("knp");
-    internal static unsafe long knq(std.anc* al) => throw new NotImplementedException("knq");
-    internal static unsafe long knr(std.ang* al) => throw new NotImplementedException("knr");
-    internal static unsafe long kns(std.ani* al) => throw new NotImplementedException("kns");
-    internal static unsafe std.amh* lbm(std.amw* al, long head, std.alr* val) => throw new NotImplementedException("lbm");
-    internal static unsafe std.amj* lbo(std.amz* al, long head, std.alq* val) => throw new NotImplementedException("lbo");
-    internal static unsafe std.aml* lbq(std.anc* al, long head, std.apf* val) => throw new NotImplementedException("lbq");
-    internal static unsafe std.amn* lbs(std.ang* al, long head, std.alp* val) => throw new NotImplementedException("lbs");
-    internal static unsafe std.amp* lbu(std.ani* al, long head, std.ape* val) => throw new NotImplementedException("lbu");
-    internal static unsafe void ndi(std.alr* d, std.alr* source) => throw new NotImplementedException("ndi");
-    internal static unsafe void ndh(std.alq* d, std.alq* source) => throw new NotImplementedException("ndh");
-    internal static unsafe void kvt(std.ape* d, uint unused) => throw new NotImplementedException("kvt");
-    internal static unsafe void kqb(ByteSpan* d) => throw new NotImplementedException("kqb");
-    internal static unsafe void kqc(ArenaSlot* d) => throw new NotImplementedException("kqc");
-    internal static unsafe void kqd(AlignmentInfo* d) => throw new NotImplementedException("kqd");
-    internal static unsafe void kqe(AllocationInfo* d) => throw new NotImplementedException("kqe");
-    internal static unsafe void kqf(ChunkInfo* d) => throw new NotImplementedException("kqf");
+    // Vectors: first, last, end of storage. Frees the block and leaves the vector empty.
+    private static unsafe void FreeVector(void* v)
+    {
+        byte** p = (byte**)v;
+        if (p[0] != null)
+        {
+            delete(p[0], (ulong)(p[2] - p[0]));
+        }
+        p[0] = p[1] = p[2] = null;
+    }
+
+    // Moves the elements into a block for newCapacity elements of size bytes; never shrinks.
+    private static unsafe void GrowVector(void* v, ulong newCapacity, ulong size)
+    {
+        byte** p = (byte**)v;
+        ulong bytes = newCapacity * size;
+        if (bytes <= (ulong)(p[2] - p[0]))
+        {
+            return;
+        }
+        byte* block = AllocateByteCount(null, bytes);
+        ulong used = (ulong)(p[1] - p[0]);
+        MoveBytes((sbyte*)block, (sbyte*)p[0], used);
+        FreeVector(v);
+        p[0] = block;
+        p[1] = block + used;
+        p[2] = block + bytes;
+    }
+
+    // The capacity that holds newSize elements: the same if it does, else half as much again at the least.
+    private static unsafe ulong NextCapacity(void* v, ulong newSize, ulong size, ulong max)
+    {
+        if (newSize > max)
+        {
+            jdu();
+        }
+        byte** p = (byte**)v;
+        ulong cap = (ulong)(p[2] - p[0]) / size;
+        if (newSize <= cap)
+        {
+            return cap;
+        }
+        ulong grown = cap > max - cap / 2 ? max : cap + cap / 2;
+        return grown < newSize ? newSize : grown;
+    }
+
+    internal static unsafe void ikk(std.rm* d) => FreeVector(d);
+    internal static unsafe void ila(std.rm* d, ulong newCapacity) => GrowVector(d, newCapacity, 1);
+    internal static unsafe void ilx(sbyte* first, sbyte* last, byte* dest) => MoveBytes((sbyte*)dest, first, (ulong)(last - first));
+
+    internal static unsafe void ixp(std.tt* d, int* val)
+    {
+        int v = *val;
+        ulong size = (ulong)((int*)d->_Mylast - (int*)d->_Myfirst);
+        jet(d, NextCapacity(d, size + 1, 4, MaxTtCount(d)));
+        *(int*)d->_Mylast = v;
+        d->_Mylast = (int*)d->_Mylast + 1;
+    }
+
+    internal static unsafe void jet(std.tt* d, ulong newCapacity) => GrowVector(d, newCapacity, 4);
+    internal static unsafe void ive(std.tt* d) => FreeVector(d);
+    internal static unsafe void iuq(std.ty* d) => FreeVector(d);
+    internal static unsafe void jac(std.ty* d, ulong newCapacity) => GrowVector(d, newCapacity, 24);
+    internal static unsafe void iva(std.ua* d) => FreeVector(d);
+    internal static unsafe void izx(std.wa* d) => FreeVector(d);
+    internal static unsafe void jae(std.we* d) => FreeVector(d);
+    internal static unsafe void jav(std.wk* d) => FreeVector(d);
+
+    internal static unsafe void jjc(std.wk* d, ulong newSize, uint* val)
+    {
+        uint v = *val;
+        GrowVector(d, NextCapacity(d, newSize, 4, MaxWkCount(d)), 4);
+        for (uint* p = (uint*)d->_Mylast; p < (uint*)d->_Myfirst + newSize; p++)
+        {
+            *p = v;
+        }
+        d->_Mylast = (uint*)d->_Myfirst + newSize;
+    }
+
+    // A bit iterator: the word pointer, then the bit offset in it.
+    internal static unsafe void jge(std.te* d, long off)
+    {
+        long bit = *((long*)d + 1) + off;
+        *(uint**)d += bit >> 5;
+        *((long*)d + 1) = bit & 31;
+    }
+
+    internal static unsafe void jgs(ulong owned) => delete((void*)owned, 0);
+
+    // A match of 24 bytes: first, last, matched; ordered by the text from first to last.
+    internal static unsafe bool ize(std.tx* left, std.tx* right)
+    {
+        byte* l = *(byte**)left;
+        byte* r = *(byte**)right;
+        long ln = *((long*)left + 1) - (long)l, rn = *((long*)right + 1) - (long)r;
+        for (long i = 0; i < ln && i < rn; i++)
+        {
+            if (l[i] != r[i])
+            {
+                return l[i] < r[i];
+            }
+        }
+        return ln < rn;
+    }
+
+    internal static unsafe bool iuy(std.tu* left, std.tu* right) => *(long*)left == *(long*)right;
+
+    internal static unsafe int* jic(int* first, int* last, int val)
+    {
+        while (first != last && *first != val)
+        {
+            first++;
+        }
+        return first;
+    }
+
+    // Holders of one block at their start.
+    private static unsafe void FreeHeld(void* d)
+    {
+        void* p = *(void**)d;
+        *(void**)d = null;
+        if (p != null)
+        {
+            delete(p, 0);
+        }
+    }
+
+    internal static unsafe void kqb(ByteSpan* d) => FreeHeld(d);
+    internal static unsafe void kqc(ArenaSlot* d) => FreeHeld(d);
+    internal static unsafe void kqd(AlignmentInfo* d) => FreeHeld(d);
+    internal static unsafe void kqe(AllocationInfo* d) => FreeHeld(d);
+    internal static unsafe void kqf(ChunkInfo* d) => FreeHeld(d);
+
+    // Ordered maps, kinds 1..5: string pair, int and string, int key, string key, string key.
+    // All nodes start left, parent, right, color, isnil, the value at +32.
+    private static unsafe long InitHead(std.amh* h)
+    {
+        h->_Left = h->_Parent = h->_Right = h;
+        h->_Color = 1;
+        h->_Isnil = 1;
+        return (long)h;
+    }
+
+    private static unsafe void* NewNode(void* node, long head)
+    {
+        std.amh* n = (std.amh*)node;
+        n->_Left = n->_Parent = n->_Right = (void*)head;
+        n->_Color = 0;
+        n->_Isnil = 0;
+        return (byte*)n + 32;
+    }
+
+    private static unsafe void CopyDn(std.dn* d, std.dn* source)
+    {
+        d->_Mysize = 0;
+        d->_Myres = 15;
+        d->_Buf[0] = 0;
+        iad(d, source);
+    }
+
+    internal static unsafe long kno(std.amw* al) => InitHead(AllocateNodes1(al, 1));
+    internal static unsafe long knp(std.amz* al) => InitHead((std.amh*)AllocateNodes2(al, 1));
+    internal static unsafe long knq(std.anc* al) => InitHead((std.amh*)AllocateNodes3(al, 1));
+    internal static unsafe long knr(std.ang* al) => InitHead((std.amh*)AllocateNodes4(al, 1));
+    internal static unsafe long kns(std.ani* al) => InitHead((std.amh*)AllocateNodes5(al, 1));
+
+    internal static unsafe std.amh* lbm(std.amw* al, long head, std.alr* val)
+    {
+        std.amh* n = AllocateNodes1(al, 1);
+        ndi((std.alr*)NewNode(n, head), val);
+        return n;
+    }
+
+    internal static unsafe std.amj* lbo(std.amz* al, long head, std.alq* val)
+    {
+        std.amj* n = AllocateNodes2(al, 1);
+        ndh((std.alq*)NewNode(n, head), val);
+        return n;
+    }
+
+    internal static unsafe std.aml* lbq(std.anc* al, long head, std.apf* val)
+    {
+        std.aml* n = AllocateNodes3(al, 1);
+        MoveBytes((sbyte*)NewNode(n, head), (sbyte*)val, 24);
+        return n;
+    }
+
+    internal static unsafe std.amn* lbs(std.ang* al, long head, std.alp* val)
+    {
+        std.amn* n = AllocateNodes4(al, 1);
+        std.dn* v = (std.dn*)NewNode(n, head);
+        CopyDn(v, (std.dn*)val);
+        *(long*)(v + 1) = *(long*)((std.dn*)val + 1);
+        return n;
+    }
+
+    internal static unsafe std.amp* lbu(std.ani* al, long head, std.ape* val)
+    {
+        std.amp* n = AllocateNodes5(al, 1);
+        std.dn* v = (std.dn*)NewNode(n, head);
+        CopyDn(v, (std.dn*)val);
+        MoveBytes((sbyte*)(v + 1), (sbyte*)((std.dn*)val + 1), 16);
+        return n;
+    }
+
+    internal static unsafe void ndi(std.alr* d, std.alr* source)
+    {
+        CopyDn((std.dn*)d, (std.dn*)source);
+        CopyDn((std.dn*)d + 1, (std.dn*)source + 1);
+    }
+
+    internal static unsafe void ndh(std.alq* d, std.alq* source)
+    {
+        *(int*)d = *(int*)source;
+        CopyDn((std.dn*)((byte*)d + 8), (std.dn*)((byte*)source + 8));
+    }
+
+    internal static unsafe void kvt(std.ape* d, uint unused)
+    {
+        std.dn* v = (std.dn*)d;
+        v->_Mysize = 0;
+        v->_Myres = 15;
+        v->_Buf[0] = 0;
+        *(long*)(v + 1) = 0;
+        *((long*)(v + 1) + 1) = 0;
+    }
+
+    // Frees a node of a kind, with the strings of its value unless it is the head.
+    private static unsafe void FreeNode(int kind, std.amh* n)
+    {
+        std.dn* v = (std.dn*)((byte*)n + (kind == 2 ? 40 : 32));
+        if (n->_Isnil == 0 && kind != 3)
+        {
+            hjo(v);
+            if (kind == 1)
+            {
+                hjo(v + 1);
+            }
+        }
+        switch (kind)
+        {
+            case 1: DeallocateAmhBlock96(null, n); break;
+            case 2: DeallocateAmjBlock72(null, (std.amj*)n); break;
+            case 3: DeallocateAmlBlock56(null, (std.aml*)n); break;
+            case 4: DeallocateAmnBlock72(null, (std.amn*)n); break;
+            default: DeallocateAmpBlock80(null, (std.amp*)n); break;
+        }
+    }
+
+    private static unsafe std.amh* CloneNode(int kind, std.amh* head, std.amh* source)
+    {
+        void* v = (byte*)source + 32;
+        switch (kind)
+        {
+            case 1: return lbm(null, (long)head, (std.alr*)v);
+            case 2: return (std.amh*)lbo(null, (long)head, (std.alq*)v);
+            case 3: return (std.amh*)lbq(null, (long)head, (std.apf*)v);
+            case 4: return (std.amh*)lbs(null, (long)head, (std.alp*)v);
+            default: return (std.amh*)lbu(null, (long)head, (std.ape*)v);
+        }
+    }
+
+    private static unsafe void EraseNodes(int kind, std.amh* n)
+    {
+        while (n->_Isnil == 0)
+        {
+            EraseNodes(kind, (std.amh*)n->_Right);
+            std.amh* left = (std.amh*)n->_Left;
+            FreeNode(kind, n);
+            n = left;
+        }
+    }
+
+    private static unsafe void ClearTree(int kind, void* tree)
+    {
+        std.amh* head = *(std.amh**)tree;
+        if (head != null)
+        {
+            EraseNodes(kind, (std.amh*)head->_Parent);
+            head->_Left = head->_Parent = head->_Right = head;
+        }
+        *((ulong*)tree + 1) = 0;
+    }
+
+    private static unsafe void DestroyTree(int kind, void* tree)
+    {
+        ClearTree(kind, tree);
+        if (*(std.amh**)tree != null)
+        {
+            FreeNode(kind, *(std.amh**)tree);
+            *(void**)tree = null;
+        }
+    }
+
+    private static unsafe std.amh* CopyNodes(int kind, std.amh* source, std.amh* head)
+    {
+        if (source->_Isnil != 0)
+        {
+            return head;
+        }
+        std.amh* n = CloneNode(kind, head, source);
+        n->_Color = source->_Color;
+        n->_Left = CopyNodes(kind, (std.amh*)source->_Left, head);
+        n->_Right = CopyNodes(kind, (std.amh*)source->_Right, head);
+        if (n->_Left != head)
+        {
+            ((std.amh*)n->_Left)->_Parent = n;
+        }
+        if (n->_Right != head)
+        {
+            ((std.amh*)n->_Right)->_Parent = n;
+        }
+        return n;
+    }
+
+    // Copies the nodes of right under the (empty) head of tree.
+    private static unsafe void CopyTree(int kind, void* tree, void* right)
+    {
+        std.amh* head = *(std.amh**)tree;
+        std.amh* root = CopyNodes(kind, (std.amh*)(*(std.amh**)right)->_Parent, head);
+        std.amh* l = root, r = root;
+        while (((std.amh*)l->_Left)->_Isnil == 0)
+        {
+            l = (std.amh*)l->_Left;
+        }
+        while (((std.amh*)r->_Right)->_Isnil == 0)
+        {
+            r = (std.amh*)r->_Right;
+        }
+        head->_Parent = root;
+        root->_Parent = head;
+        head->_Left = l;
+        head->_Right = r;
+        *((ulong*)tree + 1) = *((ulong*)right + 1);
+    }
+
+    private static unsafe bool KeyLess(bool text, void* l, void* r) => text ? IsDnLessThan((std.dn*)l, (std.dn*)r) : *(int*)l < *(int*)r;
+
+    // The node holding key, or the head when none does.
+    private static unsafe long FindNode(void* tree, void* key, bool text)
+    {
+        std.amh* head = *(std.amh**)tree;
+        std.amh* best = head;
+        std.amh* n = (std.amh*)head->_Parent;
+        while (n->_Isnil == 0)
+        {
+            if (KeyLess(text, (byte*)n + 32, key))
+            {
+                n = (std.amh*)n->_Right;
+            }
+            else
+            {
+                best = n;
+                n = (std.amh*)n->_Left;
+            }
+        }
+        return (long)(best == head || KeyLess(text, key, (byte*)best + 32) ? head : best);
+    }
+
+    internal static unsafe void kgt(std.alx* d) => ClearTree(1, d);
+    internal static unsafe void kha(std.alz* d) => ClearTree(2, d);
+    internal static unsafe void khh(std.amb* d) => ClearTree(3, d);
+    internal static unsafe void kho(std.amd* d) => ClearTree(4, d);
+    internal static unsafe void khv(std.amf* d) => ClearTree(5, d);
+    internal static unsafe void kms(std.alx* d, std.alx* right) => CopyTree(1, d, right);
+    internal static unsafe void kmx(std.alz* d, std.alz* right) => CopyTree(2, d, right);
+    internal static unsafe void knc(std.amb* d, std.amb* right) => CopyTree(3, d, right);
+    internal static unsafe void knh(std.amd* d, std.amd* right) => CopyTree(4, d, right);
+    internal static unsafe void knm(std.amf* d, std.amf* right) => CopyTree(5, d, right);
+    internal static unsafe long kls(std.alx* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe long klx(std.alz* d, int* key) => FindNode(d, key, false);
+    internal static unsafe long kmc(std.amb* d, int* key) => FindNode(d, key, false);
+    internal static unsafe long kmh(std.amd* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe long kmm(std.amf* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe void klu(std.ami* d, std.amw* al) => DestroyTree(1, d);
+    internal static unsafe void klz(std.amk* d, std.amz* al) => DestroyTree(2, d);
+    internal static unsafe void kme(std.amm* d, std.anc* al) => DestroyTree(3, d);
+    internal static unsafe void kmj(std.amo* d, std.ang* al) => DestroyTree(4, d);
+    internal static unsafe void kmo(std.amq* d, std.ani* al) => DestroyTree(5, d);
 }

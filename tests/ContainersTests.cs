@@ -1,0 +1,197 @@
+using System;
+using Xunit;
+
+public unsafe class ContainersTests
+{
+    static std.dn Dn(string s)
+    {
+        std.dn d = default;
+        d._Myres = 15;
+        foreach (char c in s)
+        {
+            Module1.hzz(&d, (sbyte)c);
+        }
+        return d;
+    }
+
+    [Fact]
+    public void ByteBufferGrowsKeepingItsBytes()
+    {
+        std.rm b = default;
+        std.rm* p = &b;
+        Module1.ReserveCapacity(p, 3);
+        byte* src = stackalloc byte[] { 1, 2, 3 };
+        b._Mylast = Module1.CopyBytesAndAdvance((sbyte*)src, (sbyte*)src + 3, (byte*)b._Myfirst, null);
+        Module1.ReserveCapacity(p, 5000);
+        Assert.Equal(5000, (byte*)b._Myend - (byte*)b._Myfirst);
+        Assert.Equal(3, (byte*)b._Mylast - (byte*)b._Myfirst);
+        Assert.Equal(2, *Module1.GetDataAt(p, 1));
+        Assert.Equal(3, *Module1.GetDataAt(p, 2));
+        Assert.Throws<InvalidOperationException>(() => Module1.ReserveCapacity(p, 1ul << 63));
+        Module1.ShrinkToFit(p);
+        Assert.True(b._Myfirst == null && b._Mylast == null && b._Myend == null);
+        Module1.ReserveCapacity(p, 8);
+        std.rm* holder = p;
+        Module1.FreeIfAllocated((std.rp*)&holder);
+        Assert.True(b._Myfirst == null);
+    }
+
+    [Fact]
+    public void IntVectorAddsFindsAndGrows()
+    {
+        std.tt v = default;
+        std.tt* p = &v;
+        for (int i = 0; i < 100; i++)
+        {
+            Module1.AssignTt(p, &i);
+        }
+        Module1.ReserveTt(p, 1000);
+        Assert.Equal(1000, (int*)v._Myend - (int*)v._Myfirst);
+        Assert.Equal(100, (int*)v._Mylast - (int*)v._Myfirst);
+        for (int i = 0; i < 100; i++)
+        {
+            Assert.Equal(i, *Module1.GetIntAtIndex(p, (ulong)i));
+        }
+        int* first = (int*)v._Myfirst, last = (int*)v._Mylast;
+        int x = 42;
+        Assert.True(Module1.FindIntValue(first, last, &x) == first + 42);
+        x = 100;
+        Assert.True(Module1.FindIntValue(first, last, &x) == last);
+        Assert.Throws<InvalidOperationException>(() => Module1.ReserveTt(p, Module1.MaxTtCount(p) + 1));
+        Module1.ReleaseTt(p);
+        Assert.True(v._Myfirst == null && v._Mylast == null);
+        // Adding its own element while full: the value is read before the storage moves.
+        int seven = 7;
+        Module1.AssignTt(p, &seven);
+        Module1.AssignTt(p, (int*)v._Myfirst);
+        Assert.Equal(7, *Module1.GetIntAtIndex(p, 1));
+        std.tt* owner = p;
+        Module1.ReleaseXj((std.xj*)&owner);
+        Assert.True(v._Myfirst == null);
+    }
+
+    [Fact]
+    public void OtherVectorsAndIterators()
+    {
+        std.ty t = default;
+        Module1.ReserveTy(&t, 1);
+        *(long*)Module1.GetTyAt24(&t, 0) = 0x1234;
+        t._Mylast = (byte*)t._Myfirst + 24;
+        Module1.ReserveTy(&t, 10);
+        Assert.Equal(240, (byte*)t._Myend - (byte*)t._Myfirst);
+        Assert.Equal(0x1234, *(long*)Module1.GetTyAt24(&t, 0));
+        Module1.ReleaseTyBuffer(&t);
+        Assert.True(t._Myfirst == null);
+
+        std.wk w = default;
+        std.wk* wp = &w;
+        uint* fill = stackalloc uint[] { 7, 1 };
+        Module1.ResizeWk(wp, 40, fill);
+        Module1.ResizeWk(wp, 2, fill + 1);
+        Module1.ResizeWk(wp, 4, fill + 1);
+        Assert.Equal(4, (uint*)w._Mylast - (uint*)w._Myfirst);
+        Assert.Equal(7u, *Module1.GetUintAtIndex(wp, 1));
+        Assert.Equal(1u, *Module1.GetUintAtIndex(wp, 3));
+        Assert.Throws<InvalidOperationException>(() => Module1.ResizeWk(wp, Module1.MaxWkCount(wp) + 1, fill));
+        Module1.ReleaseWk(wp);
+        Assert.True(w._Myfirst == null);
+
+        uint* words = stackalloc uint[4];
+        long* it = stackalloc long[] { (long)(words + 1), 30 };
+        Module1.OffsetTg((std.tg*)it, 5);
+        Assert.True(it[0] == (long)(words + 2) && it[1] == 3);
+        Module1.OffsetTg((std.tg*)it, -36);
+        Assert.True(it[0] == (long)words && it[1] == 31);
+
+        sbyte* s = stackalloc sbyte[] { (sbyte)'a', (sbyte)'b', (sbyte)'c', (sbyte)'d' };
+        long* m = stackalloc long[] { (long)s, (long)(s + 3), 1, (long)(s + 1), (long)(s + 2), 1, (long)s, (long)(s + 2), 1 };
+        Assert.True(Module1.IsLessTx((std.tx*)m, (std.tx*)(m + 3)));    // "abc" < "b"
+        Assert.False(Module1.IsLessTx((std.tx*)(m + 3), (std.tx*)m));
+        Assert.True(Module1.IsLessTx((std.tx*)(m + 6), (std.tx*)m));    // "ab" < "abc"
+        Assert.False(Module1.IsLessTx((std.tx*)m, (std.tx*)m));
+        Assert.True(Module1.IsNotEqualTu((std.tu*)m, (std.tu*)(m + 3)));
+        Assert.False(Module1.IsNotEqualTu((std.tu*)m, (std.tu*)(m + 6)));
+
+        void* held = Module1.@new(16);
+        Module1.ReleaseByteSpan((std.aos*)&held);
+        Assert.True(held == null);
+    }
+
+    [Fact]
+    public void StringMapFindsLongKeyAndCopyOwnsItsStrings()
+    {
+        std.alx src, dst;
+        Module1.AllocateHead1(&src);
+        Module1.AllocateHead1(&dst);
+        std.amh* head = (std.amh*)src._Myhead;
+        Assert.True(head->_Parent == head && head->_Left == head && head->_Isnil == 1);
+        std.dn* pair = stackalloc std.dn[2];
+        pair[0] = Dn("a key longer than fifteen");
+        pair[1] = Dn("its value, also long enough");
+        std.amh* n = Module1.AllocateAmhFromAlx(&src, (std.alr*)pair);
+        Module1.hjo(pair);
+        Module1.hjo(pair + 1);
+        head->_Parent = head->_Left = head->_Right = n;
+        n->_Color = 1;
+        src._Mysize = 1;
+        std.dn key = Dn("a key longer than fifteen"), other = Dn("a key longer than fifteeN");
+        long it;
+        Assert.Equal((long)n, *(long*)Module1.FindInTree1(&src, (std.aly*)&it, &key));
+        Assert.Equal((long)head, *(long*)Module1.FindInTree1(&src, (std.aly*)&it, &other));
+
+        Module1.AssignTree1((std.alo*)&dst, (std.alo*)&src);
+        long found = *(long*)Module1.FindInTree1(&dst, (std.aly*)&it, &key);
+        std.dn* v = (std.dn*)(found + 32);
+        Assert.True(Module1.GetDnData(v) != Module1.GetDnData((std.dn*)((byte*)n + 32)));
+        Assert.True(Module1.GetDnData(v + 1) != Module1.GetDnData((std.dn*)((byte*)n + 64)));
+        Module1.DestroyTree1((std.alo*)&src);
+        Assert.Equal(1ul, dst._Mysize);
+        Assert.True(((std.amh*)dst._Myhead)->_Left == (void*)found);
+        Assert.Equal("a key longer than fifteen", Module1.hqc(v));
+        Assert.Equal("its value, also long enough", Module1.hqc(v + 1));
+        Module1.TidyTree1(&dst);
+    }
+
+    [Fact]
+    public void IntMapCopiesEveryNode()
+    {
+        std.alz src, dst;
+        Module1.AllocateHead2(&src);
+        Module1.AllocateHead2(&dst);
+        std.amj* head = (std.amj*)src._Myhead;
+        std.amj** nodes = stackalloc std.amj*[3];
+        std.dn* pair = stackalloc std.dn[2];
+        for (int i = 0; i < 3; i++)
+        {
+            *(int*)pair = 10 * (i + 1);
+            *(std.dn*)((byte*)pair + 8) = Dn("value number " + i + " past the buffer");
+            nodes[i] = Module1.AllocateAmjFromAlz(&src, (std.alq*)pair);
+            Module1.hjo((std.dn*)((byte*)pair + 8));
+        }
+        head->_Parent = nodes[1];
+        head->_Left = nodes[0];
+        head->_Right = nodes[2];
+        nodes[1]->_Left = nodes[0];
+        nodes[1]->_Right = nodes[2];
+        nodes[0]->_Parent = nodes[2]->_Parent = nodes[1];
+        src._Mysize = 3;
+
+        Module1.AssignTreeValue2(&dst, &src);
+        Module1.DestroyTree2((std.aln*)&src);
+        std.amj* h = (std.amj*)dst._Myhead;
+        Assert.Equal(3ul, dst._Mysize);
+        long it;
+        for (int i = 0; i < 3; i++)
+        {
+            int key = 10 * (i + 1);
+            std.amj* f = *(std.amj**)Module1.FindInTree2(&dst, (std.ama*)&it, &key);
+            Assert.True(f != h && *(int*)((byte*)f + 32) == key);
+            Assert.Equal("value number " + i + " past the buffer", Module1.hqc((std.dn*)((byte*)f + 40)));
+            Assert.True(f == (i == 0 ? h->_Left : i == 1 ? h->_Parent : h->_Right));
+            Assert.True(f->_Parent == (i == 1 ? h : h->_Parent));
+            key += 5;
+            Assert.True(*(std.amj**)Module1.FindInTree2(&dst, (std.ama*)&it, &key) == h);
+        }
+        Module1.TidyTree2(&dst);
+    }
+}
