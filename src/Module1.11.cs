@@ -1,30 +1,120 @@
 using System;
+using System.Runtime.InteropServices;
+using System.Threading;
 
 internal partial class Module1
 {
-    internal static int hdy;
-    internal static int heg;
-    internal static int heh;
-    internal static b.Progress hea;
-    internal static b.Progress hec;
-    internal static b.Progress hek;
-    internal static b.Progress hem;
-    internal static bool hed;
-    internal static bool hef;
-    internal static bool hei;
-    internal static bool hej;
-    internal static bool hel;
+    internal static int hdy;   // unload latch: the unload handler has run
+    internal static int heg;   // app domains initialised
+    internal static int heh;   // unload handlers registered and pending
+    internal static b.Progress hea;   // the whole load
+    internal static b.Progress hec;   // the default domain's part
+    internal static b.Progress hek;   // the native part
+    internal static b.Progress hem;   // the unload registration
+    internal static bool hed;  // module initialised
+    internal static bool hef;  // default domain's part started
+    internal static bool hei;  // this load started the C runtime: _cexit at unload
+    internal static bool hej;  // load in progress
+    internal static bool hel;  // native part started in this domain
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
-    internal static uint __scrt_native_dllmain_reason;
+    internal static uint __scrt_native_dllmain_reason = uint.MaxValue;   // no DllMain call under way
 
-    internal static unsafe void ioo(_bstr_t.Data_t* data) => throw new NotImplementedException("ioo");
-    internal static unsafe void ior(_bstr_t.Data_t* data) => throw new NotImplementedException("ior");
-    internal static void _com_issue_error(int hr) => throw new NotImplementedException("_com_issue_error");
-    internal static unsafe void kdw(ATL.aej* self) => throw new NotImplementedException("kdw");
-    internal static void kdk() => throw new NotImplementedException("kdk");
-    internal static bool lec() => throw new NotImplementedException("lec");
-    internal static bool led() => throw new NotImplementedException("led");
-    internal static void leg() => throw new NotImplementedException("leg");
-    internal static void lez() => throw new NotImplementedException("lez");
-    internal static unsafe void lfg(arn* self, string message) => throw new NotImplementedException("lfg");
+#pragma warning disable CA2255 // the module's start is a module initializer by design
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static unsafe void StartModule()
+    {
+        b.LanguageSupport ls = default;
+        hej = true;
+        hea = b.Progress.Started;
+        try
+        {
+            OnAppDomainInitFailed(&ls);
+            Interlocked.Increment(ref heg);
+            ResetUninitializeLatch();
+            OnUnloadRegistrationFailed(&ls);
+            Interlocked.Increment(ref heh);
+            hem = b.Progress.Finished;
+            hed = true;
+            hea = b.Progress.Finished;
+        }
+        catch (Exception e)
+        {
+            ThrowModuleLoadException((string)GCHandle.FromIntPtr(ls.ErrorMessage).Target, e);
+        }
+        finally
+        {
+            GCHandle.FromIntPtr(ls.ErrorMessage).Free();
+            ClearStartupFlag();
+        }
+    }
+
+    internal static unsafe void ioo(_bstr_t.Data_t* data)
+    {
+        SysFreeString(data->m_wstr);
+        data->m_wstr = null;
+        free(data->m_str);
+        data->m_str = null;
+    }
+
+    internal static unsafe void ior(_bstr_t.Data_t* data)
+    {
+        if (Interlocked.Decrement(ref data->m_RefCount) == 0)
+        {
+            ReleaseBstrDataAndFree(data, 1u);
+        }
+    }
+
+    internal static void _com_issue_error(int hr) => throw new COMException("COM call failed with HRESULT 0x" + hr.ToString("X8"), hr);
+
+    // CComPtr-style release: clear the held interface pointer, then IUnknown::Release (vtable slot 2).
+    internal static unsafe void kdw(ATL.aej* self)
+    {
+        void* p = self->p;
+        if (p != null)
+        {
+            self->p = null;
+            ((delegate* unmanaged<void*, uint>)(*(void***)p)[2])(p);
+        }
+    }
+
+    // At-exit destructor of the module's CAtlReleaseManagedClassFactories object: it releases the
+    // class factories the module handed out, and this module hands none out.
+    internal static void kdk()
+    {
+    }
+
+    internal static bool lec() => AppDomain.CurrentDomain.IsDefaultAppDomain();
+
+    internal static bool led() => __scrt_current_native_startup_state != __scrt_native_startup_state.initialized;
+
+    internal static unsafe void leg()
+    {
+        if (lec())
+        {
+            hef = true;
+            hec = b.Progress.Finished;
+        }
+        if (led())
+        {
+            if (__scrt_current_native_startup_state == __scrt_native_startup_state.initializing)
+            {
+                throw new InvalidOperationException("Native start-up entered again while it was under way.");
+            }
+            __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
+            RegisterReleaseFactories();
+            __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
+            hei = true;
+        }
+        hel = true;
+        hek = b.Progress.Finished;
+    }
+
+    internal static unsafe void lez() => RunExitCleanup(null);
+
+    internal static unsafe void lfg(arn* self, string message)
+    {
+        GCHandle handle = *(nint*)self == 0 ? GCHandle.Alloc(null) : GCHandle.FromIntPtr(*(nint*)self);
+        handle.Target = message;
+        *(nint*)self = GCHandle.ToIntPtr(handle);
+    }
 }

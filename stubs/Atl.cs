@@ -8,7 +8,7 @@ namespace ATL
     internal struct CComVariant { }
     internal struct CHandle { }
     internal struct _ATL_SAFE_ALLOCA_IMPL { internal struct im { } }
-    internal struct aej { }
+    internal unsafe struct aej { internal void* p; }   // holds one COM interface pointer
     internal struct aes { }
     internal struct aeu { }
     internal struct aew { }

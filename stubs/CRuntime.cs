@@ -44,11 +44,113 @@ internal partial class Module1
 // time and exit tables
 internal partial class Module1
 {
-    internal static unsafe long _time64(long* time) => throw new System.NotImplementedException("_time64");
-    internal static unsafe int _localtime64_s(tm* tmDest, long* time) => throw new System.NotImplementedException("_localtime64_s");
-    internal static unsafe long _mktime64(tm* tmSrc) => throw new System.NotImplementedException("_mktime64");
-    internal static unsafe int _atexit_m(delegate*<void> func) => throw new System.NotImplementedException("_atexit_m");
-    internal static void _app_exit_callback() => throw new System.NotImplementedException("_app_exit_callback");
-    internal static void _exit_callback() => throw new System.NotImplementedException("_exit_callback");
-    internal static void _cexit() => throw new System.NotImplementedException("_cexit");
+    private const long MaxTime64 = 32535215999L;   // 3000-12-31 23:59:59 UTC
+    private static readonly System.Collections.Generic.List<nint> ExitTable = new();
+
+    internal static unsafe long _time64(long* time)
+    {
+        long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        if (time != null)
+        {
+            *time = now;
+        }
+        return now;
+    }
+
+    internal static unsafe int _localtime64_s(tm* tmDest, long* time)
+    {
+        if (tmDest == null)
+        {
+            return 22;
+        }
+        if (time == null || *time < 0 || *time > MaxTime64)
+        {
+            System.Runtime.InteropServices.NativeMemory.Fill(tmDest, (nuint)sizeof(tm), 0xFF);
+            return 22;
+        }
+        System.DateTimeOffset utc = System.DateTimeOffset.FromUnixTimeSeconds(*time);
+        System.DateTime t = System.TimeZoneInfo.ConvertTime(utc, System.TimeZoneInfo.Local).DateTime;
+        *tmDest = new tm
+        {
+            tm_sec = t.Second, tm_min = t.Minute, tm_hour = t.Hour, tm_mday = t.Day, tm_mon = t.Month - 1, tm_year = t.Year - 1900,
+            tm_wday = (int)t.DayOfWeek, tm_yday = t.DayOfYear - 1, tm_isdst = System.TimeZoneInfo.Local.IsDaylightSavingTime(utc) ? 1 : 0,
+        };
+        return 0;
+    }
+
+    // Fields out of their ranges carry over (day 32 of January is February 1); tm_isdst picks the
+    // offset only in the hour a clock change repeats. The fields are written back normalised.
+    internal static unsafe long _mktime64(tm* tmSrc)
+    {
+        if (tmSrc == null)
+        {
+            return -1;
+        }
+        long months = tmSrc->tm_year * 12L + tmSrc->tm_mon;
+        long year = 1900 + System.Math.DivRem(months, 12, out long month);
+        if (month < 0)
+        {
+            year--;
+            month += 12;
+        }
+        if (year < 1 || year > 9999)
+        {
+            return -1;
+        }
+        long local = (long)(new System.DateTime((int)year, (int)month + 1, 1) - System.DateTime.UnixEpoch).TotalSeconds
+            + ((tmSrc->tm_mday - 1L) * 24 + tmSrc->tm_hour) * 3600 + tmSrc->tm_min * 60L + tmSrc->tm_sec;
+        if (local < -86400 || local > MaxTime64 + 86400)
+        {
+            return -1;
+        }
+        System.DateTime when = new System.DateTime(System.DateTime.UnixEpoch.Ticks + local * System.TimeSpan.TicksPerSecond);
+        System.TimeZoneInfo zone = System.TimeZoneInfo.Local;
+        System.TimeSpan offset = zone.GetUtcOffset(when);
+        if (tmSrc->tm_isdst > 0 && zone.IsAmbiguousTime(when))
+        {
+            offset = System.Linq.Enumerable.Max(zone.GetAmbiguousTimeOffsets(when));
+        }
+        long result = local - (long)offset.TotalSeconds;
+        if (result < 0 || result > MaxTime64)
+        {
+            return -1;
+        }
+        _localtime64_s(tmSrc, &result);
+        return result;
+    }
+
+    // The module registers only through _atexit_m, so one table serves: the app domain's exit runs it,
+    // and the process-wide exit and C runtime cleanup run whatever was registered after that.
+    internal static unsafe int _atexit_m(delegate*<void> func)
+    {
+        lock (ExitTable)
+        {
+            ExitTable.Add((nint)func);
+        }
+        return 0;
+    }
+
+    internal static void _app_exit_callback() => RunExitTable();
+
+    internal static void _exit_callback() => RunExitTable();
+
+    internal static void _cexit() => RunExitTable();
+
+    private static unsafe void RunExitTable()
+    {
+        while (true)
+        {
+            nint func;
+            lock (ExitTable)
+            {
+                if (ExitTable.Count == 0)
+                {
+                    return;
+                }
+                func = ExitTable[^1];
+                ExitTable.RemoveAt(ExitTable.Count - 1);
+            }
+            ((delegate*<void>)func)();
+        }
+    }
 }

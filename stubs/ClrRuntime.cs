@@ -3,7 +3,7 @@
 internal enum __scrt_native_startup_state { uninitialized, initializing, initialized }
 namespace b
 {
-    internal struct LanguageSupport { }
+    internal struct LanguageSupport { internal nint ErrorMessage; }   // handle to the message recorded for a failing load step
     internal enum Progress { NotStarted, Started, Finished }
 }
 namespace b
@@ -28,7 +28,11 @@ namespace b
     {
         internal static class _ModuleUninitializer
         {
-            internal static void AddHandler(System.EventHandler handler) => throw new System.NotImplementedException("ModuleUninitializer.AddHandler");
+            internal static void AddHandler(System.EventHandler handler)
+            {
+                System.AppDomain.CurrentDomain.DomainUnload += handler;
+                System.AppDomain.CurrentDomain.ProcessExit += handler;
+            }
         }
     }
 }

@@ -31,6 +31,14 @@ internal partial class Module1
 // critical sections
 internal partial class Module1
 {
-    internal static unsafe int ljq(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint flags) => throw new System.NotImplementedException("InitializeCriticalSectionEx");
-    internal static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection) => throw new System.NotImplementedException("DeleteCriticalSection");
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<nint, object> CriticalSectionLocks = new();
+
+    // The lock behind each section is a Monitor object kept by the section's address.
+    internal static unsafe int ljq(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint flags)
+    {
+        CriticalSectionLocks[(nint)lpCriticalSection] = new object();
+        return 1;
+    }
+
+    internal static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection) => CriticalSectionLocks.TryRemove((nint)lpCriticalSection, out _);
 }
