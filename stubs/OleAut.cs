@@ -12,7 +12,7 @@ internal unsafe struct tagVARIANT
     [FieldOffset(8)] internal short boolVal;
     [FieldOffset(8)] internal char* bstrVal;
 }
-internal struct _variant_t { }
+internal struct _variant_t { internal tagVARIANT v; }
 // _bstr_t holds a shared Data_t: the BSTR, a narrow copy made on demand, and the reference count.
 internal unsafe struct _bstr_t { internal Data_t* m_Data; internal struct Data_t { internal char* m_wstr; internal sbyte* m_str; internal int m_RefCount; } }
 
