@@ -155,7 +155,7 @@ namespace std.filesystem
     internal struct directory_entry { }
     internal struct directory_iterator { }
     internal struct _Find_file_handle { }
-    internal struct _Dir_enum_impl { internal struct _Creator { } }
+    internal unsafe struct _Dir_enum_impl { internal std.dp _Path; internal long _Dir; internal struct _Creator { internal std.dp* _Path; internal __std_fs_find_data _Find_data; } }
     internal enum file_type { }
     internal enum directory_options { }
 }

@@ -6,13 +6,139 @@ internal struct _RTL_CRITICAL_SECTION { }
 // files, folders, INI files, environment, errors
 internal partial class Module1
 {
-    internal static unsafe uint GetFileAttributesA(sbyte* lpFileName) => throw new System.NotImplementedException("GetFileAttributesA");
-    internal static unsafe int CopyFileA(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists) => throw new System.NotImplementedException("CopyFileA");
-    internal static unsafe int CreateDirectoryA(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes) => throw new System.NotImplementedException("CreateDirectoryA");
-    internal static unsafe uint GetPrivateProfileStringA(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpDefault, sbyte* lpReturnedString, uint nSize, sbyte* lpFileName) => throw new System.NotImplementedException("GetPrivateProfileStringA");
-    internal static unsafe uint GetPrivateProfileIntA(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName) => throw new System.NotImplementedException("GetPrivateProfileIntA");
-    internal static unsafe uint GetEnvironmentVariableA(sbyte* lpName, sbyte* lpBuffer, uint nSize) => throw new System.NotImplementedException("GetEnvironmentVariableA");
-    internal static uint GetLastError() => throw new System.NotImplementedException("GetLastError");
+    // The last error of this thread, a Windows error code.
+    [System.ThreadStatic] private static uint t_lastError;
+
+    internal static uint GetLastError() => t_lastError;
+
+    // Records the Windows error code that matches a System.IO failure; returns 0 (FALSE).
+    private static int SetLastErrorFrom(System.Exception e)
+    {
+        t_lastError = e switch
+        {
+            System.IO.FileNotFoundException => 2,
+            System.IO.DirectoryNotFoundException => 3,
+            System.UnauthorizedAccessException => 5,
+            _ => 31,
+        };
+        return 0;
+    }
+
+    internal static unsafe uint GetFileAttributesA(sbyte* lpFileName)
+    {
+        try
+        {
+            return (uint)System.IO.File.GetAttributes(Text(lpFileName));
+        }
+        catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
+        {
+            SetLastErrorFrom(e);
+            return 0xFFFFFFFF;
+        }
+    }
+
+    internal static unsafe int CopyFileA(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists)
+    {
+        string dest = Text(lpNewFileName);
+        if (System.IO.Directory.Exists(dest) || bFailIfExists != 0 && System.IO.File.Exists(dest))
+        {
+            t_lastError = System.IO.Directory.Exists(dest) ? 5u : 80u;
+            return 0;
+        }
+        try
+        {
+            System.IO.File.Copy(Text(lpExistingFileName), dest, bFailIfExists == 0);
+            return 1;
+        }
+        catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
+        {
+            return SetLastErrorFrom(e);
+        }
+    }
+
+    // Makes one folder: its parent must exist, and nothing of its name.
+    internal static unsafe int CreateDirectoryA(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
+    {
+        string path = System.IO.Path.GetFullPath(Text(lpPathName));
+        if (System.IO.Path.Exists(path))
+        {
+            t_lastError = 183;
+            return 0;
+        }
+        if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.TrimEndingDirectorySeparator(path))))
+        {
+            t_lastError = 3;
+            return 0;
+        }
+        try
+        {
+            System.IO.Directory.CreateDirectory(path);
+            return 1;
+        }
+        catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
+        {
+            return SetLastErrorFrom(e);
+        }
+    }
+
+    // The value of a key in a section of an INI file (names compared without case), or null.
+    private static unsafe string IniValue(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpFileName)
+    {
+        string file = Text(lpFileName), section = Text(lpAppName), key = Text(lpKeyName);
+        if (section == null || key == null || !System.IO.File.Exists(file))
+        {
+            return null;
+        }
+        bool inSection = false;
+        foreach (string raw in System.IO.File.ReadLines(file))
+        {
+            string line = raw.Trim();
+            int eq = line.IndexOf('=');
+            if (line.StartsWith('[') && line.EndsWith(']'))
+            {
+                inSection = string.Equals(line[1..^1].Trim(), section, System.StringComparison.OrdinalIgnoreCase);
+            }
+            else if (inSection && eq > 0 && string.Equals(line[..eq].Trim(), key, System.StringComparison.OrdinalIgnoreCase))
+            {
+                return line[(eq + 1)..].Trim();
+            }
+        }
+        return null;
+    }
+
+    internal static unsafe uint GetPrivateProfileStringA(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpDefault, sbyte* lpReturnedString, uint nSize, sbyte* lpFileName)
+    {
+        return CopyText(IniValue(lpAppName, lpKeyName, lpFileName) ?? Text(lpDefault) ?? "", lpReturnedString, nSize);
+    }
+
+    // The leading decimal number of the value; 0 when it has none, nDefault when the key is absent.
+    internal static unsafe uint GetPrivateProfileIntA(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName)
+    {
+        string value = IniValue(lpAppName, lpKeyName, lpFileName);
+        if (value == null)
+        {
+            return (uint)nDefault;
+        }
+        int end = value.StartsWith('-') || value.StartsWith('+') ? 1 : 0;
+        while (end < value.Length && char.IsAsciiDigit(value[end]))
+        {
+            end++;
+        }
+        return int.TryParse(value[..end], out int n) ? (uint)n : 0;
+    }
+
+    // The length of the value without its 0 when it fits, else the size it needs with the 0; 0 when unset.
+    internal static unsafe uint GetEnvironmentVariableA(sbyte* lpName, sbyte* lpBuffer, uint nSize)
+    {
+        string value = System.Environment.GetEnvironmentVariable(Text(lpName));
+        if (value == null)
+        {
+            t_lastError = 203;
+            return 0;
+        }
+        uint length = (uint)System.Text.Encoding.UTF8.GetByteCount(value);
+        return length < nSize ? CopyText(value, lpBuffer, nSize) : length + 1;
+    }
 }
 
 // locale
