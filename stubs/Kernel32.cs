@@ -18,7 +18,8 @@ internal partial class Module1
 // locale
 internal partial class Module1
 {
-    internal static uint GetUserDefaultLCID() => throw new System.NotImplementedException("GetUserDefaultLCID");
+    // The current culture's Windows locale id (ICU gives the Windows ids, e.g. en-GB 2057, en-IE 6153).
+    internal static uint GetUserDefaultLCID() => (uint)System.Globalization.CultureInfo.CurrentCulture.LCID;
 }
 
 // text
