@@ -5,9 +5,7 @@ namespace Sage.WPF.Controls
     internal class MessageWindowIcon { internal enum Type { Information, Warning } }
     internal enum MessageWindowType { OK }
     internal enum ButtonStyleType { Primary }
-}
-namespace Sage.WPF.Controls
-{
+
     internal class ButtonStyle
     {
         internal string Content { get; set; }
