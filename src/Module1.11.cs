@@ -28,8 +28,8 @@ internal partial class Module1
         hea = b.Progress.Started;
         try
         {
-            OnAppDomainInitFailed(&ls);
             Interlocked.Increment(ref heg);
+            OnAppDomainInitFailed(&ls);
             ResetUninitializeLatch();
             OnUnloadRegistrationFailed(&ls);
             Interlocked.Increment(ref heh);
@@ -39,6 +39,7 @@ internal partial class Module1
         }
         catch (Exception e)
         {
+            HandleUninitializeFailure(&ls, e);
             ThrowModuleLoadException((string)GCHandle.FromIntPtr(ls.ErrorMessage).Target, e);
         }
         finally

@@ -170,12 +170,17 @@ public unsafe class ComTests
     [Fact]
     public void FailingLoadStepSurfacesAsModuleLoadException()
     {
+        ran.Clear();
+        Module1._atexit_m(&First);
+        int domains = Module1.heg;
         Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
         try
         {
             var e = Assert.Throws<b.ModuleLoadException>(Module1.StartModule);
             Assert.Contains("initialize the default appdomain", e.Message);
             Assert.IsType<InvalidOperationException>(e.InnerException);
+            Assert.Equal(new[] { 1 }, ran);
+            Assert.Equal(domains, Module1.heg);
         }
         finally
         {
