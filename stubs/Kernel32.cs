@@ -81,11 +81,12 @@ internal partial class Module1
         }
     }
 
-    // The value of a key in a section of an INI file (names compared without case), or null.
-    private static unsafe string IniValue(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpFileName)
+    // The value of a key in a section of an INI file (names compared without case), or null. With
+    // names given, a null section adds the file's section names to them, a null key the section's keys.
+    private static unsafe string IniValue(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpFileName, System.Collections.Generic.List<string> names = null)
     {
         string file = Text(lpFileName), section = Text(lpAppName), key = Text(lpKeyName);
-        if (section == null || key == null || !System.IO.File.Exists(file))
+        if (names == null && (section == null || key == null) || !System.IO.File.Exists(file))
         {
             return null;
         }
@@ -97,6 +98,14 @@ internal partial class Module1
             if (line.StartsWith('[') && line.EndsWith(']'))
             {
                 inSection = string.Equals(line[1..^1].Trim(), section, System.StringComparison.OrdinalIgnoreCase);
+                if (section == null)
+                {
+                    names.Add(line[1..^1].Trim());
+                }
+            }
+            else if (inSection && eq > 0 && key == null)
+            {
+                names.Add(line[..eq].Trim());
             }
             else if (inSection && eq > 0 && string.Equals(line[..eq].Trim(), key, System.StringComparison.OrdinalIgnoreCase))
             {
@@ -106,9 +115,30 @@ internal partial class Module1
         return null;
     }
 
+    // A value loses one pair of quotes around it. A null section or key gives the section or key
+    // names instead, each closed by a 0 and one more 0 after the last; cut to the buffer, the list
+    // still ends in two 0s and the count is nSize - 2.
     internal static unsafe uint GetPrivateProfileStringA(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpDefault, sbyte* lpReturnedString, uint nSize, sbyte* lpFileName)
     {
-        return CopyText(IniValue(lpAppName, lpKeyName, lpFileName) ?? Text(lpDefault) ?? "", lpReturnedString, nSize);
+        if (lpAppName == null || lpKeyName == null)
+        {
+            var names = new System.Collections.Generic.List<string>();
+            IniValue(lpAppName, lpKeyName, lpFileName, names);
+            string list = string.Concat(names.ConvertAll(name => name + "\0"));
+            uint n = CopyText(list, lpReturnedString, nSize);
+            if (n == System.Text.Encoding.UTF8.GetByteCount(list))
+            {
+                return n;
+            }
+            lpReturnedString[nSize - 2] = 0;
+            return nSize - 2;
+        }
+        string value = IniValue(lpAppName, lpKeyName, lpFileName);
+        if (value?.Length >= 2 && value[0] == value[^1] && (value[0] == '"' || value[0] == '\''))
+        {
+            value = value[1..^1];
+        }
+        return CopyText(value ?? Text(lpDefault) ?? "", lpReturnedString, nSize);
     }
 
     // The leading decimal number of the value; 0 when it has none, nDefault when the key is absent.

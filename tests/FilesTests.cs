@@ -163,7 +163,7 @@ public unsafe class FilesTests : IDisposable
     [Fact]
     public void IniSettings()
     {
-        string ini = File("s.ini", "[Other]\nName=wrong\n[Main]\n Name = Value long \nCount=42\n");
+        string ini = File("s.ini", "[Other]\nName=wrong\n[Main]\n Name = Value long \nCount=42\nQuoted=\"Two words\"\n");
         sbyte* buf = stackalloc sbyte[64];
         Assert.Equal(10u, Module1.GetPrivateProfileString(S("main"), S("NAME"), S("def"), buf, 64, S(ini)));
         Assert.Equal("Value long", T(buf));
@@ -171,6 +171,14 @@ public unsafe class FilesTests : IDisposable
         Assert.Equal("def", T(buf));
         Assert.Equal(3u, Module1.GetPrivateProfileString(S("Main"), S("Name"), S("def"), buf, 4, S(ini)));
         Assert.Equal("Val", T(buf));
+        Assert.Equal(9u, Module1.GetPrivateProfileString(S("Main"), S("Quoted"), S("def"), buf, 64, S(ini)));
+        Assert.Equal("Two words", T(buf));
+        Assert.Equal(18u, Module1.GetPrivateProfileString(S("Main"), null, S("def"), buf, 64, S(ini)));
+        Assert.Equal("Name\0Count\0Quoted\0\0", Marshal.PtrToStringUTF8((nint)buf, 19));
+        Assert.Equal(9u, Module1.GetPrivateProfileString(S("Main"), null, S("def"), buf, 11, S(ini)));
+        Assert.Equal("Name\0Coun\0\0", Marshal.PtrToStringUTF8((nint)buf, 11));
+        Assert.Equal(11u, Module1.GetPrivateProfileString(null, null, S("def"), buf, 64, S(ini)));
+        Assert.Equal("Other\0Main\0\0", Marshal.PtrToStringUTF8((nint)buf, 12));
         Assert.Equal(42u, Module1.GetPrivateProfileInt(S("Main"), S("Count"), 7, S(ini)));
         Assert.Equal(7u, Module1.GetPrivateProfileInt(S("Main"), S("None"), 7, S(ini)));
     }
