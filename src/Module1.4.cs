@@ -306,7 +306,7 @@ internal partial class Module1
         int d;
         double e;
         double h = money * 100f;
-        e = h + 0.25;
+        e = Round(h, 0);
         d = (int)e;
         return d;
     }

@@ -131,7 +131,7 @@ internal partial class Module1
     internal static int IsValidMonth(int iLeap, int iMonth)
     {
         int valid = 1;
-        if (iLeap < 0 || iLeap > 1 || iMonth < 0 || iMonth > 12)
+        if (iLeap < 0 || iLeap > 1 || iMonth < 1 || iMonth > 12)
         {
             valid = 0;
         }

@@ -52,6 +52,8 @@ public unsafe class DatesAndMoneyTests
     public void MoneyConversions()
     {
         Assert.Equal(1234, Module1.ConvertMoneyToPennies(12.34));
+        Assert.Equal(-150, Module1.ConvertMoneyToPennies(-1.50));
+        Assert.Equal(1235, Module1.ConvertMoneyToPennies(12.345));
         Assert.Equal(0.0, Module1.CalculateEuroFromSterling(100, 0));
         Assert.Equal(117.65, Module1.CalculateEuroFromSterling(100, 0.85), 9);
         Assert.Equal((sbyte)'R', Module1.GetVATReconciled(1));
