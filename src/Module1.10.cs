@@ -29,7 +29,7 @@ internal partial class Module1
         return File.Exists(path) ? Assembly.LoadFrom(path) : null;
     };
 
-    internal static unsafe void ljv(Sage.ManagedCpp.Utils.LocalAssemblyResolver* self)
+    internal static unsafe void ConstructLocalAssemblyResolver(Sage.ManagedCpp.Utils.LocalAssemblyResolver* self)
     {
         lock (resolveFromModuleFolder)
         {
@@ -40,7 +40,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void lju(Sage.ManagedCpp.Utils.LocalAssemblyResolver* self)
+    internal static unsafe void DestroyLocalAssemblyResolver(Sage.ManagedCpp.Utils.LocalAssemblyResolver* self)
     {
         lock (resolveFromModuleFolder)
         {
@@ -52,7 +52,7 @@ internal partial class Module1
     }
 
     // The sink is its vtable pointer alone: nothing of its own to free.
-    internal static unsafe void iia(Sage.SBD.GridExport.CGridExportSink* self)
+    internal static unsafe void DestroyGridExportSink(Sage.SBD.GridExport.CGridExportSink* self)
     {
     }
 }
@@ -70,7 +70,7 @@ namespace aj
             string[] lines;
             try
             {
-                lines = File.ReadAllLines(Module1.hqc(filename), Encoding.Latin1);
+                lines = File.ReadAllLines(Module1.ToManagedString(filename), Encoding.Latin1);
             }
             catch (Exception e) when (e is IOException or UnauthorizedAccessException or ArgumentException)
             {

@@ -4,18 +4,18 @@ using System.Threading;
 
 internal partial class Module1
 {
-    internal static int hdy;   // unload latch: the unload handler has run
-    internal static int heg;   // app domains initialised
-    internal static int heh;   // unload handlers registered and pending
-    internal static b.Progress hea;   // the whole load
-    internal static b.Progress hec;   // the default domain's part
-    internal static b.Progress hek;   // the native part
-    internal static b.Progress hem;   // the unload registration
-    internal static bool hed;  // module initialised
-    internal static bool hef;  // default domain's part started
-    internal static bool hei;  // this load started the C runtime: _cexit at unload
-    internal static bool hej;  // load in progress
-    internal static bool hel;  // native part started in this domain
+    internal static int uninitializeLatch;   // unload latch: the unload handler has run
+    internal static int appDomainCount;   // app domains initialised
+    internal static int pendingUnloadHandlers;   // unload handlers registered and pending
+    internal static b.Progress loadProgress;   // the whole load
+    internal static b.Progress defaultDomainProgress;   // the default domain's part
+    internal static b.Progress nativeProgress;   // the native part
+    internal static b.Progress unloadRegistrationProgress;   // the unload registration
+    internal static bool isModuleInitialized;  // module initialised
+    internal static bool defaultDomainStarted;  // default domain's part started
+    internal static bool startedCRuntime;  // this load started the C runtime: _cexit at unload
+    internal static bool isLoading;  // load in progress
+    internal static bool nativeStarted;  // native part started in this domain
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static uint __scrt_native_dllmain_reason = uint.MaxValue;   // no DllMain call under way
 
@@ -24,18 +24,18 @@ internal partial class Module1
     internal static unsafe void StartModule()
     {
         b.LanguageSupport ls = default;
-        hej = true;
-        hea = b.Progress.Started;
+        isLoading = true;
+        loadProgress = b.Progress.Started;
         try
         {
-            Interlocked.Increment(ref heg);
-            OnAppDomainInitFailed(&ls);
+            Interlocked.Increment(ref appDomainCount);
+            InitializeDefaultAppDomain(&ls);
             ResetUninitializeLatch();
-            OnUnloadRegistrationFailed(&ls);
-            Interlocked.Increment(ref heh);
-            hem = b.Progress.Finished;
-            hed = true;
-            hea = b.Progress.Finished;
+            RegisterUnloadHandler(&ls);
+            Interlocked.Increment(ref pendingUnloadHandlers);
+            unloadRegistrationProgress = b.Progress.Finished;
+            isModuleInitialized = true;
+            loadProgress = b.Progress.Finished;
         }
         catch (Exception e)
         {
@@ -49,7 +49,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ioo(_bstr_t.Data_t* data)
+    internal static unsafe void FreeBstrDataStrings(_bstr_t.Data_t* data)
     {
         SysFreeString(data->m_wstr);
         data->m_wstr = null;
@@ -57,7 +57,7 @@ internal partial class Module1
         data->m_str = null;
     }
 
-    internal static unsafe void ior(_bstr_t.Data_t* data)
+    internal static unsafe void ReleaseBstrDataReference(_bstr_t.Data_t* data)
     {
         if (Interlocked.Decrement(ref data->m_RefCount) == 0)
         {
@@ -68,7 +68,7 @@ internal partial class Module1
     internal static void _com_issue_error(int hr) => throw new COMException("COM call failed with HRESULT 0x" + hr.ToString("X8"), hr);
 
     // CComPtr-style release: clear the held interface pointer, then IUnknown::Release (vtable slot 2).
-    internal static unsafe void kdw(ATL.aej* self)
+    internal static unsafe void ReleaseComPointer(ATL.aej* self)
     {
         void* p = self->p;
         if (p != null)
@@ -80,22 +80,22 @@ internal partial class Module1
 
     // At-exit destructor of the module's CAtlReleaseManagedClassFactories object: it releases the
     // class factories the module handed out, and this module hands none out.
-    internal static void kdk()
+    internal static void DestroyReleaseFactories()
     {
     }
 
-    internal static bool lec() => AppDomain.CurrentDomain.IsDefaultAppDomain();
+    internal static bool IsDefaultDomain() => AppDomain.CurrentDomain.IsDefaultAppDomain();
 
-    internal static bool led() => __scrt_current_native_startup_state != __scrt_native_startup_state.initialized;
+    internal static bool NeedsNativeStartup() => __scrt_current_native_startup_state != __scrt_native_startup_state.initialized;
 
-    internal static unsafe void leg()
+    internal static unsafe void InitializeNative()
     {
-        if (lec())
+        if (IsDefaultDomain())
         {
-            hef = true;
-            hec = b.Progress.Finished;
+            defaultDomainStarted = true;
+            defaultDomainProgress = b.Progress.Finished;
         }
-        if (led())
+        if (NeedsNativeStartup())
         {
             if (__scrt_current_native_startup_state == __scrt_native_startup_state.initializing)
             {
@@ -104,15 +104,15 @@ internal partial class Module1
             __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
             RegisterReleaseFactories();
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-            hei = true;
+            startedCRuntime = true;
         }
-        hel = true;
-        hek = b.Progress.Finished;
+        nativeStarted = true;
+        nativeProgress = b.Progress.Finished;
     }
 
-    internal static unsafe void lez() => RunExitCleanup(null);
+    internal static unsafe void Uninitialize() => RunExitCleanup(null);
 
-    internal static unsafe void lfg(arn* self, string message)
+    internal static unsafe void SetErrorMessage(arn* self, string message)
     {
         GCHandle handle = *(nint*)self == 0 ? GCHandle.Alloc(null) : GCHandle.FromIntPtr(*(nint*)self);
         handle.Target = message;

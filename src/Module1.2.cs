@@ -2,14 +2,14 @@ internal partial class Module1
 {
     internal static unsafe std.filesystem.path* ReleasePath(std.filesystem.path* d)
     {
-        hyr((std.dp*)d);
+        Destroy((std.dp*)d);
         return d;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.filesystem.path* AssignPath(std.filesystem.path* d, std.filesystem.path* A_0)
     {
-        hyr((std.dp*)d, (std.dp*)A_0);
+        Assign((std.dp*)d, (std.dp*)A_0);
         return d;
     }
 
@@ -30,7 +30,7 @@ internal partial class Module1
 
     internal static unsafe __std_win_error FindNextEntry(__std_fs_dir_handle _Dir_handle, __std_fs_find_data* _Data)
     {
-        if (hvs(_Data))
+        if (IsDotOrDotDot(_Data))
         {
             __std_win_error d;
             do
@@ -41,7 +41,7 @@ internal partial class Module1
                     return d;
                 }
             }
-            while (hvs(_Data));
+            while (IsDotOrDotDot(_Data));
         }
 
         return 0;
@@ -57,8 +57,8 @@ internal partial class Module1
     {
         if ((nint)d != (nint)A_0)
         {
-            hzm((std.dp*)d);
-            hzp((std.dp*)d, (std.dp*)A_0);
+            ReleaseStorage((std.dp*)d);
+            CopyConstruct((std.dp*)d, (std.dp*)A_0);
         }
 
         return d;
@@ -85,10 +85,10 @@ internal partial class Module1
         _strupr_s(szPath, BufferLen);
         sbyte* d;
         sbyte* e = GetResourceString2(2003, g_hUtilsInstance);
-        if (nbc(szPath, (sbyte*)e) == (sbyte*)0)
+        if (libc_strstr(szPath, (sbyte*)e) == (sbyte*)0)
         {
             d = GetResourceString2(1377, g_hUtilsInstance);
-            if (nbc(szPath, (sbyte*)d) == (sbyte*)0)
+            if (libc_strstr(szPath, (sbyte*)d) == (sbyte*)0)
             {
                 AddSlash((sbyte*)szPath);
                 strcat_s((sbyte*)szPath, BufferLen, GetResourceString2(2003, g_hUtilsInstance));
@@ -103,7 +103,7 @@ internal partial class Module1
 
     internal static unsafe void GetCompanyFileFolder(CSGString* strPath, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
     {
-        if (!ldb((CSGString*)strPath, 0, (bool)allowFlexiblePath))
+        if (!GetConfiguredCompanyFolder((CSGString*)strPath, 0, (bool)allowFlexiblePath))
         {
             GetSettingsFolder((CSGString*)strPath, false);
         }
@@ -111,7 +111,7 @@ internal partial class Module1
 
     internal static unsafe void GetCompanyFileFolder(CSGString* strPath, int majorVersion, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
     {
-        if (!ldb((CSGString*)strPath, 0, (bool)allowFlexiblePath, (int)majorVersion))
+        if (!GetConfiguredCompanyFolder((CSGString*)strPath, 0, (bool)allowFlexiblePath, (int)majorVersion))
         {
             GetSettingsFolder((CSGString*)strPath, (int)majorVersion, (bool)allowFlexiblePath);
         }
@@ -183,8 +183,8 @@ internal partial class Module1
             return d;
         }
 
-        hzm((std.dp*)d);
-        hzp((std.dp*)d, (std.dp*)_Right);
+        ReleaseStorage((std.dp*)d);
+        CopyConstruct((std.dp*)d, (std.dp*)_Right);
         return d;
     }
 
@@ -195,13 +195,13 @@ internal partial class Module1
 
     internal static unsafe std.dn* AppendChar(std.dn* d, sbyte _Ch)
     {
-        hzz((std.dn*)d, (sbyte)_Ch);
+        PushBack((std.dn*)d, (sbyte)_Ch);
         return d;
     }
 
     internal static unsafe std.dn* AppendString(std.dn* d, std.dn* _Right)
     {
-        return hyy((std.dn*)d, (std.dn*)_Right);
+        return Append((std.dn*)d, (std.dn*)_Right);
     }
 
     internal static unsafe void DisposeHolder(std.dz* d)
@@ -422,7 +422,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualToString(std.dn* _Left, sbyte* _Right)
     {
-        return System.Convert.ToBoolean(false == ifk(_Left, (sbyte*)_Right));
+        return System.Convert.ToBoolean(false == EqualsCString(_Left, (sbyte*)_Right));
     }
 
     internal static unsafe void FreeIfNotFixed(sbyte* pBuff, sbyte* pszFixedBuffer, int nFixedBufferLength)
@@ -544,7 +544,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool EqualsString(std.dn* _Left, sbyte* _Right)
     {
-        return ifk(_Left, (sbyte*)_Right);
+        return EqualsCString(_Left, (sbyte*)_Right);
     }
 
     internal static unsafe char* AllocateCharsIncremented(std.eg* _Al, ulong* _Capacity)
@@ -635,14 +635,14 @@ internal partial class Module1
     {
         if (_Count > 9223372036854775807)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
 
         ulong e = _Count * 2;
         void* h;
         if (e >= 4096)
         {
-            h = hkw(e);
+            h = AllocateLargeBlock(e);
         }
         else if (e == 0)
         {
@@ -658,14 +658,14 @@ internal partial class Module1
 
     internal static unsafe void InitDirEnumImpl(std.filesystem._Dir_enum_impl* _Obj, std.filesystem._Dir_enum_impl._Creator* d, std.filesystem.directory_options* e)
     {
-        hxh((std.filesystem._Dir_enum_impl*)_Obj, (std.filesystem._Dir_enum_impl._Creator*)d, (std.filesystem.directory_options)(*(int*)e));
+        OpenDirEnumImpl((std.filesystem._Dir_enum_impl*)_Obj, (std.filesystem._Dir_enum_impl._Creator*)d, (std.filesystem.directory_options)(*(int*)e));
     }
 
     internal static ulong GetCharByteSize(ulong _Count)
     {
         if (_Count > 9223372036854775807)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
 
         return _Count * 2;
@@ -697,17 +697,17 @@ internal partial class Module1
 
     internal static unsafe sbyte* strrchr(sbyte* _String, int _Ch)
     {
-        return nbb((sbyte*)_String, (int)_Ch);
+        return libc_strrchr((sbyte*)_String, (int)_Ch);
     }
 
     internal static unsafe sbyte* strstr(sbyte* _String, sbyte* _SubString)
     {
-        return nbc((sbyte*)_String, (sbyte*)_SubString);
+        return libc_strstr((sbyte*)_String, (sbyte*)_SubString);
     }
 
     internal static unsafe sbyte* strchr(sbyte* _String, int _Ch)
     {
-        return nbd((sbyte*)_String, (int)_Ch);
+        return libc_strchr((sbyte*)_String, (int)_Ch);
     }
 
     internal static unsafe int CreateDirectory(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
@@ -726,32 +726,32 @@ internal partial class Module1
 
     internal static unsafe ushort GetFinancialDay(CFinancialDate* d)
     {
-        return igv((CFinancialDate*)d);
+        return GetDay((CFinancialDate*)d);
     }
 
     internal static unsafe ushort GetFinancialMonthValue(CFinancialDate* d)
     {
-        return igw((CFinancialDate*)d);
+        return GetMonth((CFinancialDate*)d);
     }
 
     internal static unsafe ushort GetFinancialDayAlias(CFinancialDate* d)
     {
-        return igv((CFinancialDate*)d);
+        return GetDay((CFinancialDate*)d);
     }
 
     internal static unsafe ushort GetFinancialYearValue(CFinancialDate* d)
     {
-        return igk((CFinancialDate*)d);
+        return GetYear((CFinancialDate*)d);
     }
 
     internal static unsafe ushort GetFinancialMonthEnd(CFinancialDate* d)
     {
-        return igl((CFinancialDate*)d);
+        return GetMonthEnd((CFinancialDate*)d);
     }
 
     internal static unsafe ushort GetFinancialMonthValueAlias(CFinancialDate* d)
     {
-        return igw((CFinancialDate*)d);
+        return GetMonth((CFinancialDate*)d);
     }
 
     internal static unsafe int GetDaysInMonth(CFinancialDate* d, CFinancialDate.eMonths month, int nYear)
@@ -866,7 +866,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteGridExportSink(Sage.SBD.GridExport.CGridExportSink* d, uint A_0)
     {
-        iia((Sage.SBD.GridExport.CGridExportSink*)d);
+        DestroyGridExportSink((Sage.SBD.GridExport.CGridExportSink*)d);
         if ((A_0 & 1) != 0)
         {
             delete((void*)d, 8);
@@ -1066,9 +1066,9 @@ internal partial class Module1
     internal static unsafe bool IsExistingFile(CSGString* filePath)
     {
         bool d = false;
-        if (ijk(lgm((CSGString*)filePath), false))
+        if (PathExists(GetCSGStringText((CSGString*)filePath), false))
         {
-            d = IsDirectoryAttribute((sbyte*)lgm((CSGString*)filePath));
+            d = IsDirectoryAttribute((sbyte*)GetCSGStringText((CSGString*)filePath));
         }
         return d;
     }
@@ -1077,9 +1077,9 @@ internal partial class Module1
     internal static unsafe bool IsExistingFolder(CSGString* folderPath)
     {
         bool d = false;
-        if (ijk(lgm((CSGString*)folderPath), true))
+        if (PathExists(GetCSGStringText((CSGString*)folderPath), true))
         {
-            d = false == IsDirectoryAttribute((sbyte*)lgm((CSGString*)folderPath));
+            d = false == IsDirectoryAttribute((sbyte*)GetCSGStringText((CSGString*)folderPath));
         }
         return d;
     }
@@ -1163,7 +1163,7 @@ internal partial class Module1
 
     internal static unsafe void ShrinkToFit(std.rm* d)
     {
-        ikk((std.rm*)d);
+        Tidy((std.rm*)d);
     }
 
     internal static unsafe std.rn* IdentityRn(std.rn* d)
@@ -1217,7 +1217,7 @@ internal partial class Module1
         ulong e = (ulong)(*(long*)d);
         if (e != 0)
         {
-            ikk((std.rm*)e);
+            Tidy((std.rm*)e);
         }
     }
 
@@ -1230,10 +1230,10 @@ internal partial class Module1
     {
         if (_Newcapacity > 9223372036854775807)
         {
-            ikz();
+            ThrowVectorTooLong();
         }
 
-        ila((std.rm*)d, (ulong)_Newcapacity);
+        Reallocate((std.rm*)d, (ulong)_Newcapacity);
     }
 
     internal static unsafe ulong GetMaxSizeRm(std.rm* d)
@@ -1281,7 +1281,7 @@ internal partial class Module1
         void* e;
         if (d >= 4096)
         {
-            e = hkw(d);
+            e = AllocateLargeBlock(d);
         }
         else
         {
@@ -1306,7 +1306,7 @@ internal partial class Module1
         void* e;
         if (_Count >= 4096)
         {
-            e = hkw(_Count);
+            e = AllocateLargeBlock(_Count);
         }
         else
         {

@@ -8,7 +8,7 @@ internal partial class Module1
     }
     internal static unsafe byte* CopyBytesAndAdvance(sbyte* _First, sbyte* _Last, byte* _Dest, std.rn* _Al)
     {
-        ilx(_First, _Last, _Dest);
+        CopyByteRange(_First, _Last, _Dest);
         return (byte*)((nint)_Last - (nint)_First + (nint)_Dest);
     }
     internal static unsafe sbyte* ReadSbytePointerValue(sbyte** _It)
@@ -290,11 +290,11 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseBstrData(_bstr_t.Data_t* data)
     {
-        ioo(data);
+        FreeBstrDataStrings(data);
     }
     internal static unsafe void* ReleaseBstrDataAndFree(_bstr_t.Data_t* data, uint flags)
     {
-        ioo(data);
+        FreeBstrDataStrings(data);
         if ((flags & 1u) != 0u)
         {
             delete((void*)data, 24ul);
@@ -306,7 +306,7 @@ internal partial class Module1
         _bstr_t.Data_t* data = *(_bstr_t.Data_t**)bstr;
         if (data != null)
         {
-            ior(data);
+            ReleaseBstrDataReference(data);
             *(long*)bstr = 0L;
         }
     }
@@ -315,7 +315,7 @@ internal partial class Module1
         _bstr_t.Data_t* data = *(_bstr_t.Data_t**)bstr;
         if (data != null)
         {
-            ior(data);
+            ReleaseBstrDataReference(data);
             *(long*)bstr = 0L;
         }
     }
@@ -434,12 +434,12 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseTyBuffer(std.ty* buffer)
     {
-        iuq(buffer);
+        Tidy(buffer);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualTu(std.tu* left, std.tu* _Right)
     {
-        return (byte)(!iuy(left, _Right) ? 1 : 0) != 0;
+        return (byte)(!IsEqualTu(left, _Right) ? 1 : 0) != 0;
     }
     internal static unsafe sbyte* ReadUaPointer(std.ua* buffer)
     {
@@ -447,15 +447,15 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseUa(std.ua* buffer)
     {
-        iva(buffer);
+        Tidy(buffer);
     }
     internal static unsafe void AssignTt(std.tt* vector, int* _Val)
     {
-        ixp(vector, _Val);
+        PushBack(vector, _Val);
     }
     internal static unsafe void ReleaseTt(std.tt* vector)
     {
-        ive(vector);
+        Tidy(vector);
     }
     internal static unsafe std.ul* IdentityUl(std.ul* allocator)
     {
@@ -591,8 +591,8 @@ internal partial class Module1
         {
             return target;
         }
-        hjo(target);
-        iad(target, _Right);
+        ReleaseStorage(target);
+        CopyFrom(target, _Right);
         return target;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -703,7 +703,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLessTx(std.tx* _Left, std.tx* _Right)
     {
-        return ize(_Left, _Right);
+        return IsLess(_Left, _Right);
     }
     internal static unsafe void DeallocateSbyteRange(sbyte* _First, sbyte* _Last, std.eh* _Al)
     {
@@ -736,14 +736,14 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseWa(std.wa* groups)
     {
-        izx(groups);
+        Tidy(groups);
     }
     internal static unsafe void ReleaseWb(std.wb* holder)
     {
         std.ty* buffer = *(std.ty**)holder;
         if (buffer != null)
         {
-            iuq(buffer);
+            Tidy(buffer);
         }
     }
     internal static unsafe std._Facet_base* ReleaseFacetBase(std.oh* holder)
@@ -760,9 +760,9 @@ internal partial class Module1
     {
         if (_Newcapacity > 768614336404564650ul)
         {
-            jab();
+            ThrowVectorTooLong();
         }
-        jac(buffer, _Newcapacity);
+        Reallocate(buffer, _Newcapacity);
     }
     internal static unsafe std.uz* IdentityUzAllocator(std.uz* allocator)
     {
@@ -790,11 +790,11 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseWe(std.we* loops)
     {
-        jae(loops);
+        Tidy(loops);
     }
     internal static unsafe void ReleaseWf(std.wf* words)
     {
-        jav((std.wk*)words);
+        Tidy((std.wk*)words);
     }
     internal static unsafe std.ol* CastOkToOl(std.ok* value)
     {
@@ -806,7 +806,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseWh(std.wh* words)
     {
-        jav((std.wk*)words);
+        Tidy((std.wk*)words);
     }
     internal static unsafe std.wi* CastWaToWi(std.wa* groups)
     {
@@ -822,7 +822,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseWk(std.wk* words)
     {
-        jav(words);
+        Tidy(words);
     }
     internal static unsafe std.wl* IdentityWl(std.wl* allocator)
     {
@@ -912,7 +912,7 @@ internal partial class Module1
             return _Last;
         }
         int searched = value;
-        return jic(_First, _Last, searched);
+        return FindIntTrivial(_First, _Last, searched);
     }
     internal static unsafe int* ReadIntPointerTarget(int** _Val)
     {
@@ -974,7 +974,7 @@ internal partial class Module1
         ulong value = (ulong)(*(long*)holder);
         if (value != 0ul)
         {
-            jgs(value);
+            DeleteOwned(value);
         }
     }
     internal static unsafe void ReleaseXj(std.xj* holder)
@@ -982,7 +982,7 @@ internal partial class Module1
         std.tt* vector = *(std.tt**)holder;
         if (vector != null)
         {
-            ive(vector);
+            Tidy(vector);
         }
     }
     internal static unsafe std.vy._Grp_t* GetGrpAt16(std.wa* groups, ulong _Pos)
@@ -1001,13 +1001,13 @@ internal partial class Module1
     {
         if (_Count > 768614336404564650ul)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
         ulong size = _Count * 24ul;
         void* memory;
         if (size >= 4096ul)
         {
-            memory = hkw(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0ul)
         {
@@ -1030,9 +1030,9 @@ internal partial class Module1
     {
         if (_Newcapacity > 4611686018427387903ul)
         {
-            jdu();
+            ThrowVectorTooLong();
         }
-        jet(vector, _Newcapacity);
+        Reallocate(vector, _Newcapacity);
     }
     internal static unsafe ulong MaxTtCount(std.tt* vector)
     {
@@ -1067,7 +1067,7 @@ internal partial class Module1
     }
     internal static unsafe std.tg* OffsetTg(std.tg* iterator, long _Off)
     {
-        jge((std.te*)iterator, _Off);
+        AdvanceBitIterator((std.te*)iterator, _Off);
         return iterator;
     }
     internal static unsafe std.eh* CastVkToEhAlt(QueueNode* node)
@@ -1126,7 +1126,7 @@ internal partial class Module1
     }
     internal static unsafe void ResizeWk(std.wk* words, ulong _Newsize, uint* _Val)
     {
-        jjc(words, _Newsize, _Val);
+        Resize(words, _Newsize, _Val);
     }
     internal static unsafe std.tf* OffsetTf(std.tf* iterator, long _Off)
     {
@@ -1150,6 +1150,6 @@ internal partial class Module1
     }
     internal static unsafe void ThrowStdError(std.vw* traits, std.regex_constants.error_type errorType)
     {
-        ljh(errorType);
+        ThrowRegexError(errorType);
     }
 }

@@ -16,7 +16,7 @@ internal partial class Module1
     {
         uint e;
         int h = 0;
-        if (ljq((_RTL_CRITICAL_SECTION*)d, 0u, 0u) == 0)
+        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)d, 0u, 0u) == 0)
         {
             e = GetLastError();
             uint n;
@@ -79,7 +79,7 @@ internal partial class Module1
     }
     internal unsafe static void RegisterReleaseFactories()
     {
-        _atexit_m(&kdk);
+        _atexit_m(&DestroyReleaseFactories);
     }
     internal unsafe static void FreeStringDispId(ATL.CComTypeInfoHolder.stringdispid* d)
     {
@@ -190,17 +190,17 @@ internal partial class Module1
     }
     internal unsafe static void ReleaseAtlObject(ATL.aej* d)
     {
-        kdw(d);
+        ReleaseComPointer(d);
     }
     internal unsafe static int ValidateUTRCheckDigit(CSGString* UTR)
     {
-        ljp(UTR);
-        lgy(UTR);
-        if (lhr(UTR) != 0)
+        TrimCSGStringLeft(UTR);
+        TrimCSGStringRight(UTR);
+        if (IsCSGStringEmpty(UTR) != 0)
         {
             return 1;
         }
-        if (lgv(UTR) != 10)
+        if (GetCSGStringLength(UTR) != 10)
         {
             return 0;
         }
@@ -208,33 +208,33 @@ internal partial class Module1
         int e = 0;
         do
         {
-            if (isdigit(lhh(UTR, e)) == 0)
+            if (isdigit(GetCSGStringChar(UTR, e)) == 0)
             {
                 return 0;
             }
             e = (e + 1);
         }
         while (e < 10);
-        int by = (lhh(UTR, 4) - 288) * 3;
-        int @as = lhh(UTR, 1) * 2 + by;
-        int x = (lhh(UTR, 8) + @as) * 3;
-        int t = lhh(UTR, 3) * 2;
-        int s = (lhh(UTR, 7) + t) * 2;
-        int p = (lhh(UTR, 9) + s) * 2 + x;
-        int n = lhh(UTR, 5) * 2;
-        int h = (lhh(UTR, 6) + n) * 5 + p;
-        d = lhh(UTR, 2) * 7 + h;
+        int by = (GetCSGStringChar(UTR, 4) - 288) * 3;
+        int @as = GetCSGStringChar(UTR, 1) * 2 + by;
+        int x = (GetCSGStringChar(UTR, 8) + @as) * 3;
+        int t = GetCSGStringChar(UTR, 3) * 2;
+        int s = (GetCSGStringChar(UTR, 7) + t) * 2;
+        int p = (GetCSGStringChar(UTR, 9) + s) * 2 + x;
+        int n = GetCSGStringChar(UTR, 5) * 2;
+        int h = (GetCSGStringChar(UTR, 6) + n) * 5 + p;
+        d = GetCSGStringChar(UTR, 2) * 7 + h;
         d = (d / 11 + 1) * 11 - d;
         if (d > 9)
         {
             d = d + -9;
         }
-        return (d == lhh(UTR, 0) - 48) ? 1 : 0;
+        return (d == GetCSGStringChar(UTR, 0) - 48) ? 1 : 0;
     }
     internal unsafe static int DoesCSGStringHaveValidTextContent(CSGString* editText)
     {
         int d;
-        if (lgv(lgp(editText)) == 0)
+        if (GetCSGStringLength(TrimCSGString(editText)) == 0)
         {
             d = 0;
         }
@@ -348,23 +348,23 @@ internal partial class Module1
     }
     internal unsafe static void DestroyTree5(alk* d)
     {
-        kmo((amq*)d, (ani*)d);
+        EraseHead((amq*)d, (ani*)d);
     }
     internal unsafe static void DestroyTree4(all* d)
     {
-        kmj((amo*)d, (ang*)d);
+        EraseHead((amo*)d, (ang*)d);
     }
     internal unsafe static void DestroyTree3(alm* d)
     {
-        kme((amm*)d, (anc*)d);
+        EraseHead((amm*)d, (anc*)d);
     }
     internal unsafe static void DestroyTree2(aln* d)
     {
-        klz((amk*)d, (amz*)d);
+        EraseHead((amk*)d, (amz*)d);
     }
     internal unsafe static void DestroyTree1(alo* d)
     {
-        klu((ami*)d, (amw*)d);
+        EraseHead((ami*)d, (amw*)d);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEqual1(als* d, als* _Right)
@@ -395,14 +395,14 @@ internal partial class Module1
     {
         if ((nint)d != (nint)_Right)
         {
-            kgt((alx*)d);
-            kms((alx*)d, (alx*)_Right);
+            ClearTree((alx*)d);
+            CopyTree((alx*)d, (alx*)_Right);
         }
         return d;
     }
     internal unsafe static aly* FindInTree1(alx* d, aly* e, dn* _Keyval)
     {
-        *(long*)e = kls(d, _Keyval);
+        *(long*)e = FindNode(d, _Keyval);
         return e;
     }
     internal unsafe static aly* GetTreeEnd1(alx* d, aly* e)
@@ -412,20 +412,20 @@ internal partial class Module1
     }
     internal unsafe static void TidyTree1(alx* d)
     {
-        klu((ami*)d, (amw*)d);
+        EraseHead((ami*)d, (amw*)d);
     }
     internal unsafe static aln* AssignTree2(aln* d, aln* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            kha((alz*)d);
-            kmx((alz*)d, (alz*)_Right);
+            ClearTree((alz*)d);
+            CopyTree((alz*)d, (alz*)_Right);
         }
         return d;
     }
     internal unsafe static ama* FindInTree2(alz* d, ama* e, int* _Keyval)
     {
-        *(long*)e = klx(d, _Keyval);
+        *(long*)e = FindNode(d, _Keyval);
         return e;
     }
     internal unsafe static ama* GetTreeEnd2(alz* d, ama* e)
@@ -435,20 +435,20 @@ internal partial class Module1
     }
     internal unsafe static void TidyTree2(alz* d)
     {
-        klz((amk*)d, (amz*)d);
+        EraseHead((amk*)d, (amz*)d);
     }
     internal unsafe static alm* AssignTree3(alm* d, alm* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            khh((amb*)d);
-            knc((amb*)d, (amb*)_Right);
+            ClearTree((amb*)d);
+            CopyTree((amb*)d, (amb*)_Right);
         }
         return d;
     }
     internal unsafe static amc* FindInTree3(amb* d, amc* e, int* _Keyval)
     {
-        *(long*)e = kmc(d, _Keyval);
+        *(long*)e = FindNode(d, _Keyval);
         return e;
     }
     internal unsafe static amc* GetTreeEnd3(amb* d, amc* e)
@@ -458,20 +458,20 @@ internal partial class Module1
     }
     internal unsafe static void TidyTree3(amb* d)
     {
-        kme((amm*)d, (anc*)d);
+        EraseHead((amm*)d, (anc*)d);
     }
     internal unsafe static all* AssignTree4(all* d, all* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            kho((amd*)d);
-            knh((amd*)d, (amd*)_Right);
+            ClearTree((amd*)d);
+            CopyTree((amd*)d, (amd*)_Right);
         }
         return d;
     }
     internal unsafe static ame* FindInTree4(amd* d, ame* e, dn* _Keyval)
     {
-        *(long*)e = kmh(d, _Keyval);
+        *(long*)e = FindNode(d, _Keyval);
         return e;
     }
     internal unsafe static ame* GetTreeEnd4(amd* d, ame* e)
@@ -481,20 +481,20 @@ internal partial class Module1
     }
     internal unsafe static void TidyTree4(amd* d)
     {
-        kmj((amo*)d, (ang*)d);
+        EraseHead((amo*)d, (ang*)d);
     }
     internal unsafe static alk* AssignTree5(alk* d, alk* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            khv((amf*)d);
-            knm((amf*)d, (amf*)_Right);
+            ClearTree((amf*)d);
+            CopyTree((amf*)d, (amf*)_Right);
         }
         return d;
     }
     internal unsafe static amg* FindInTree5(amf* d, amg* e, dn* _Keyval)
     {
-        *(long*)e = kmm(d, _Keyval);
+        *(long*)e = FindNode(d, _Keyval);
         return e;
     }
     internal unsafe static amg* GetTreeEnd5(amf* d, amg* e)
@@ -504,7 +504,7 @@ internal partial class Module1
     }
     internal unsafe static void TidyTree5(amf* d)
     {
-        kmo((amq*)d, (ani*)d);
+        EraseHead((amq*)d, (ani*)d);
     }
     internal unsafe static aly* ConstructTreeIterator1(aly* d, amh* A_0, ami* A_1)
     {
@@ -627,8 +627,8 @@ internal partial class Module1
         {
             return d;
         }
-        kgt((alx*)d);
-        kms((alx*)d, (alx*)_Right);
+        ClearTree((alx*)d);
+        CopyTree((alx*)d, (alx*)_Right);
         return d;
     }
     internal unsafe static amw* CopyNodeAllocator1(amw* d, amw* _Al)
@@ -656,8 +656,8 @@ internal partial class Module1
         {
             return d;
         }
-        kha((alz*)d);
-        kmx((alz*)d, (alz*)_Right);
+        ClearTree((alz*)d);
+        CopyTree((alz*)d, (alz*)_Right);
         return d;
     }
     internal unsafe static amz* CopyNodeAllocator2(amz* d, amz* _Al)
@@ -685,8 +685,8 @@ internal partial class Module1
         {
             return d;
         }
-        khh((amb*)d);
-        knc((amb*)d, (amb*)_Right);
+        ClearTree((amb*)d);
+        CopyTree((amb*)d, (amb*)_Right);
         return d;
     }
     internal unsafe static anc* CopyNodeAllocator3(anc* d, anc* _Al)
@@ -714,8 +714,8 @@ internal partial class Module1
         {
             return d;
         }
-        kho((amd*)d);
-        knh((amd*)d, (amd*)_Right);
+        ClearTree((amd*)d);
+        CopyTree((amd*)d, (amd*)_Right);
         return d;
     }
     internal unsafe static ang* CopyNodeAllocator4(ang* d, ang* _Al)
@@ -743,8 +743,8 @@ internal partial class Module1
         {
             return d;
         }
-        khv((amf*)d);
-        knm((amf*)d, (amf*)_Right);
+        ClearTree((amf*)d);
+        CopyTree((amf*)d, (amf*)_Right);
         return d;
     }
     internal unsafe static ani* CopyNodeAllocator5(ani* d, ani* _Al)
@@ -799,7 +799,7 @@ internal partial class Module1
     }
     internal unsafe static void AllocateHead1(alx* d)
     {
-        *(long*)d = kno((amw*)d);
+        *(long*)d = AllocateHeadNode((amw*)d);
     }
     internal unsafe static amz* GetConvertStateAllocator(ConvertState* d)
     {
@@ -819,7 +819,7 @@ internal partial class Module1
     }
     internal unsafe static void AllocateHead2(alz* d)
     {
-        *(long*)d = knp((amz*)d);
+        *(long*)d = AllocateHeadNode((amz*)d);
     }
     internal unsafe static anc* GetConvertBufferAllocator(ConvertBuffer* d)
     {
@@ -839,7 +839,7 @@ internal partial class Module1
     }
     internal unsafe static void AllocateHead3(amb* d)
     {
-        *(long*)d = knq((anc*)d);
+        *(long*)d = AllocateHeadNode((anc*)d);
     }
     internal unsafe static ang* GetCodecStateAllocator(CodecState* d)
     {
@@ -859,7 +859,7 @@ internal partial class Module1
     }
     internal unsafe static void AllocateHead4(amd* d)
     {
-        *(long*)d = knr((ang*)d);
+        *(long*)d = AllocateHeadNode((ang*)d);
     }
     internal unsafe static ani* GetCodecOptionsAllocator(CodecOptions* d)
     {
@@ -879,7 +879,7 @@ internal partial class Module1
     }
     internal unsafe static void AllocateHead5(amf* d)
     {
-        *(long*)d = kns((ani*)d);
+        *(long*)d = AllocateHeadNode((ani*)d);
     }
     internal unsafe static kd* AdvanceIterator(kd* d, long _Off)
     {
@@ -997,13 +997,13 @@ internal partial class Module1
     {
         if (_Count > 192153584101141162)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
         ulong e = _Count * 96;
         void* h;
         if (e >= 4096)
         {
-            h = hkw(e);
+            h = AllocateLargeBlock(e);
         }
         else if (e != 0)
         {
@@ -1027,13 +1027,13 @@ internal partial class Module1
     {
         if (_Count > 256204778801521550)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
         ulong e = _Count * 72;
         void* h;
         if (e >= 4096)
         {
-            h = hkw(e);
+            h = AllocateLargeBlock(e);
         }
         else if (e != 0)
         {
@@ -1057,13 +1057,13 @@ internal partial class Module1
     {
         if (_Count > 329406144173384850)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
         ulong e = _Count * 56;
         void* h;
         if (e >= 4096)
         {
-            h = hkw(e);
+            h = AllocateLargeBlock(e);
         }
         else if (e != 0)
         {
@@ -1087,13 +1087,13 @@ internal partial class Module1
     {
         if (_Count > 256204778801521550)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
         ulong e = _Count * 72;
         void* h;
         if (e >= 4096)
         {
-            h = hkw(e);
+            h = AllocateLargeBlock(e);
         }
         else if (e != 0)
         {
@@ -1117,13 +1117,13 @@ internal partial class Module1
     {
         if (_Count > 230584300921369395)
         {
-            hiy();
+            ThrowBadArrayNewLength();
         }
         ulong e = _Count * 80;
         void* h;
         if (e >= 4096)
         {
-            h = hkw(e);
+            h = AllocateLargeBlock(e);
         }
         else if (e != 0)
         {
@@ -1137,23 +1137,23 @@ internal partial class Module1
     }
     internal unsafe static void ReleaseByteSpan(aos* d)
     {
-        kqb((ByteSpan*)d);
+        Destroy((ByteSpan*)d);
     }
     internal unsafe static void ReleaseArenaSlot(aot* d)
     {
-        kqc((ArenaSlot*)d);
+        Destroy((ArenaSlot*)d);
     }
     internal unsafe static void ReleaseAlignmentInfo(aou* d)
     {
-        kqd((AlignmentInfo*)d);
+        Destroy((AlignmentInfo*)d);
     }
     internal unsafe static void ReleaseAllocationInfo(aov* d)
     {
-        kqe((AllocationInfo*)d);
+        Destroy((AllocationInfo*)d);
     }
     internal unsafe static void ReleaseChunkInfo(aow* d)
     {
-        kqf((ChunkInfo*)d);
+        Destroy((ChunkInfo*)d);
     }
     internal unsafe static ulong MaxSizeTree1(alx* d)
     {

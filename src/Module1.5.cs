@@ -249,7 +249,7 @@ internal partial class Module1
 
     internal static unsafe std.ape* ReturnApePointer(std.ape* _Val) => _Val;
 
-    internal static unsafe void InitApeWithZero(std.ani* unused, std.ape* _Ptr) => kvt(_Ptr, 0U);
+    internal static unsafe void InitApeWithZero(std.ani* unused, std.ape* _Ptr) => ConstructEmptyValue(_Ptr, 0U);
 
     internal static unsafe std.amp* ExchangeAmpFromVoid(std.amp** _Val, void** _New_val)
     {
@@ -314,7 +314,7 @@ internal partial class Module1
 
     internal static ulong GetAmwAllocationSize(ulong _Count)
     {
-        if (_Count > 192153584101141162UL) hiy();
+        if (_Count > 192153584101141162UL) ThrowBadArrayNewLength();
 
         return _Count * 96UL;
     }
@@ -323,7 +323,7 @@ internal partial class Module1
 
     internal static ulong GetAmzAllocationSize(ulong _Count)
     {
-        if (_Count > 256204778801521550UL) hiy();
+        if (_Count > 256204778801521550UL) ThrowBadArrayNewLength();
 
         return _Count * 72UL;
     }
@@ -332,7 +332,7 @@ internal partial class Module1
 
     internal static ulong GetAncAllocationSize(ulong _Count)
     {
-        if (_Count > 329406144173384850UL) hiy();
+        if (_Count > 329406144173384850UL) ThrowBadArrayNewLength();
 
         return _Count * 56UL;
     }
@@ -343,7 +343,7 @@ internal partial class Module1
 
     internal static ulong GetAniAllocationSize(ulong _Count)
     {
-        if (_Count > 230584300921369395UL) hiy();
+        if (_Count > 230584300921369395UL) ThrowBadArrayNewLength();
 
         return _Count * 80UL;
     }
@@ -426,7 +426,7 @@ internal partial class Module1
     internal static unsafe std.dn* CastAlrToDnPointer(std.alr* _Val) => (std.dn*)_Val;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsDnLessThan(std.dn* _Left, std.dn* _Right) => lac(_Left, _Right) < 0;
+    internal static unsafe bool IsDnLessThan(std.dn* _Left, std.dn* _Right) => Compare(_Left, _Right) < 0;
 
     internal static unsafe std.amh** ReturnAmhPointerPointer(std.amh** _Arg)
     {
@@ -583,31 +583,31 @@ internal partial class Module1
     internal static unsafe std.amh* AllocateAmhFromAlx(std.alx* self, std.alr* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbm((std.amw*)self, _Proxy, _Val);
+        return AllocateNode((std.amw*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amj* AllocateAmjFromAlz(std.alz* self, std.alq* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbo((std.amz*)self, _Proxy, _Val);
+        return AllocateNode((std.amz*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.aml* AllocateAmlFromAmb(std.amb* self, std.apf* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbq((std.anc*)self, _Proxy, _Val);
+        return AllocateNode((std.anc*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amn* AllocateAmnFromAmd(std.amd* self, std.alp* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbs((std.ang*)self, _Proxy, _Val);
+        return AllocateNode((std.ang*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amp* AllocateAmpFromAmf(std.amf* self, std.ape* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbu((std.ani*)self, _Proxy, _Val);
+        return AllocateNode((std.ani*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amh** ReturnAmhPointerPointerThird(std.amh** _Val)
@@ -647,7 +647,7 @@ internal partial class Module1
 
     internal static unsafe void ConstructAlqInAmz(std.amz* unused, std.alq* _Ptr, std.alq* source)
     {
-        ndh(_Ptr, source);
+        ConstructPair(_Ptr, source);
     }
 
     internal static unsafe std.amh** ReturnAmhPointerPointerFourth(std.amh** _Arg)
@@ -657,7 +657,7 @@ internal partial class Module1
 
     internal static unsafe void ConstructAlrInAmw(std.amw* unused, std.alr* _Ptr, std.alr* source)
     {
-        ndi(_Ptr, source);
+        ConstructPair(_Ptr, source);
     }
 
     internal static unsafe std.aoy* InitPairFromDnExact(std.aoy* self, std._Exact_args_t unused, std.dn* _This_arg)
@@ -685,31 +685,31 @@ internal partial class Module1
     internal static unsafe std.amh* AllocateAmhFromAlr(std.alx* self, std.alr* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbm((std.amw*)self, _Proxy, _Val);
+        return AllocateNode((std.amw*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amj* AllocateAmjFromAlzAlt(std.alz* self, std.alq* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbo((std.amz*)self, _Proxy, _Val);
+        return AllocateNode((std.amz*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.aml* AllocateAmlFromAmbAlt(std.amb* self, std.apf* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbq((std.anc*)self, _Proxy, _Val);
+        return AllocateNode((std.anc*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amn* AllocateAmnFromAmdAlt(std.amd* self, std.alp* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbs((std.ang*)self, _Proxy, _Val);
+        return AllocateNode((std.ang*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.amp* AllocateAmpFromAmfAlt(std.amf* self, std.ape* _Val)
     {
         long _Proxy = *(long*)self;
-        return lbu((std.ani*)self, _Proxy, _Val);
+        return AllocateNode((std.ani*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.dm* ReturnDmPointerExact(std.dm* self, std._Exact_args_t unused)
@@ -781,13 +781,13 @@ internal partial class Module1
 
     internal static unsafe Sage.Security.StringCipherWrapper* InitializeStringCipherWrapper(Sage.Security.StringCipherWrapper* self)
     {
-        ljv((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        ConstructLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
         return self;
     }
 
     internal static unsafe void ReleaseStringCipherWrapper(Sage.Security.StringCipherWrapper* self)
     {
-        lju((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        DestroyLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
     }
 
     internal static unsafe void @delete(void* ptr, void* size, y.__clr_placement_new_t tag)
@@ -801,13 +801,13 @@ internal partial class Module1
 
     internal static unsafe Sage.SBD.Utils.WaitDialogWrapper* InitializeWaitDialogWrapper(Sage.SBD.Utils.WaitDialogWrapper* self)
     {
-        ljv((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        ConstructLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
         return self;
     }
 
     internal static unsafe void ReleaseWaitDialogWrapper(Sage.SBD.Utils.WaitDialogWrapper* self)
     {
-        lju((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        DestroyLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
     }
 
     internal static unsafe void @delete(void* ptr, void* size, am.__clr_placement_new_t tag)
@@ -821,19 +821,19 @@ internal partial class Module1
 
     internal static unsafe SBD.Line50.Utils.CBCompanyPathSettings* InitializeCompanyPathSettings(SBD.Line50.Utils.CBCompanyPathSettings* self)
     {
-        ljv((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        ConstructLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
         return self;
     }
 
     internal static unsafe void ReleaseCompanyPathSettings(SBD.Line50.Utils.CBCompanyPathSettings* self)
     {
-        lju((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        DestroyLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BuildCompanyPath(SBD.Line50.Utils.CBCompanyPathSettings* self, CSGString* sPath, int pathType, [MarshalAs(UnmanagedType.U1)] bool wantSlash)
     {
-        return ldf(self, sPath, pathType, wantSlash, 34);
+        return BuildCompanyPath(self, sPath, pathType, wantSlash, 34);
     }
 
     internal static unsafe void* PlacementNew(ulong size, void* _Where, ae.__clr_placement_new_t tag)
@@ -843,13 +843,13 @@ internal partial class Module1
 
     internal static unsafe Sage.SBD.Utils.SagePayBrowserWrapper* InitializeSagePayBrowser(Sage.SBD.Utils.SagePayBrowserWrapper* self)
     {
-        ljv((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        ConstructLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
         return self;
     }
 
     internal static unsafe void ReleaseSagePayBrowser(Sage.SBD.Utils.SagePayBrowserWrapper* self)
     {
-        lju((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
+        DestroyLocalAssemblyResolver((Sage.ManagedCpp.Utils.LocalAssemblyResolver*)self);
     }
 
     internal static unsafe void @delete(void* ptr, void* size, af.__clr_placement_new_t tag)
@@ -879,12 +879,12 @@ internal partial class Module1
     internal static unsafe void ShowMessageWindowWithLink(HWND__* hWnd, std.dn* caption, std.dn* content, std.dn* linkLabel, std.dn* linkNumber)
     {
         var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
-        _wpfArg0.Caption = hqc(caption);
-        _wpfArg0.Content = hqc(content);
+        _wpfArg0.Caption = ToManagedString(caption);
+        _wpfArg0.Content = ToManagedString(content);
         _wpfArg0.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Information;
         _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
-        _wpfArg0.HyperLinkText = hqc(linkLabel);
-        _wpfArg0.HyperLinkNumber = hqc(linkNumber);
+        _wpfArg0.HyperLinkText = ToManagedString(linkLabel);
+        _wpfArg0.HyperLinkNumber = ToManagedString(linkNumber);
         var _owner = new System.IntPtr(hWnd);
         var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
         ((BaseWindow)_wpfArg1).ShowDialog(_owner);
@@ -894,15 +894,15 @@ internal partial class Module1
     {
         var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
         var _buttonStyle = new Sage.WPF.Controls.ButtonStyle();
-        _buttonStyle.Content = hqc(buttonLabel);
+        _buttonStyle.Content = ToManagedString(buttonLabel);
         _buttonStyle.ButtonStyleType = Sage.WPF.Controls.ButtonStyleType.Primary;
-        _wpfArg0.Caption = hqc(caption);
-        _wpfArg0.Content = hqc(content);
+        _wpfArg0.Caption = ToManagedString(caption);
+        _wpfArg0.Content = ToManagedString(content);
         _wpfArg0.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Warning;
         _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
         _wpfArg0.OkButtonStyle = _buttonStyle;
-        _wpfArg0.HyperLinkNumber = hqc(linkNumber);
-        _wpfArg0.HyperLinkText = hqc(linkLabel);
+        _wpfArg0.HyperLinkNumber = ToManagedString(linkNumber);
+        _wpfArg0.HyperLinkText = ToManagedString(linkLabel);
         var _owner = new System.IntPtr(hWnd);
         var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
         ((BaseWindow)_wpfArg1).ShowDialog(_owner);
@@ -911,8 +911,8 @@ internal partial class Module1
     internal static unsafe void ShowMessageWindow(HWND__* hWnd, std.dn* caption, std.dn* content)
     {
         var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
-        _wpfArg0.Caption = hqc(caption);
-        _wpfArg0.Content = hqc(content);
+        _wpfArg0.Caption = ToManagedString(caption);
+        _wpfArg0.Content = ToManagedString(content);
         _wpfArg0.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Warning;
         _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
         var _owner = new System.IntPtr(hWnd);
@@ -961,58 +961,58 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNativeStartupIncomplete() => ((lec() && !hef) || (led() && (!hel && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)));
+    internal static bool IsNativeStartupIncomplete() => ((IsDefaultDomain() && !defaultDomainStarted) || (NeedsNativeStartup() && (!nativeStarted && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)));
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsDllInitialized() => hed;
+    internal static bool IsDllInitialized() => isModuleInitialized;
 
     internal static void ResetPendingCounter()
     {
-        heh = 0;
+        pendingUnloadHandlers = 0;
     }
 
     internal static void ResetUninitializeLatch()
     {
-        hdy = 0;
+        uninitializeLatch = 0;
     }
 
     internal static void ClearStartupFlag()
     {
-        hej = false;
+        isLoading = false;
     }
 
-    internal static void ResetHekProgress()
+    internal static void ResetNativeProgress()
     {
-        hek = b.Progress.NotStarted;
+        nativeProgress = b.Progress.NotStarted;
     }
 
-    internal static void ResetHeaProgress()
+    internal static void ResetLoadProgress()
     {
-        hea = b.Progress.NotStarted;
+        loadProgress = b.Progress.NotStarted;
     }
 
-    internal static void ResetHemProgress()
+    internal static void ResetUnloadRegistrationProgress()
     {
-        hem = b.Progress.NotStarted;
+        unloadRegistrationProgress = b.Progress.NotStarted;
     }
 
-    internal static void ResetHecProgress()
+    internal static void ResetDefaultDomainProgress()
     {
-        hec = b.Progress.NotStarted;
+        defaultDomainProgress = b.Progress.NotStarted;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void OnAppDomainInitFailed(b.LanguageSupport* self)
+    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* self)
     {
-        lfg((arn*)self, "The C++ module failed to load while attempting to initialize the default appdomain." + '\n');
-        leg();
+        SetErrorMessage((arn*)self, "The C++ module failed to load while attempting to initialize the default appdomain." + '\n');
+        InitializeNative();
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void OnUnloadRegistrationFailed(b.LanguageSupport* self)
+    internal static unsafe void RegisterUnloadHandler(b.LanguageSupport* self)
     {
-        lfg((arn*)self, "The C++ module failed to load during registration for the unload events." + '\n');
+        SetErrorMessage((arn*)self, "The C++ module failed to load during registration for the unload events." + '\n');
         RegisterModuleUninitializer(new System.EventHandler(OnUninitializeEvent));
     }
 
@@ -1023,15 +1023,15 @@ internal partial class Module1
     internal static unsafe int RunExitCleanup(void* cookie)
     {
         _exit_callback();
-        hef = false;
-        if (hei)
+        defaultDomainStarted = false;
+        if (startedCRuntime)
         {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            hei = false;
+            startedCRuntime = false;
         }
 
-        hel = false;
+        nativeStarted = false;
         return 0;
     }
 
@@ -1040,11 +1040,11 @@ internal partial class Module1
     [SecurityCritical]
     internal static void OnUninitializeEvent(object sender, EventArgs e)
     {
-        if (heh != 0 && Interlocked.Exchange(ref hdy, 1) == 0)
+        if (pendingUnloadHandlers != 0 && Interlocked.Exchange(ref uninitializeLatch, 1) == 0)
         {
-            bool _Success = Interlocked.Decrement(ref heg) == 0;
+            bool _Success = Interlocked.Decrement(ref appDomainCount) == 0;
             RunAppExitCallback();
-            if (_Success) lez();
+            if (_Success) Uninitialize();
         }
     }
 
@@ -1055,9 +1055,9 @@ internal partial class Module1
     {
         try
         {
-            bool _Success = Interlocked.Decrement(ref heg) == 0;
+            bool _Success = Interlocked.Decrement(ref appDomainCount) == 0;
             RunAppExitCallback();
-            if (_Success) lez();
+            if (_Success) Uninitialize();
         }
         catch (Exception nestedException)
         {

@@ -9,7 +9,7 @@ internal partial class Module1
     }
 
     // A large block (4096 bytes or more): the same heap, so that delete frees either kind.
-    internal static unsafe void* hkw(ulong size)
+    internal static unsafe void* AllocateLargeBlock(ulong size)
     {
         return NativeMemory.Alloc((nuint)size);
     }
@@ -19,27 +19,17 @@ internal partial class Module1
         NativeMemory.Free(ptr);
     }
 
-    internal static void hiy()
+    internal static void ThrowBadArrayNewLength()
     {
         throw new OutOfMemoryException("bad array new length");
     }
 
-    internal static void ikz()
+    internal static void ThrowVectorTooLong()
     {
         throw new InvalidOperationException("vector too long");
     }
 
-    internal static void jdu()
-    {
-        throw new InvalidOperationException("vector too long");
-    }
-
-    internal static void jab()
-    {
-        throw new InvalidOperationException("vector too long");
-    }
-
-    internal static void ljh(std.regex_constants.error_type error)
+    internal static void ThrowRegexError(std.regex_constants.error_type error)
     {
         throw new ArgumentException("regex error " + (int)error);
     }
@@ -54,22 +44,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe ushort igv(CFinancialDate* d)
+    internal static unsafe ushort GetDay(CFinancialDate* d)
     {
         return d->m_nDay;
     }
 
-    internal static unsafe ushort igw(CFinancialDate* d)
+    internal static unsafe ushort GetMonth(CFinancialDate* d)
     {
         return d->m_nMonth;
     }
 
-    internal static unsafe ushort igk(CFinancialDate* d)
+    internal static unsafe ushort GetYear(CFinancialDate* d)
     {
         return d->m_nYear;
     }
 
-    internal static unsafe ushort igl(CFinancialDate* d)
+    internal static unsafe ushort GetMonthEnd(CFinancialDate* d)
     {
         return (ushort)GetDaysInMonth(d, (CFinancialDate.eMonths)d->m_nMonth, d->m_nYear);
     }

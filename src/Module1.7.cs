@@ -31,7 +31,7 @@ internal partial class Module1
         d->_Myres = cap;
     }
 
-    internal static unsafe void hzz(std.dn* d, sbyte ch)
+    internal static unsafe void PushBack(std.dn* d, sbyte ch)
     {
         ReserveDn(d, d->_Mysize + 1);
         sbyte* p = GetDnData(d);
@@ -40,7 +40,7 @@ internal partial class Module1
         p[d->_Mysize] = 0;
     }
 
-    internal static unsafe std.dn* hyy(std.dn* d, std.dn* right)
+    internal static unsafe std.dn* Append(std.dn* d, std.dn* right)
     {
         ulong count = right->_Mysize;
         ReserveDn(d, d->_Mysize + count);
@@ -52,7 +52,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ifk(std.dn* d, sbyte* right)
+    internal static unsafe bool EqualsCString(std.dn* d, sbyte* right)
     {
         sbyte* p = GetDnData(d);
         ulong i = 0;
@@ -66,7 +66,7 @@ internal partial class Module1
         return right[i] == 0;
     }
 
-    internal static unsafe int lac(std.dn* d, std.dn* right)
+    internal static unsafe int Compare(std.dn* d, std.dn* right)
     {
         ulong count = d->_Mysize < right->_Mysize ? d->_Mysize : right->_Mysize;
         byte* l = (byte*)GetDnData(d);
@@ -81,7 +81,7 @@ internal partial class Module1
         return d->_Mysize < right->_Mysize ? -1 : d->_Mysize > right->_Mysize ? 1 : 0;
     }
 
-    internal static unsafe void hjo(std.dn* d)
+    internal static unsafe void ReleaseStorage(std.dn* d)
     {
         if (d->_Myres >= 16)
         {
@@ -92,13 +92,13 @@ internal partial class Module1
         d->_Buf[0] = 0;
     }
 
-    internal static unsafe void iad(std.dn* d, std.dn* right)
+    internal static unsafe void CopyFrom(std.dn* d, std.dn* right)
     {
         d->_Mysize = 0;
-        hyy(d, right);
+        Append(d, right);
     }
 
-    internal static unsafe string hqc(std.dn* d)
+    internal static unsafe string ToManagedString(std.dn* d)
     {
         return new string(GetDnData(d), 0, (int)d->_Mysize, AnsiCodePage(0));
     }
@@ -116,12 +116,7 @@ internal partial class Module1
         return s->m_pszText;
     }
 
-    internal static unsafe sbyte* lgm(CSGString* s)
-    {
-        return GetCSGStringText(s);
-    }
-
-    internal static unsafe int lgv(CSGString* s)
+    internal static unsafe int GetCSGStringLength(CSGString* s)
     {
         return (int)strnlen(GetCSGStringText(s), ulong.MaxValue);
     }
@@ -139,12 +134,12 @@ internal partial class Module1
         s->m_pszText = block;
     }
 
-    internal static unsafe sbyte lhh(CSGString* s, int i)
+    internal static unsafe sbyte GetCSGStringChar(CSGString* s, int i)
     {
         return GetCSGStringText(s)[i];
     }
 
-    internal static unsafe int lhr(CSGString* s)
+    internal static unsafe int IsCSGStringEmpty(CSGString* s)
     {
         return *GetCSGStringText(s) == 0 ? 1 : 0;
     }
@@ -155,7 +150,7 @@ internal partial class Module1
     }
 
     // Trims white space from the left, moving the text down in its block.
-    internal static unsafe void ljp(CSGString* s)
+    internal static unsafe void TrimCSGStringLeft(CSGString* s)
     {
         sbyte* p = s->m_pszText;
         if (p == null)
@@ -173,7 +168,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void lgy(CSGString* s)
+    internal static unsafe void TrimCSGStringRight(CSGString* s)
     {
         sbyte* p = s->m_pszText;
         if (p == null)
@@ -188,10 +183,10 @@ internal partial class Module1
         p[n] = 0;
     }
 
-    internal static unsafe CSGString* lgp(CSGString* s)
+    internal static unsafe CSGString* TrimCSGString(CSGString* s)
     {
-        ljp(s);
-        lgy(s);
+        TrimCSGStringLeft(s);
+        TrimCSGStringRight(s);
         return s;
     }
 
@@ -220,27 +215,18 @@ internal partial class Module1
         lpszString[width] = 0;
     }
 
-    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strrchr")]
-    internal static extern unsafe sbyte* nbb(sbyte* s, int ch);
-
-    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strstr")]
-    internal static extern unsafe sbyte* nbc(sbyte* s, sbyte* sub);
-
-    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strchr")]
-    internal static extern unsafe sbyte* nbd(sbyte* s, int ch);
-
     // The text of a std::wstring: its buffer while small (capacity < 8), else the heap block.
     private static unsafe char* GetDpData(std.dp* d)
     {
         return d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf;
     }
 
-    internal static unsafe void hyr(std.dp* d)
+    internal static unsafe void Destroy(std.dp* d)
     {
-        hzm(d);
+        ReleaseStorage(d);
     }
 
-    internal static unsafe void hyr(std.dp* d, std.dp* right)
+    internal static unsafe void Assign(std.dp* d, std.dp* right)
     {
         if (d == right)
         {
@@ -252,11 +238,11 @@ internal partial class Module1
             d->_Mysize = right->_Mysize;
             return;
         }
-        hzm(d);
-        hzp(d, right);
+        ReleaseStorage(d);
+        CopyConstruct(d, right);
     }
 
-    internal static unsafe void hzm(std.dp* d)
+    internal static unsafe void ReleaseStorage(std.dp* d)
     {
         if (d->_Myres >= 8)
         {
@@ -268,7 +254,7 @@ internal partial class Module1
     }
 
     // Copies right into d, which holds no block.
-    internal static unsafe void hzp(std.dp* d, std.dp* right)
+    internal static unsafe void CopyConstruct(std.dp* d, std.dp* right)
     {
         ulong size = right->_Mysize;
         char* dest = d->_Buf;

@@ -34,7 +34,7 @@ internal partial class Module1
     {
         if (newSize > max)
         {
-            jdu();
+            ThrowVectorTooLong();
         }
         byte** p = (byte**)v;
         ulong cap = (ulong)(p[2] - p[0]) / size;
@@ -46,29 +46,29 @@ internal partial class Module1
         return grown < newSize ? newSize : grown;
     }
 
-    internal static unsafe void ikk(std.rm* d) => FreeVector(d);
-    internal static unsafe void ila(std.rm* d, ulong newCapacity) => GrowVector(d, newCapacity, 1);
-    internal static unsafe void ilx(sbyte* first, sbyte* last, byte* dest) => MoveBytes((sbyte*)dest, first, (ulong)(last - first));
+    internal static unsafe void Tidy(std.rm* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.rm* d, ulong newCapacity) => GrowVector(d, newCapacity, 1);
+    internal static unsafe void CopyByteRange(sbyte* first, sbyte* last, byte* dest) => MoveBytes((sbyte*)dest, first, (ulong)(last - first));
 
-    internal static unsafe void ixp(std.tt* d, int* val)
+    internal static unsafe void PushBack(std.tt* d, int* val)
     {
         int v = *val;
         ulong size = (ulong)((int*)d->_Mylast - (int*)d->_Myfirst);
-        jet(d, NextCapacity(d, size + 1, 4, MaxTtCount(d)));
+        Reallocate(d, NextCapacity(d, size + 1, 4, MaxTtCount(d)));
         *(int*)d->_Mylast = v;
         d->_Mylast = (int*)d->_Mylast + 1;
     }
 
-    internal static unsafe void jet(std.tt* d, ulong newCapacity) => GrowVector(d, newCapacity, 4);
-    internal static unsafe void ive(std.tt* d) => FreeVector(d);
-    internal static unsafe void iuq(std.ty* d) => FreeVector(d);
-    internal static unsafe void jac(std.ty* d, ulong newCapacity) => GrowVector(d, newCapacity, 24);
-    internal static unsafe void iva(std.ua* d) => FreeVector(d);
-    internal static unsafe void izx(std.wa* d) => FreeVector(d);
-    internal static unsafe void jae(std.we* d) => FreeVector(d);
-    internal static unsafe void jav(std.wk* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.tt* d, ulong newCapacity) => GrowVector(d, newCapacity, 4);
+    internal static unsafe void Tidy(std.tt* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.ty* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.ty* d, ulong newCapacity) => GrowVector(d, newCapacity, 24);
+    internal static unsafe void Tidy(std.ua* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.wa* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.we* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.wk* d) => FreeVector(d);
 
-    internal static unsafe void jjc(std.wk* d, ulong newSize, uint* val)
+    internal static unsafe void Resize(std.wk* d, ulong newSize, uint* val)
     {
         uint v = *val;
         GrowVector(d, NextCapacity(d, newSize, 4, MaxWkCount(d)), 4);
@@ -80,17 +80,17 @@ internal partial class Module1
     }
 
     // A bit iterator: the word pointer, then the bit offset in it.
-    internal static unsafe void jge(std.te* d, long off)
+    internal static unsafe void AdvanceBitIterator(std.te* d, long off)
     {
         long bit = *((long*)d + 1) + off;
         *(uint**)d += bit >> 5;
         *((long*)d + 1) = bit & 31;
     }
 
-    internal static unsafe void jgs(ulong owned) => delete((void*)owned, 0);
+    internal static unsafe void DeleteOwned(ulong owned) => delete((void*)owned, 0);
 
     // A match of 24 bytes: first, last, matched; ordered by the text from first to last.
-    internal static unsafe bool ize(std.tx* left, std.tx* right)
+    internal static unsafe bool IsLess(std.tx* left, std.tx* right)
     {
         byte* l = *(byte**)left;
         byte* r = *(byte**)right;
@@ -105,9 +105,9 @@ internal partial class Module1
         return ln < rn;
     }
 
-    internal static unsafe bool iuy(std.tu* left, std.tu* right) => *(long*)left == *(long*)right;
+    internal static unsafe bool IsEqualTu(std.tu* left, std.tu* right) => *(long*)left == *(long*)right;
 
-    internal static unsafe int* jic(int* first, int* last, int val)
+    internal static unsafe int* FindIntTrivial(int* first, int* last, int val)
     {
         while (first != last && *first != val)
         {
@@ -127,11 +127,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void kqb(ByteSpan* d) => FreeHeld(d);
-    internal static unsafe void kqc(ArenaSlot* d) => FreeHeld(d);
-    internal static unsafe void kqd(AlignmentInfo* d) => FreeHeld(d);
-    internal static unsafe void kqe(AllocationInfo* d) => FreeHeld(d);
-    internal static unsafe void kqf(ChunkInfo* d) => FreeHeld(d);
+    internal static unsafe void Destroy(ByteSpan* d) => FreeHeld(d);
+    internal static unsafe void Destroy(ArenaSlot* d) => FreeHeld(d);
+    internal static unsafe void Destroy(AlignmentInfo* d) => FreeHeld(d);
+    internal static unsafe void Destroy(AllocationInfo* d) => FreeHeld(d);
+    internal static unsafe void Destroy(ChunkInfo* d) => FreeHeld(d);
 
     // Ordered maps, kinds 1..5: string pair, int and string, int key, string key, string key.
     // All nodes start left, parent, right, color, isnil, the value at +32.
@@ -157,37 +157,37 @@ internal partial class Module1
         d->_Mysize = 0;
         d->_Myres = 15;
         d->_Buf[0] = 0;
-        iad(d, source);
+        CopyFrom(d, source);
     }
 
-    internal static unsafe long kno(std.amw* al) => InitHead(AllocateNodes1(al, 1));
-    internal static unsafe long knp(std.amz* al) => InitHead((std.amh*)AllocateNodes2(al, 1));
-    internal static unsafe long knq(std.anc* al) => InitHead((std.amh*)AllocateNodes3(al, 1));
-    internal static unsafe long knr(std.ang* al) => InitHead((std.amh*)AllocateNodes4(al, 1));
-    internal static unsafe long kns(std.ani* al) => InitHead((std.amh*)AllocateNodes5(al, 1));
+    internal static unsafe long AllocateHeadNode(std.amw* al) => InitHead(AllocateNodes1(al, 1));
+    internal static unsafe long AllocateHeadNode(std.amz* al) => InitHead((std.amh*)AllocateNodes2(al, 1));
+    internal static unsafe long AllocateHeadNode(std.anc* al) => InitHead((std.amh*)AllocateNodes3(al, 1));
+    internal static unsafe long AllocateHeadNode(std.ang* al) => InitHead((std.amh*)AllocateNodes4(al, 1));
+    internal static unsafe long AllocateHeadNode(std.ani* al) => InitHead((std.amh*)AllocateNodes5(al, 1));
 
-    internal static unsafe std.amh* lbm(std.amw* al, long head, std.alr* val)
+    internal static unsafe std.amh* AllocateNode(std.amw* al, long head, std.alr* val)
     {
         std.amh* n = AllocateNodes1(al, 1);
-        ndi((std.alr*)NewNode(n, head), val);
+        ConstructPair((std.alr*)NewNode(n, head), val);
         return n;
     }
 
-    internal static unsafe std.amj* lbo(std.amz* al, long head, std.alq* val)
+    internal static unsafe std.amj* AllocateNode(std.amz* al, long head, std.alq* val)
     {
         std.amj* n = AllocateNodes2(al, 1);
-        ndh((std.alq*)NewNode(n, head), val);
+        ConstructPair((std.alq*)NewNode(n, head), val);
         return n;
     }
 
-    internal static unsafe std.aml* lbq(std.anc* al, long head, std.apf* val)
+    internal static unsafe std.aml* AllocateNode(std.anc* al, long head, std.apf* val)
     {
         std.aml* n = AllocateNodes3(al, 1);
         MoveBytes((sbyte*)NewNode(n, head), (sbyte*)val, 24);
         return n;
     }
 
-    internal static unsafe std.amn* lbs(std.ang* al, long head, std.alp* val)
+    internal static unsafe std.amn* AllocateNode(std.ang* al, long head, std.alp* val)
     {
         std.amn* n = AllocateNodes4(al, 1);
         std.dn* v = (std.dn*)NewNode(n, head);
@@ -196,7 +196,7 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe std.amp* lbu(std.ani* al, long head, std.ape* val)
+    internal static unsafe std.amp* AllocateNode(std.ani* al, long head, std.ape* val)
     {
         std.amp* n = AllocateNodes5(al, 1);
         std.dn* v = (std.dn*)NewNode(n, head);
@@ -205,19 +205,19 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe void ndi(std.alr* d, std.alr* source)
+    internal static unsafe void ConstructPair(std.alr* d, std.alr* source)
     {
         CopyDn((std.dn*)d, (std.dn*)source);
         CopyDn((std.dn*)d + 1, (std.dn*)source + 1);
     }
 
-    internal static unsafe void ndh(std.alq* d, std.alq* source)
+    internal static unsafe void ConstructPair(std.alq* d, std.alq* source)
     {
         *(int*)d = *(int*)source;
         CopyDn((std.dn*)((byte*)d + 8), (std.dn*)((byte*)source + 8));
     }
 
-    internal static unsafe void kvt(std.ape* d, uint unused)
+    internal static unsafe void ConstructEmptyValue(std.ape* d, uint unused)
     {
         std.dn* v = (std.dn*)d;
         v->_Mysize = 0;
@@ -233,10 +233,10 @@ internal partial class Module1
         std.dn* v = (std.dn*)((byte*)n + (kind == 2 ? 40 : 32));
         if (n->_Isnil == 0 && kind != 3)
         {
-            hjo(v);
+            ReleaseStorage(v);
             if (kind == 1)
             {
-                hjo(v + 1);
+                ReleaseStorage(v + 1);
             }
         }
         switch (kind)
@@ -254,11 +254,11 @@ internal partial class Module1
         void* v = (byte*)source + 32;
         switch (kind)
         {
-            case 1: return lbm(null, (long)head, (std.alr*)v);
-            case 2: return (std.amh*)lbo(null, (long)head, (std.alq*)v);
-            case 3: return (std.amh*)lbq(null, (long)head, (std.apf*)v);
-            case 4: return (std.amh*)lbs(null, (long)head, (std.alp*)v);
-            default: return (std.amh*)lbu(null, (long)head, (std.ape*)v);
+            case 1: return AllocateNode(null, (long)head, (std.alr*)v);
+            case 2: return (std.amh*)AllocateNode(null, (long)head, (std.alq*)v);
+            case 3: return (std.amh*)AllocateNode(null, (long)head, (std.apf*)v);
+            case 4: return (std.amh*)AllocateNode(null, (long)head, (std.alp*)v);
+            default: return (std.amh*)AllocateNode(null, (long)head, (std.ape*)v);
         }
     }
 
@@ -359,24 +359,24 @@ internal partial class Module1
         return (long)(best == head || KeyLess(text, key, (byte*)best + 32) ? head : best);
     }
 
-    internal static unsafe void kgt(std.alx* d) => ClearTree(1, d);
-    internal static unsafe void kha(std.alz* d) => ClearTree(2, d);
-    internal static unsafe void khh(std.amb* d) => ClearTree(3, d);
-    internal static unsafe void kho(std.amd* d) => ClearTree(4, d);
-    internal static unsafe void khv(std.amf* d) => ClearTree(5, d);
-    internal static unsafe void kms(std.alx* d, std.alx* right) => CopyTree(1, d, right);
-    internal static unsafe void kmx(std.alz* d, std.alz* right) => CopyTree(2, d, right);
-    internal static unsafe void knc(std.amb* d, std.amb* right) => CopyTree(3, d, right);
-    internal static unsafe void knh(std.amd* d, std.amd* right) => CopyTree(4, d, right);
-    internal static unsafe void knm(std.amf* d, std.amf* right) => CopyTree(5, d, right);
-    internal static unsafe long kls(std.alx* d, std.dn* key) => FindNode(d, key, true);
-    internal static unsafe long klx(std.alz* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long kmc(std.amb* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long kmh(std.amd* d, std.dn* key) => FindNode(d, key, true);
-    internal static unsafe long kmm(std.amf* d, std.dn* key) => FindNode(d, key, true);
-    internal static unsafe void klu(std.ami* d, std.amw* al) => DestroyTree(1, d);
-    internal static unsafe void klz(std.amk* d, std.amz* al) => DestroyTree(2, d);
-    internal static unsafe void kme(std.amm* d, std.anc* al) => DestroyTree(3, d);
-    internal static unsafe void kmj(std.amo* d, std.ang* al) => DestroyTree(4, d);
-    internal static unsafe void kmo(std.amq* d, std.ani* al) => DestroyTree(5, d);
+    internal static unsafe void ClearTree(std.alx* d) => ClearTree(1, d);
+    internal static unsafe void ClearTree(std.alz* d) => ClearTree(2, d);
+    internal static unsafe void ClearTree(std.amb* d) => ClearTree(3, d);
+    internal static unsafe void ClearTree(std.amd* d) => ClearTree(4, d);
+    internal static unsafe void ClearTree(std.amf* d) => ClearTree(5, d);
+    internal static unsafe void CopyTree(std.alx* d, std.alx* right) => CopyTree(1, d, right);
+    internal static unsafe void CopyTree(std.alz* d, std.alz* right) => CopyTree(2, d, right);
+    internal static unsafe void CopyTree(std.amb* d, std.amb* right) => CopyTree(3, d, right);
+    internal static unsafe void CopyTree(std.amd* d, std.amd* right) => CopyTree(4, d, right);
+    internal static unsafe void CopyTree(std.amf* d, std.amf* right) => CopyTree(5, d, right);
+    internal static unsafe long FindNode(std.alx* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.alz* d, int* key) => FindNode(d, key, false);
+    internal static unsafe long FindNode(std.amb* d, int* key) => FindNode(d, key, false);
+    internal static unsafe long FindNode(std.amd* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.amf* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe void EraseHead(std.ami* d, std.amw* al) => DestroyTree(1, d);
+    internal static unsafe void EraseHead(std.amk* d, std.amz* al) => DestroyTree(2, d);
+    internal static unsafe void EraseHead(std.amm* d, std.anc* al) => DestroyTree(3, d);
+    internal static unsafe void EraseHead(std.amo* d, std.ang* al) => DestroyTree(4, d);
+    internal static unsafe void EraseHead(std.amq* d, std.ani* al) => DestroyTree(5, d);
 }

@@ -69,7 +69,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ijk(sbyte* path, bool folder)
+    internal static unsafe bool PathExists(sbyte* path, bool folder)
     {
         return folder ? Directory.Exists(Text(path)) : File.Exists(Text(path));
     }
@@ -93,7 +93,7 @@ internal partial class Module1
     }
 
     // The settings folder follows its setting whatever allowFlexiblePath says: that flag only lets a
-    // configured company folder be used (ldb).
+    // configured company folder be used (GetConfiguredCompanyFolder).
     private static string SettingsFolder(int majorVersion)
     {
         string root = Environment.GetEnvironmentVariable(SettingsFolderVariable);
@@ -114,13 +114,13 @@ internal partial class Module1
         CopyText(SettingsFolder(majorVersion), path, bufferLen);
     }
 
-    internal static unsafe bool ldb(CSGString* path, int pathType, bool allowFlexiblePath)
+    internal static unsafe bool GetConfiguredCompanyFolder(CSGString* path, int pathType, bool allowFlexiblePath)
     {
-        return ldb(path, pathType, allowFlexiblePath, 34);
+        return GetConfiguredCompanyFolder(path, pathType, allowFlexiblePath, 34);
     }
 
     // The configured company folder, where a flexible path is allowed; false when none.
-    internal static unsafe bool ldb(CSGString* path, int pathType, bool allowFlexiblePath, int majorVersion)
+    internal static unsafe bool GetConfiguredCompanyFolder(CSGString* path, int pathType, bool allowFlexiblePath, int majorVersion)
     {
         string folder = Environment.GetEnvironmentVariable(CompanyFolderVariable);
         if (!allowFlexiblePath || string.IsNullOrEmpty(folder))
@@ -131,17 +131,17 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe bool ldf(SBD.Line50.Utils.CBCompanyPathSettings* self, CSGString* path, int pathType, bool wantSlash, int majorVersion)
+    internal static unsafe bool BuildCompanyPath(SBD.Line50.Utils.CBCompanyPathSettings* self, CSGString* path, int pathType, bool wantSlash, int majorVersion)
     {
-        if (!ldb(path, pathType, true, majorVersion))
+        if (!GetConfiguredCompanyFolder(path, pathType, true, majorVersion))
         {
             return false;
         }
-        SetText(path, Path.TrimEndingDirectorySeparator(Text(lgm(path))) + (wantSlash ? Path.DirectorySeparatorChar : ""));
+        SetText(path, Path.TrimEndingDirectorySeparator(Text(GetCSGStringText(path))) + (wantSlash ? Path.DirectorySeparatorChar : ""));
         return true;
     }
 
-    internal static unsafe bool hvs(__std_fs_find_data* data)
+    internal static unsafe bool IsDotOrDotDot(__std_fs_find_data* data)
     {
         char* name = data->_File_name;
         return name[0] == '.' && (name[1] == 0 || name[1] == '.' && name[2] == 0);
@@ -149,7 +149,7 @@ internal partial class Module1
 
     // Opens the iteration of the creator's folder: the first entry other than "." and ".." lands in the
     // creator's find data and its path in the entry; with none, the handle stays invalid and the path empty.
-    internal static unsafe void hxh(std.filesystem._Dir_enum_impl* impl, std.filesystem._Dir_enum_impl._Creator* creator, std.filesystem.directory_options options)
+    internal static unsafe void OpenDirEnumImpl(std.filesystem._Dir_enum_impl* impl, std.filesystem._Dir_enum_impl._Creator* creator, std.filesystem.directory_options options)
     {
         std.dp* dir = creator->_Path;
         string folder = new string(dir->_Myres < 8 ? dir->_Buf : *(char**)dir->_Buf, 0, (int)dir->_Mysize);

@@ -96,6 +96,15 @@ internal partial class Module1
     [System.Runtime.InteropServices.DllImport("libc")]
     internal static extern int isdigit(int c);
 
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strrchr")]
+    private static extern unsafe sbyte* libc_strrchr(sbyte* s, int ch);
+
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strstr")]
+    private static extern unsafe sbyte* libc_strstr(sbyte* s, sbyte* sub);
+
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strchr")]
+    private static extern unsafe sbyte* libc_strchr(sbyte* s, int ch);
+
     [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strcoll")]
     private static extern unsafe int libc_strcoll(sbyte* s1, sbyte* s2);
 

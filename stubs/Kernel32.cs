@@ -230,7 +230,7 @@ internal partial class Module1
     private static readonly System.Collections.Concurrent.ConcurrentDictionary<nint, object> CriticalSectionLocks = new();
 
     // The lock behind each section is a Monitor object kept by the section's address.
-    internal static unsafe int ljq(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint flags)
+    internal static unsafe int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint flags)
     {
         CriticalSectionLocks[(nint)lpCriticalSection] = new object();
         return 1;

@@ -172,7 +172,7 @@ public unsafe class ComTests
     {
         ran.Clear();
         Module1._atexit_m(&First);
-        int domains = Module1.heg;
+        int domains = Module1.appDomainCount;
         Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
         try
         {
@@ -180,7 +180,7 @@ public unsafe class ComTests
             Assert.Contains("initialize the default appdomain", e.Message);
             Assert.IsType<InvalidOperationException>(e.InnerException);
             Assert.Equal(new[] { 1 }, ran);
-            Assert.Equal(domains, Module1.heg);
+            Assert.Equal(domains, Module1.appDomainCount);
         }
         finally
         {

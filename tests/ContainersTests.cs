@@ -9,7 +9,7 @@ public unsafe class ContainersTests
         d._Myres = 15;
         foreach (char c in s)
         {
-            Module1.hzz(&d, (sbyte)c);
+            Module1.PushBack(&d, (sbyte)c);
         }
         return d;
     }
@@ -129,8 +129,8 @@ public unsafe class ContainersTests
         pair[0] = Dn("a key longer than fifteen");
         pair[1] = Dn("its value, also long enough");
         std.amh* n = Module1.AllocateAmhFromAlx(&src, (std.alr*)pair);
-        Module1.hjo(pair);
-        Module1.hjo(pair + 1);
+        Module1.ReleaseStorage(pair);
+        Module1.ReleaseStorage(pair + 1);
         head->_Parent = head->_Left = head->_Right = n;
         n->_Color = 1;
         src._Mysize = 1;
@@ -147,8 +147,8 @@ public unsafe class ContainersTests
         Module1.DestroyTree1((std.alo*)&src);
         Assert.Equal(1ul, dst._Mysize);
         Assert.True(((std.amh*)dst._Myhead)->_Left == (void*)found);
-        Assert.Equal("a key longer than fifteen", Module1.hqc(v));
-        Assert.Equal("its value, also long enough", Module1.hqc(v + 1));
+        Assert.Equal("a key longer than fifteen", Module1.ToManagedString(v));
+        Assert.Equal("its value, also long enough", Module1.ToManagedString(v + 1));
         Module1.TidyTree1(&dst);
     }
 
@@ -166,7 +166,7 @@ public unsafe class ContainersTests
             *(int*)pair = 10 * (i + 1);
             *(std.dn*)((byte*)pair + 8) = Dn("value number " + i + " past the buffer");
             nodes[i] = Module1.AllocateAmjFromAlz(&src, (std.alq*)pair);
-            Module1.hjo((std.dn*)((byte*)pair + 8));
+            Module1.ReleaseStorage((std.dn*)((byte*)pair + 8));
         }
         head->_Parent = nodes[1];
         head->_Left = nodes[0];
@@ -186,7 +186,7 @@ public unsafe class ContainersTests
             int key = 10 * (i + 1);
             std.amj* f = *(std.amj**)Module1.FindInTree2(&dst, (std.ama*)&it, &key);
             Assert.True(f != h && *(int*)((byte*)f + 32) == key);
-            Assert.Equal("value number " + i + " past the buffer", Module1.hqc((std.dn*)((byte*)f + 40)));
+            Assert.Equal("value number " + i + " past the buffer", Module1.ToManagedString((std.dn*)((byte*)f + 40)));
             Assert.True(f == (i == 0 ? h->_Left : i == 1 ? h->_Parent : h->_Right));
             Assert.True(f->_Parent == (i == 1 ? h : h->_Parent));
             key += 5;

@@ -16,7 +16,7 @@ public unsafe class FilesTests : IDisposable
     string P(string name) => Path.Combine(dir, name);
     string File(string name, string text) { System.IO.File.WriteAllText(P(name), text); return P(name); }
 
-    static string Text(CSGString s) => T(Module1.lgm(&s));
+    static string Text(CSGString s) => T(Module1.GetCSGStringText(&s));
 
     static void WithEnv(string settings, string company, Action test)
     {

@@ -173,9 +173,9 @@ public unsafe class TextTests
         Module1.AssignDn(&a, &b);
         Module1.AssignDn(&b, &b);
         Assert.True(*(sbyte**)a._Buf != *(sbyte**)b._Buf);
-        Assert.Equal("ledgerledgerledger", Module1.hqc(&b));
+        Assert.Equal("ledgerledgerledger", Module1.ToManagedString(&b));
         Module1.AppendChar(&a, unchecked((sbyte)0xA3));
-        Assert.Equal("ledgerledgerledger£", Module1.hqc(&a));
+        Assert.Equal("ledgerledgerledger£", Module1.ToManagedString(&a));
         Assert.True(Module1.IsDnLessThan(&b, &a));
     }
 

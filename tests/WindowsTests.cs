@@ -16,7 +16,7 @@ public unsafe class WindowsTests
         *d = new std.dn { _Myres = 15 };
         foreach (char c in s)
         {
-            Module1.hzz(d, (sbyte)c);
+            Module1.PushBack(d, (sbyte)c);
         }
         return d;
     }
