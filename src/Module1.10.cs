@@ -65,7 +65,7 @@ namespace aj
 
         // Prints the text file on the printer, LinesPerPage lines a page, longer lines wrapped at LineWidth
         // characters; false when the file can't be read or the printer fails.
-        internal static unsafe bool Print(HWND__* hWnd, std.dn* filename)
+        internal static unsafe bool Print(HWND__* hWnd, std.@string* filename)
         {
             string[] lines;
             try
@@ -89,7 +89,7 @@ namespace aj
             {
                 return false;
             }
-            var doc = new _DOCINFOA { cbSize = sizeof(_DOCINFOA), lpszDocName = Module1.GetDnData(filename) };
+            var doc = new _DOCINFOA { cbSize = sizeof(_DOCINFOA), lpszDocName = Module1.GetStringText(filename) };
             bool ok = Module1.StartDocA(hdc, &doc) > 0;
             if (ok)
             {

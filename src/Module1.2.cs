@@ -2,14 +2,14 @@ internal partial class Module1
 {
     internal static unsafe std.filesystem.path* ReleasePath(std.filesystem.path* d)
     {
-        Destroy((std.dp*)d);
+        Destroy((std.wstring*)d);
         return d;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.filesystem.path* AssignPath(std.filesystem.path* d, std.filesystem.path* A_0)
     {
-        Assign((std.dp*)d, (std.dp*)A_0);
+        Assign((std.wstring*)d, (std.wstring*)A_0);
         return d;
     }
 
@@ -57,8 +57,8 @@ internal partial class Module1
     {
         if ((nint)d != (nint)A_0)
         {
-            ReleaseStorage((std.dp*)d);
-            CopyConstruct((std.dp*)d, (std.dp*)A_0);
+            ReleaseStorage((std.wstring*)d);
+            CopyConstruct((std.wstring*)d, (std.wstring*)A_0);
         }
 
         return d;
@@ -167,41 +167,41 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe void DisposeContainer(std.dp* d)
+    internal static unsafe void DisposeContainer(std.wstring* d)
     {
     }
 
-    internal static unsafe ulong GetMaxSize(std.dp* d)
+    internal static unsafe ulong GetMaxSize(std.wstring* d)
     {
         return 9223372036854775806;
     }
 
-    internal static unsafe std.dp* AssignContainer(std.dp* d, std.dp* _Right)
+    internal static unsafe std.wstring* AssignContainer(std.wstring* d, std.wstring* _Right)
     {
         if ((nint)d == (nint)_Right)
         {
             return d;
         }
 
-        ReleaseStorage((std.dp*)d);
-        CopyConstruct((std.dp*)d, (std.dp*)_Right);
+        ReleaseStorage((std.wstring*)d);
+        CopyConstruct((std.wstring*)d, (std.wstring*)_Right);
         return d;
     }
 
-    internal static unsafe std.eg* AsAllocatorBase(std.eg* d)
+    internal static unsafe std.allocator_wchar* AsAllocatorBase(std.allocator_wchar* d)
     {
         return d;
     }
 
-    internal static unsafe std.dn* AppendChar(std.dn* d, sbyte _Ch)
+    internal static unsafe std.@string* AppendChar(std.@string* d, sbyte _Ch)
     {
-        PushBack((std.dn*)d, (sbyte)_Ch);
+        PushBack((std.@string*)d, (sbyte)_Ch);
         return d;
     }
 
-    internal static unsafe std.dn* AppendString(std.dn* d, std.dn* _Right)
+    internal static unsafe std.@string* AppendString(std.@string* d, std.@string* _Right)
     {
-        return Append((std.dn*)d, (std.dn*)_Right);
+        return Append((std.@string*)d, (std.@string*)_Right);
     }
 
     internal static unsafe void DisposeHolder(std.dz* d)
@@ -217,31 +217,31 @@ internal partial class Module1
         return (std.filesystem._Dir_enum_impl*)(*(long*)d);
     }
 
-    internal static unsafe std.eg* CastToBase(std.dp* d)
+    internal static unsafe std.allocator_wchar* CastToBase(std.wstring* d)
     {
-        return (std.eg*)d;
+        return (std.allocator_wchar*)d;
     }
 
-    internal static unsafe std.eg* CastToBaseView(std.dp* d)
+    internal static unsafe std.allocator_wchar* CastToBaseView(std.wstring* d)
     {
-        return (std.eg*)d;
+        return (std.allocator_wchar*)d;
     }
 
     internal static unsafe void DisposeBxty(std.ee._Bxty* d)
     {
     }
 
-    internal static unsafe std.eg* AssignAllocator(std.eg* d, std.eg* _Al)
+    internal static unsafe std.allocator_wchar* AssignAllocator(std.allocator_wchar* d, std.allocator_wchar* _Al)
     {
         return d;
     }
 
-    internal static unsafe ulong GetMaxAllocSize(std.eg* A_0)
+    internal static unsafe ulong GetMaxAllocSize(std.allocator_wchar* A_0)
     {
         return 9223372036854775807;
     }
 
-    internal static unsafe std.eh* AssignEh(std.eh* d, std.eh* _Al)
+    internal static unsafe std.allocator_char* AssignCharAllocator(std.allocator_char* d, std.allocator_char* _Al)
     {
         return d;
     }
@@ -257,17 +257,17 @@ internal partial class Module1
         return _First1;
     }
 
-    internal static unsafe std.eg* AsAllocatorFromHolder(std.dz* d)
+    internal static unsafe std.allocator_wchar* AsAllocatorFromHolder(std.dz* d)
     {
-        return (std.eg*)d;
+        return (std.allocator_wchar*)d;
     }
 
-    internal static unsafe std.eg* AsAllocatorFromHolderView(std.dz* d)
+    internal static unsafe std.allocator_wchar* AsAllocatorFromHolderView(std.dz* d)
     {
-        return (std.eg*)d;
+        return (std.allocator_wchar*)d;
     }
 
-    internal static unsafe void SwapContainers(std.dp* d, std.dp* _Right)
+    internal static unsafe void SwapContainers(std.wstring* d, std.wstring* _Right)
     {
     }
 
@@ -279,7 +279,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void AssignStringBase(std.dn* d, std.dn* _Right)
+    internal static unsafe void AssignStringBase(std.@string* d, std.@string* _Right)
     {
     }
 
@@ -420,7 +420,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualToString(std.dn* _Left, sbyte* _Right)
+    internal static unsafe bool IsNotEqualToString(std.@string* _Left, sbyte* _Right)
     {
         return System.Convert.ToBoolean(false == EqualsCString(_Left, (sbyte*)_Right));
     }
@@ -443,12 +443,12 @@ internal partial class Module1
         return (sbyte*)(*(long*)_It);
     }
 
-    internal static unsafe std.dn* IdentityStringBase(std.dn* _Arg)
+    internal static unsafe std.@string* IdentityStringBase(std.@string* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.dp* IdentityContainer(std.dp* _Val)
+    internal static unsafe std.wstring* IdentityContainer(std.wstring* _Val)
     {
         return _Val;
     }
@@ -458,20 +458,20 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.dp* IdentityContainerAlias(std.dp* _Val)
+    internal static unsafe std.wstring* IdentityContainerAlias(std.wstring* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void SwapAllocators(std.eg* _Left, std.eg* _Right)
+    internal static unsafe void SwapAllocators(std.allocator_wchar* _Left, std.allocator_wchar* _Right)
     {
     }
 
-    internal static unsafe void ReleaseAllocatorPair(std.eg* _Left, std.eg* _Right)
+    internal static unsafe void ReleaseAllocatorPair(std.allocator_wchar* _Left, std.allocator_wchar* _Right)
     {
     }
 
-    internal static unsafe std.eg* IdentityAllocator(std.eg* _Arg)
+    internal static unsafe std.allocator_wchar* IdentityAllocator(std.allocator_wchar* _Arg)
     {
         return _Arg;
     }
@@ -542,21 +542,21 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool EqualsString(std.dn* _Left, sbyte* _Right)
+    internal static unsafe bool EqualsString(std.@string* _Left, sbyte* _Right)
     {
         return EqualsCString(_Left, (sbyte*)_Right);
     }
 
-    internal static unsafe char* AllocateCharsIncremented(std.eg* _Al, ulong* _Capacity)
+    internal static unsafe char* AllocateCharsIncremented(std.allocator_wchar* _Al, ulong* _Capacity)
     {
         *(long*)_Capacity = *(long*)_Capacity + 1;
         ulong d = (ulong)(*(long*)_Capacity);
-        char* e = AllocateChars((std.eg*)_Al, (ulong)d);
+        char* e = AllocateChars((std.allocator_wchar*)_Al, (ulong)d);
         *(long*)_Capacity = *(long*)_Capacity - 1;
         return e;
     }
 
-    internal static unsafe std.eg* IdentityAllocatorAlias(std.eg* _Arg)
+    internal static unsafe std.allocator_wchar* IdentityAllocatorAlias(std.allocator_wchar* _Arg)
     {
         return _Arg;
     }
@@ -571,7 +571,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.eh* IdentityEh(std.eh* _Arg)
+    internal static unsafe std.allocator_char* IdentityCharAllocator(std.allocator_char* _Arg)
     {
         return _Arg;
     }
@@ -606,7 +606,7 @@ internal partial class Module1
         return *(long*)_Source;
     }
 
-    internal static unsafe std.eg* IdentityAllocatorArg(std.eg* _Arg)
+    internal static unsafe std.allocator_wchar* IdentityAllocatorArg(std.allocator_wchar* _Arg)
     {
         return _Arg;
     }
@@ -626,12 +626,12 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe char* AllocateCharsFromCount(std.eg* _Al, ulong* _Count)
+    internal static unsafe char* AllocateCharsFromCount(std.allocator_wchar* _Al, ulong* _Count)
     {
-        return AllocateChars((std.eg*)_Al, (ulong)(*(long*)_Count));
+        return AllocateChars((std.allocator_wchar*)_Al, (ulong)(*(long*)_Count));
     }
 
-    internal static unsafe char* AllocateChars(std.eg* d, ulong _Count)
+    internal static unsafe char* AllocateChars(std.allocator_wchar* d, ulong _Count)
     {
         if (_Count > 9223372036854775807)
         {
@@ -1151,43 +1151,43 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe byte* GetDataAt(std.rm* d, ulong _Pos)
+    internal static unsafe byte* GetDataAt(std.vector_byte* d, ulong _Pos)
     {
         return (byte*)(*(long*)d + (long)_Pos);
     }
 
-    internal static unsafe byte* GetDataAtAlias(std.rm* d, ulong _Pos)
+    internal static unsafe byte* GetDataAtAlias(std.vector_byte* d, ulong _Pos)
     {
         return (byte*)(*(long*)d + (long)_Pos);
     }
 
-    internal static unsafe void ShrinkToFit(std.rm* d)
+    internal static unsafe void ShrinkToFit(std.vector_byte* d)
     {
-        Tidy((std.rm*)d);
+        Tidy((std.vector_byte*)d);
     }
 
-    internal static unsafe std.rn* IdentityRn(std.rn* d)
+    internal static unsafe std.allocator_byte* IdentityByteAllocator(std.allocator_byte* d)
     {
         return d;
     }
 
-    internal static unsafe std.kd* InitStringIterator(std.kd* d, sbyte* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.string_iterator* InitStringIterator(std.string_iterator* d, sbyte* _Parg, std._Container_base0* _Pstring)
     {
         *(long*)d = (long)_Parg;
         return d;
     }
 
-    internal static unsafe std.rn* AsRnFromRm(std.rm* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorFromVector(std.vector_byte* d)
     {
-        return (std.rn*)d;
+        return (std.allocator_byte*)d;
     }
 
-    internal static unsafe std.rn* AsRnFromRo(std.ro* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorFromRo(std.ro* d)
     {
-        return (std.rn*)d;
+        return (std.allocator_byte*)d;
     }
 
-    internal static unsafe sbyte* GetStringIterator(std.kd* _It)
+    internal static unsafe sbyte* GetStringIterator(std.string_iterator* _It)
     {
         return (sbyte*)(*(long*)_It);
     }
@@ -1202,12 +1202,12 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void ReleaseByteRange(byte* _First, byte* _Last, std.rn* _Al)
+    internal static unsafe void ReleaseByteRange(byte* _First, byte* _Last, std.allocator_byte* _Al)
     {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.rn* AssignRn(std.rn* d, std.rn* A_0)
+    internal static unsafe std.allocator_byte* AssignByteAllocator(std.allocator_byte* d, std.allocator_byte* A_0)
     {
         return d;
     }
@@ -1217,46 +1217,46 @@ internal partial class Module1
         ulong e = (ulong)(*(long*)d);
         if (e != 0)
         {
-            Tidy((std.rm*)e);
+            Tidy((std.vector_byte*)e);
         }
     }
 
-    internal static unsafe sbyte* GetStringData(std.kd* d)
+    internal static unsafe sbyte* GetStringData(std.string_iterator* d)
     {
         return (sbyte*)(*(long*)d);
     }
 
-    internal static unsafe void ReserveCapacity(std.rm* d, ulong _Newcapacity)
+    internal static unsafe void ReserveCapacity(std.vector_byte* d, ulong _Newcapacity)
     {
         if (_Newcapacity > 9223372036854775807)
         {
             ThrowVectorTooLong();
         }
 
-        Reallocate((std.rm*)d, (ulong)_Newcapacity);
+        Reallocate((std.vector_byte*)d, (ulong)_Newcapacity);
     }
 
-    internal static unsafe ulong GetMaxSizeRm(std.rm* d)
+    internal static unsafe ulong GetMaxSizeByteVector(std.vector_byte* d)
     {
         return 9223372036854775807;
     }
 
-    internal static unsafe std.rn* AsRnView(std.rm* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorView(std.vector_byte* d)
     {
-        return (std.rn*)d;
+        return (std.allocator_byte*)d;
     }
 
-    internal static unsafe ulong GetMaxSizeRn(std.rn* A_0)
+    internal static unsafe ulong GetMaxSizeByteAllocator(std.allocator_byte* A_0)
     {
         return 18446744073709551615;
     }
 
-    internal static unsafe std.rn* AsRnViewRo(std.ro* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorViewRo(std.ro* d)
     {
-        return (std.rn*)d;
+        return (std.allocator_byte*)d;
     }
 
-    internal static unsafe void ReleaseStringRange(std.kd* _First, std.kd* _Last)
+    internal static unsafe void ReleaseStringRange(std.string_iterator* _First, std.string_iterator* _Last)
     {
     }
 
@@ -1265,7 +1265,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.rn* IdentityRnArg(std.rn* _Arg)
+    internal static unsafe std.allocator_byte* IdentityByteAllocatorArg(std.allocator_byte* _Arg)
     {
         return _Arg;
     }
@@ -1275,7 +1275,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe byte* AllocateBytes(std.rn* _Al, ulong* _Count)
+    internal static unsafe byte* AllocateBytes(std.allocator_byte* _Al, ulong* _Count)
     {
         ulong d = (ulong)(*(long*)_Count);
         void* e;
@@ -1301,7 +1301,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe byte* AllocateByteCount(std.rn* d, ulong _Count)
+    internal static unsafe byte* AllocateByteCount(std.allocator_byte* d, ulong _Count)
     {
         void* e;
         if (_Count >= 4096)

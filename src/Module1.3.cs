@@ -6,7 +6,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe byte* CopyBytesAndAdvance(sbyte* _First, sbyte* _Last, byte* _Dest, std.rn* _Al)
+    internal static unsafe byte* CopyBytesAndAdvance(sbyte* _First, sbyte* _Last, byte* _Dest, std.allocator_byte* _Al)
     {
         CopyByteRange(_First, _Last, _Dest);
         return (byte*)((nint)_Last - (nint)_First + (nint)_Dest);
@@ -31,7 +31,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe void AssignByteFromSbyte(std.rn* allocator, byte* _Ptr, sbyte* source)
+    internal static unsafe void AssignByteFromSbyte(std.allocator_byte* allocator, byte* _Ptr, sbyte* source)
     {
         *_Ptr = (byte)(*source);
     }
@@ -328,7 +328,7 @@ internal partial class Module1
         return _Where;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool PrintTextFile(HWND__* hWnd, std.dn* filename)
+    internal static unsafe bool PrintTextFile(HWND__* hWnd, std.@string* filename)
     {
         return aj.TextFilePrintDocument.Print(hWnd, filename);
     }
@@ -432,7 +432,7 @@ internal partial class Module1
         *(int*)_Left = *(int*)_Left ^ (int)_Right;
         return _Left;
     }
-    internal static unsafe void ReleaseTyBuffer(std.ty* buffer)
+    internal static unsafe void ReleaseSubMatchVector(std.vector_sub_match* buffer)
     {
         Tidy(buffer);
     }
@@ -441,23 +441,23 @@ internal partial class Module1
     {
         return (byte)(!IsEqualTu(left, _Right) ? 1 : 0) != 0;
     }
-    internal static unsafe sbyte* ReadUaPointer(std.ua* buffer)
+    internal static unsafe sbyte* ReadCharVectorData(std.vector_char* buffer)
     {
         return *(sbyte**)buffer;
     }
-    internal static unsafe void ReleaseUa(std.ua* buffer)
+    internal static unsafe void ReleaseCharVector(std.vector_char* buffer)
     {
         Tidy(buffer);
     }
-    internal static unsafe void AssignTt(std.tt* vector, int* _Val)
+    internal static unsafe void PushBackInt(std.vector_int* vector, int* _Val)
     {
         PushBack(vector, _Val);
     }
-    internal static unsafe void ReleaseTt(std.tt* vector)
+    internal static unsafe void ReleaseIntVector(std.vector_int* vector)
     {
         Tidy(vector);
     }
-    internal static unsafe std.ul* IdentityUl(std.ul* allocator)
+    internal static unsafe std.allocator_int* IdentityIntAllocator(std.allocator_int* allocator)
     {
         return allocator;
     }
@@ -501,25 +501,25 @@ internal partial class Module1
         return (byte)(_Left == _Right ? 1 : 0) != 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualSx(std.sx* left, std.sx* _Right)
+    internal static unsafe bool IsNotEqualIntIterator(std.vector_int_iterator* left, std.vector_int_iterator* _Right)
     {
         return (byte)((byte)(*(long*)left == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
-    internal static unsafe std.uz* CastTyToUz(std.ty* buffer)
+    internal static unsafe std.allocator_sub_match* CastSubMatchVectorToAllocatorView(std.vector_sub_match* buffer)
     {
-        return (std.uz*)buffer;
+        return (std.allocator_sub_match*)buffer;
     }
-    internal static unsafe std.uz* CastTyToAllocator(std.ty* buffer)
+    internal static unsafe std.allocator_sub_match* CastSubMatchVectorToAllocator(std.vector_sub_match* buffer)
     {
-        return (std.uz*)buffer;
+        return (std.allocator_sub_match*)buffer;
     }
-    internal static unsafe std.uz* IdentityUzWithAllocator(std.uz* allocator, std.uz* _Al)
+    internal static unsafe std.allocator_sub_match* IdentitySubMatchAllocatorWithAllocator(std.allocator_sub_match* allocator, std.allocator_sub_match* _Al)
     {
         return allocator;
     }
-    internal static unsafe std.eh* CastUaToEh(std.ua* buffer)
+    internal static unsafe std.allocator_char* CastCharVectorToAllocator(std.vector_char* buffer)
     {
-        return (std.eh*)buffer;
+        return (std.allocator_char*)buffer;
     }
     internal static int BuildOpenMode(int _Mode)
     {
@@ -548,44 +548,44 @@ internal partial class Module1
         }
         return mode;
     }
-    internal static unsafe std.ul* CastTtToUl(std.tt* vector)
+    internal static unsafe std.allocator_int* CastIntVectorToAllocator(std.vector_int* vector)
     {
-        return (std.ul*)vector;
+        return (std.allocator_int*)vector;
     }
-    internal static unsafe int* GetIntAtIndex(std.tt* vector, ulong _Pos)
+    internal static unsafe int* GetIntAtIndex(std.vector_int* vector, ulong _Pos)
     {
         return *(int**)vector + _Pos;
     }
-    internal static unsafe std.sx* CopyTtToSx(std.tt* vector, std.sx* result)
+    internal static unsafe std.vector_int_iterator* CopyIntVectorToIterator(std.vector_int* vector, std.vector_int_iterator* result)
     {
         *(long*)result = *(long*)vector;
         return result;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualKd(std.kd* left, std.kd* _Right)
+    internal static unsafe bool IsNotEqualStringIterator(std.string_iterator* left, std.string_iterator* _Right)
     {
         return (byte)((byte)(*(long*)left == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualKd(std.kd* left, std.kd* _Right)
+    internal static unsafe bool IsEqualStringIterator(std.string_iterator* left, std.string_iterator* _Right)
     {
         return (byte)(*(long*)left == *(long*)_Right ? 1 : 0) != 0;
     }
-    internal static unsafe std.kd* IncrementKd(std.kd* iterator)
+    internal static unsafe std.string_iterator* IncrementStringIterator(std.string_iterator* iterator)
     {
         *(long*)iterator = *(long*)iterator + 1L;
         return iterator;
     }
-    internal static unsafe sbyte* GetKdValue(std.kd* iterator)
+    internal static unsafe sbyte* GetStringIteratorValue(std.string_iterator* iterator)
     {
         return *(sbyte**)iterator;
     }
-    internal static unsafe std.kd* InitKdNull(std.kd* iterator)
+    internal static unsafe std.string_iterator* InitStringIteratorNull(std.string_iterator* iterator)
     {
         *(long*)iterator = 0L;
         return iterator;
     }
-    internal static unsafe std.dn* AssignDn(std.dn* target, std.dn* _Right)
+    internal static unsafe std.@string* AssignString(std.@string* target, std.@string* _Right)
     {
         if ((nint)target == (nint)_Right)
         {
@@ -596,7 +596,7 @@ internal partial class Module1
         return target;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.uz* AssignUzAllocator(std.uz* allocator, std.uz* other)
+    internal static unsafe std.allocator_sub_match* AssignSubMatchAllocator(std.allocator_sub_match* allocator, std.allocator_sub_match* other)
     {
         return allocator;
     }
@@ -606,49 +606,49 @@ internal partial class Module1
         return iterator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualSx(std.sx* left, std.sx* _Right)
+    internal static unsafe bool IsEqualIntIterator(std.vector_int_iterator* left, std.vector_int_iterator* _Right)
     {
         return (byte)(*(long*)left == *(long*)_Right ? 1 : 0) != 0;
     }
-    internal static unsafe std.sx* InitSxFromPointer(std.sx* iterator, int* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_int_iterator* InitIntIteratorFromPointer(std.vector_int_iterator* iterator, int* _Parg, std._Container_base0* _Pvector)
     {
         *(int**)iterator = _Parg;
         return iterator;
     }
-    internal static unsafe std.uz* CastVjToUz(std.vj* value)
+    internal static unsafe std.allocator_sub_match* CastVjToSubMatchAllocatorView(std.vj* value)
     {
-        return (std.uz*)value;
+        return (std.allocator_sub_match*)value;
     }
-    internal static unsafe std.uz* CastVjToAllocator(std.vj* value)
+    internal static unsafe std.allocator_sub_match* CastVjToSubMatchAllocator(std.vj* value)
     {
-        return (std.uz*)value;
+        return (std.allocator_sub_match*)value;
     }
-    internal static unsafe std.tx* GetTyAt24(std.ty* buffer, ulong _Pos)
+    internal static unsafe std.sub_match* GetSubMatchAt(std.vector_sub_match* buffer, ulong _Pos)
     {
-        return (std.tx*)(*(byte**)buffer + _Pos * 24ul);
+        return (std.sub_match*)(*(byte**)buffer + _Pos * 24ul);
     }
-    internal static unsafe std.tx* GetTyElementAddress(std.ty* buffer, ulong _Pos)
+    internal static unsafe std.sub_match* GetSubMatchAddress(std.vector_sub_match* buffer, ulong _Pos)
     {
-        return (std.tx*)(*(byte**)buffer + _Pos * 24ul);
+        return (std.sub_match*)(*(byte**)buffer + _Pos * 24ul);
     }
-    internal static unsafe std.eh* CastVkToEh(QueueNode* node)
+    internal static unsafe std.allocator_char* CastQueueNodeToCharAllocator(QueueNode* node)
     {
-        return (std.eh*)node;
+        return (std.allocator_char*)node;
     }
-    internal static unsafe std.ul* CastVlToUl(QueueCursor* cursor)
+    internal static unsafe std.allocator_int* CastQueueCursorToIntAllocator(QueueCursor* cursor)
     {
-        return (std.ul*)cursor;
+        return (std.allocator_int*)cursor;
     }
-    internal static unsafe void NoOpKdCopy(std.kd* iterator, std.kd* _Right)
+    internal static unsafe void NoOpStringIteratorCopy(std.string_iterator* iterator, std.string_iterator* _Right)
     {
     }
-    internal static unsafe void NoOpSxCopy(std.sx* iterator, std.sx* _Right)
+    internal static unsafe void NoOpIntIteratorCopy(std.vector_int_iterator* iterator, std.vector_int_iterator* _Right)
     {
     }
     internal static unsafe void NoOpSbytePointerRange(sbyte** _First, sbyte** _Last)
     {
     }
-    internal static unsafe std.tx* IdentityTx(std.tx* _Val)
+    internal static unsafe std.sub_match* IdentitySubMatch(std.sub_match* _Val)
     {
         return _Val;
     }
@@ -677,7 +677,7 @@ internal partial class Module1
     {
         return _Val;
     }
-    internal static unsafe void DestroyTxRange(std.tx* _First, std.tx* _Last, std.uz* _Al)
+    internal static unsafe void DestroySubMatchRange(std.sub_match* _First, std.sub_match* _Last, std.allocator_sub_match* _Al)
     {
     }
     internal static unsafe std.tw* IdentityTw(std.tw* _Val)
@@ -692,23 +692,23 @@ internal partial class Module1
     {
         return _Val;
     }
-    internal static unsafe int* GetSxPointer(std.sx* _It)
+    internal static unsafe int* GetIntIteratorPointer(std.vector_int_iterator* _It)
     {
         return *(int**)_It;
     }
-    internal static unsafe int* GetSxTargetPointer(std.sx* _It)
+    internal static unsafe int* GetIntIteratorTargetPointer(std.vector_int_iterator* _It)
     {
         return *(int**)_It;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsLessTx(std.tx* _Left, std.tx* _Right)
+    internal static unsafe bool IsLessSubMatch(std.sub_match* _Left, std.sub_match* _Right)
     {
         return IsLess(_Left, _Right);
     }
-    internal static unsafe void DeallocateSbyteRange(sbyte* _First, sbyte* _Last, std.eh* _Al)
+    internal static unsafe void DeallocateSbyteRange(sbyte* _First, sbyte* _Last, std.allocator_char* _Al)
     {
     }
-    internal static unsafe void DeallocateIntRange(int* _First, int* _Last, std.ul* _Al)
+    internal static unsafe void DeallocateIntRange(int* _First, int* _Last, std.allocator_int* _Al)
     {
     }
     internal static unsafe sbyte* IdentitySbyteValue(sbyte* _Val)
@@ -731,16 +731,16 @@ internal partial class Module1
     {
         return _Ptr;
     }
-    internal static unsafe void NoOpEhSwap(std.eh* _Left, std.eh* _Right)
+    internal static unsafe void NoOpCharAllocatorSwap(std.allocator_char* _Left, std.allocator_char* _Right)
     {
     }
-    internal static unsafe void ReleaseWa(std.wa* groups)
+    internal static unsafe void ReleaseGrpVector(std.vector_grp* groups)
     {
         Tidy(groups);
     }
     internal static unsafe void ReleaseWb(std.wb* holder)
     {
-        std.ty* buffer = *(std.ty**)holder;
+        std.vector_sub_match* buffer = *(std.vector_sub_match**)holder;
         if (buffer != null)
         {
             Tidy(buffer);
@@ -752,11 +752,11 @@ internal partial class Module1
         *(long*)holder = 0L;
         return facet;
     }
-    internal static unsafe int* GetSxIntPointer(std.sx* iterator)
+    internal static unsafe int* GetIntIteratorIntPointer(std.vector_int_iterator* iterator)
     {
         return *(int**)iterator;
     }
-    internal static unsafe void ReserveTy(std.ty* buffer, ulong _Newcapacity)
+    internal static unsafe void ReserveSubMatchVector(std.vector_sub_match* buffer, ulong _Newcapacity)
     {
         if (_Newcapacity > 768614336404564650ul)
         {
@@ -764,7 +764,7 @@ internal partial class Module1
         }
         Reallocate(buffer, _Newcapacity);
     }
-    internal static unsafe std.uz* IdentityUzAllocator(std.uz* allocator)
+    internal static unsafe std.allocator_sub_match* IdentitySubMatchAllocator(std.allocator_sub_match* allocator)
     {
         return allocator;
     }
@@ -777,50 +777,50 @@ internal partial class Module1
     {
         return *(std._Root_node**)holder;
     }
-    internal static unsafe void NoOpUaAssign(std.ua* buffer, sbyte* first, sbyte* last)
+    internal static unsafe void NoOpCharVectorAssign(std.vector_char* buffer, sbyte* first, sbyte* last)
     {
     }
-    internal static unsafe int* GetTtPointer(std.tt* vector)
+    internal static unsafe int* GetIntVectorData(std.vector_int* vector)
     {
         return *(int**)vector;
     }
-    internal static unsafe long DiffKd(std.kd* left, std.kd* _Right)
+    internal static unsafe long DiffStringIterators(std.string_iterator* left, std.string_iterator* _Right)
     {
         return *(long*)left - *(long*)_Right;
     }
-    internal static unsafe void ReleaseWe(std.we* loops)
+    internal static unsafe void ReleaseLoopValsVector(std.vector_loop_vals* loops)
     {
         Tidy(loops);
     }
     internal static unsafe void ReleaseWf(std.wf* words)
     {
-        Tidy((std.wk*)words);
+        Tidy((std.vector_uint*)words);
     }
     internal static unsafe std.ol* CastOkToOl(std.ok* value)
     {
         return (std.ol*)value;
     }
-    internal static unsafe ulong MaxTyCount(std.ty* buffer)
+    internal static unsafe ulong MaxSubMatchVectorCount(std.vector_sub_match* buffer)
     {
         return 768614336404564650ul;
     }
     internal static unsafe void ReleaseWh(std.wh* words)
     {
-        Tidy((std.wk*)words);
+        Tidy((std.vector_uint*)words);
     }
-    internal static unsafe std.wi* CastWaToWi(std.wa* groups)
+    internal static unsafe std.allocator_grp* CastGrpVectorToAllocator(std.vector_grp* groups)
     {
-        return (std.wi*)groups;
+        return (std.allocator_grp*)groups;
     }
-    internal static unsafe ulong MaxUzCount(std.uz* allocator)
+    internal static unsafe ulong MaxSubMatchAllocatorCount(std.allocator_sub_match* allocator)
     {
         return 768614336404564650ul;
     }
-    internal static unsafe std.wj* CastWeToWj(std.we* loops)
+    internal static unsafe std.allocator_loop_vals* CastLoopValsVectorToAllocator(std.vector_loop_vals* loops)
     {
-        return (std.wj*)loops;
+        return (std.allocator_loop_vals*)loops;
     }
-    internal static unsafe void ReleaseWk(std.wk* words)
+    internal static unsafe void ReleaseUintVector(std.vector_uint* words)
     {
         Tidy(words);
     }
@@ -828,21 +828,21 @@ internal partial class Module1
     {
         return allocator;
     }
-    internal static unsafe std.wi* CastWmToWi(StreamBuffer* buffer)
+    internal static unsafe std.allocator_grp* CastStreamBufferToGrpAllocator(StreamBuffer* buffer)
     {
-        return (std.wi*)buffer;
+        return (std.allocator_grp*)buffer;
     }
-    internal static unsafe std.wj* CastWnToWj(DequeBlock* block)
+    internal static unsafe std.allocator_loop_vals* CastDequeBlockToLoopValsAllocator(DequeBlock* block)
     {
-        return (std.wj*)block;
+        return (std.allocator_loop_vals*)block;
     }
-    internal static unsafe std.wo* CastWkToWo(std.wk* words)
+    internal static unsafe std.allocator_uint* CastUintVectorToAllocator(std.vector_uint* words)
     {
-        return (std.wo*)words;
+        return (std.allocator_uint*)words;
     }
-    internal static unsafe std.wo* CastWpToWo(std.wp* words)
+    internal static unsafe std.allocator_uint* CastWpToUintAllocator(std.wp* words)
     {
-        return (std.wo*)words;
+        return (std.allocator_uint*)words;
     }
     internal static unsafe std.oh* AssignOhPointer(std.oh* holder, std._Facet_base* _Ptr)
     {
@@ -876,23 +876,23 @@ internal partial class Module1
     {
         return *_Val;
     }
-    internal static unsafe std.uz* IdentityUzArg(std.uz* _Arg)
+    internal static unsafe std.allocator_sub_match* IdentitySubMatchAllocatorArg(std.allocator_sub_match* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.tx** IdentityTxPointerPointer(std.tx** _Arg)
+    internal static unsafe std.sub_match** IdentitySubMatchPointerPointer(std.sub_match** _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.tx* ReadTxPointer(std.tx** _It)
+    internal static unsafe std.sub_match* ReadSubMatchPointer(std.sub_match** _It)
     {
         return *_It;
     }
-    internal static unsafe std.tx* ReadTxPointerValue(std.tx** _Val)
+    internal static unsafe std.sub_match* ReadSubMatchPointerValue(std.sub_match** _Val)
     {
         return *_Val;
     }
-    internal static unsafe void NoOpSxRange(std.sx* _First, std.sx* _Last)
+    internal static unsafe void NoOpIntIteratorRange(std.vector_int_iterator* _First, std.vector_int_iterator* _Last)
     {
     }
     internal static unsafe int* FindIntValue(int* _First, int* _Last, int* _Val)
@@ -918,7 +918,7 @@ internal partial class Module1
     {
         return *_Val;
     }
-    internal static unsafe void AssignSxFromIntPointer(std.sx* _It, int** _UIt)
+    internal static unsafe void AssignIntIteratorFromPointer(std.vector_int_iterator* _It, int** _UIt)
     {
         *(long*)_It = *(long*)_UIt;
     }
@@ -932,34 +932,34 @@ internal partial class Module1
     {
         return _Ptr;
     }
-    internal static unsafe sbyte* GetKdPointer(std.kd* _It)
+    internal static unsafe sbyte* GetStringIteratorPointer(std.string_iterator* _It)
     {
         return *(sbyte**)_It;
     }
-    internal static unsafe void DeallocateGrpRange(std.vy._Grp_t* _First, std.vy._Grp_t* _Last, std.wi* _Al)
+    internal static unsafe void DeallocateGrpRange(std.vy._Grp_t* _First, std.vy._Grp_t* _Last, std.allocator_grp* _Al)
     {
     }
-    internal static unsafe std.tx* AllocateTxFromCount(std.uz* _Al, ulong* _Count)
+    internal static unsafe std.sub_match* AllocateSubMatchesFromCount(std.allocator_sub_match* _Al, ulong* _Count)
     {
-        return AllocateTxArray(_Al, (ulong)(*(long*)_Count));
+        return AllocateSubMatches(_Al, (ulong)(*(long*)_Count));
     }
-    internal static unsafe void DeallocateLoopValsRange(std._Loop_vals_t* _First, std._Loop_vals_t* _Last, std.wj* _Al)
-    {
-    }
-    internal static unsafe std.wo* IdentityWo(std.wo* allocator, std.wl* other)
-    {
-        return allocator;
-    }
-    internal static unsafe void DeallocateUintRange(uint* _First, uint* _Last, std.wo* _Al)
+    internal static unsafe void DeallocateLoopValsRange(std._Loop_vals_t* _First, std._Loop_vals_t* _Last, std.allocator_loop_vals* _Al)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.ul* AssignUl(std.ul* allocator, std.ul* other)
+    internal static unsafe std.allocator_uint* IdentityUintAllocator(std.allocator_uint* allocator, std.wl* other)
     {
         return allocator;
     }
+    internal static unsafe void DeallocateUintRange(uint* _First, uint* _Last, std.allocator_uint* _Al)
+    {
+    }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.wo* AssignWo(std.wo* allocator, std.wo* other)
+    internal static unsafe std.allocator_int* AssignIntAllocator(std.allocator_int* allocator, std.allocator_int* other)
+    {
+        return allocator;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.allocator_uint* AssignUintAllocator(std.allocator_uint* allocator, std.allocator_uint* other)
     {
         return allocator;
     }
@@ -979,25 +979,25 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseXj(std.xj* holder)
     {
-        std.tt* vector = *(std.tt**)holder;
+        std.vector_int* vector = *(std.vector_int**)holder;
         if (vector != null)
         {
             Tidy(vector);
         }
     }
-    internal static unsafe std.vy._Grp_t* GetGrpAt16(std.wa* groups, ulong _Pos)
+    internal static unsafe std.vy._Grp_t* GetGrpAt(std.vector_grp* groups, ulong _Pos)
     {
         return (std.vy._Grp_t*)(*(byte**)groups + _Pos * 16ul);
     }
-    internal static unsafe std.wi* IdentityWi(std.wi* allocator)
+    internal static unsafe std.allocator_grp* IdentityGrpAllocator(std.allocator_grp* allocator)
     {
         return allocator;
     }
-    internal static unsafe void AssignSxFromIntPointerValue(std.sx* iterator, int* _It)
+    internal static unsafe void AssignIntIteratorFromPointerValue(std.vector_int_iterator* iterator, int* _It)
     {
         *(int**)iterator = _It;
     }
-    internal static unsafe std.tx* AllocateTxArray(std.uz* allocator, ulong _Count)
+    internal static unsafe std.sub_match* AllocateSubMatches(std.allocator_sub_match* allocator, ulong _Count)
     {
         if (_Count > 768614336404564650ul)
         {
@@ -1017,16 +1017,16 @@ internal partial class Module1
         {
             memory = null;
         }
-        return (std.tx*)memory;
+        return (std.sub_match*)memory;
     }
-    internal static unsafe ulong MaxUaCount(std.ua* buffer)
+    internal static unsafe ulong MaxCharVectorCount(std.vector_char* buffer)
     {
         return 9223372036854775807ul;
     }
-    internal static unsafe void NoOpTtRange(std.tt* vector, int* first, int* last)
+    internal static unsafe void NoOpIntVectorRange(std.vector_int* vector, int* first, int* last)
     {
     }
-    internal static unsafe void ReserveTt(std.tt* vector, ulong _Newcapacity)
+    internal static unsafe void ReserveIntVector(std.vector_int* vector, ulong _Newcapacity)
     {
         if (_Newcapacity > 4611686018427387903ul)
         {
@@ -1034,14 +1034,14 @@ internal partial class Module1
         }
         Reallocate(vector, _Newcapacity);
     }
-    internal static unsafe ulong MaxTtCount(std.tt* vector)
+    internal static unsafe ulong MaxIntVectorCount(std.vector_int* vector)
     {
         return 4611686018427387903ul;
     }
-    internal static unsafe void NoOpWeRange(std.we* loops, std._Loop_vals_t* first, std._Loop_vals_t* last)
+    internal static unsafe void NoOpLoopValsVectorRange(std.vector_loop_vals* loops, std._Loop_vals_t* first, std._Loop_vals_t* last)
     {
     }
-    internal static unsafe std.wj* IdentityWj(std.wj* allocator)
+    internal static unsafe std.allocator_loop_vals* IdentityLoopValsAllocator(std.allocator_loop_vals* allocator)
     {
         return allocator;
     }
@@ -1049,15 +1049,15 @@ internal partial class Module1
     {
         return *(uint**)holder;
     }
-    internal static unsafe std.eh* CastUaToEhPointer(std.ua* buffer)
+    internal static unsafe std.allocator_char* CastCharVectorToAllocatorPointer(std.vector_char* buffer)
     {
-        return (std.eh*)buffer;
+        return (std.allocator_char*)buffer;
     }
-    internal static unsafe std.ul* CastTtToUlPointer(std.tt* vector)
+    internal static unsafe std.allocator_int* CastIntVectorToAllocatorPointer(std.vector_int* vector)
     {
-        return (std.ul*)vector;
+        return (std.allocator_int*)vector;
     }
-    internal static unsafe ulong MaxUlCount(std.ul* allocator)
+    internal static unsafe ulong MaxIntAllocatorCount(std.allocator_int* allocator)
     {
         return 4611686018427387903ul;
     }
@@ -1070,28 +1070,28 @@ internal partial class Module1
         AdvanceBitIterator((std.te*)iterator, _Off);
         return iterator;
     }
-    internal static unsafe std.eh* CastVkToEhAlt(QueueNode* node)
+    internal static unsafe std.allocator_char* CastQueueNodeToCharAllocatorAlt(QueueNode* node)
     {
-        return (std.eh*)node;
+        return (std.allocator_char*)node;
     }
-    internal static unsafe std.ul* CastVlToUlAlt(QueueCursor* cursor)
+    internal static unsafe std.allocator_int* CastQueueCursorToIntAllocatorAlt(QueueCursor* cursor)
     {
-        return (std.ul*)cursor;
+        return (std.allocator_int*)cursor;
     }
     internal static unsafe ulong MaxWfCount(std.wf* words)
     {
         return 9223372036854775807ul;
     }
-    internal static unsafe uint* GetUintAtIndex(std.wk* words, ulong _Pos)
+    internal static unsafe uint* GetUintAtIndex(std.vector_uint* words, ulong _Pos)
     {
         return *(uint**)words + _Pos;
     }
-    internal static unsafe std.xy* CopyWkToXy(std.wk* words, std.xy* result)
+    internal static unsafe std.xy* CopyUintVectorToXy(std.vector_uint* words, std.xy* result)
     {
         *(long*)result = *(long*)words;
         return result;
     }
-    internal static unsafe uint* GetWkPointer(std.wk* words)
+    internal static unsafe uint* GetUintVectorData(std.vector_uint* words)
     {
         return *(uint**)words;
     }
@@ -1117,14 +1117,14 @@ internal partial class Module1
     internal static unsafe void NoOpTeAssign(std.te* iterator, std.te* _Right)
     {
     }
-    internal static unsafe void NoOpWkRange(std.wk* words, uint* first, uint* last)
+    internal static unsafe void NoOpUintVectorRange(std.vector_uint* words, uint* first, uint* last)
     {
     }
-    internal static unsafe ulong MaxWkCount(std.wk* words)
+    internal static unsafe ulong MaxUintVectorCount(std.vector_uint* words)
     {
         return 4611686018427387903ul;
     }
-    internal static unsafe void ResizeWk(std.wk* words, ulong _Newsize, uint* _Val)
+    internal static unsafe void ResizeUintVector(std.vector_uint* words, ulong _Newsize, uint* _Val)
     {
         Resize(words, _Newsize, _Val);
     }
@@ -1133,20 +1133,20 @@ internal partial class Module1
         *(long*)iterator = *(long*)iterator + _Off * 4L;
         return iterator;
     }
-    internal static unsafe std.wo* CastWkToWoPointer(std.wk* words)
+    internal static unsafe std.allocator_uint* CastUintVectorToAllocatorPointer(std.vector_uint* words)
     {
-        return (std.wo*)words;
+        return (std.allocator_uint*)words;
     }
-    internal static unsafe ulong MaxWoCount(std.wo* allocator)
+    internal static unsafe ulong MaxUintAllocatorCount(std.allocator_uint* allocator)
     {
         return 4611686018427387903ul;
     }
     internal static unsafe void NoOpTfOffset(std.tf* iterator, long _Off)
     {
     }
-    internal static unsafe std.wo* CastWpToWoPointer(std.wp* words)
+    internal static unsafe std.allocator_uint* CastWpToUintAllocatorPointer(std.wp* words)
     {
-        return (std.wo*)words;
+        return (std.allocator_uint*)words;
     }
     internal static unsafe void ThrowStdError(std.vw* traits, std.regex_constants.error_type errorType)
     {

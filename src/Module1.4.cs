@@ -400,7 +400,7 @@ internal partial class Module1
         }
         return d;
     }
-    internal unsafe static aly* FindInTree1(alx* d, aly* e, dn* _Keyval)
+    internal unsafe static aly* FindInTree1(alx* d, aly* e, @string* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
@@ -469,7 +469,7 @@ internal partial class Module1
         }
         return d;
     }
-    internal unsafe static ame* FindInTree4(amd* d, ame* e, dn* _Keyval)
+    internal unsafe static ame* FindInTree4(amd* d, ame* e, @string* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
@@ -492,7 +492,7 @@ internal partial class Module1
         }
         return d;
     }
-    internal unsafe static amg* FindInTree5(amf* d, amg* e, dn* _Keyval)
+    internal unsafe static amg* FindInTree5(amf* d, amg* e, @string* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
@@ -881,7 +881,7 @@ internal partial class Module1
     {
         *(long*)d = AllocateHeadNode((ani*)d);
     }
-    internal unsafe static kd* AdvanceIterator(kd* d, long _Off)
+    internal unsafe static string_iterator* AdvanceIterator(string_iterator* d, long _Off)
     {
         *(long*)d = *(long*)d + _Off;
         return d;

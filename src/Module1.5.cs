@@ -45,7 +45,7 @@ internal partial class Module1
         return *_It;
     }
 
-    internal static unsafe std.dn* ReturnDnPointer(std.dn* _Arg)
+    internal static unsafe std.@string* ReturnStringPointer(std.@string* _Arg)
     {
         return _Arg;
     }
@@ -65,7 +65,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.dn* ReturnDnPointerCopy(std.dn* _Arg)
+    internal static unsafe std.@string* ReturnStringPointerCopy(std.@string* _Arg)
     {
         return _Arg;
     }
@@ -91,14 +91,14 @@ internal partial class Module1
         *(sbyte**)_It = *_UIt;
     }
 
-    internal static unsafe std.dn* ForwardDnPointer(std.dn* _Arg)
+    internal static unsafe std.@string* ForwardStringPointer(std.@string* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.aoy* InitPairFromDn(std.aoy* self, std.dn* _This_arg)
+    internal static unsafe std.tuple_string* InitTupleFromString(std.tuple_string* self, std.@string* _This_arg)
     {
-        *(std.dn**)self = _This_arg;
+        *(std.@string**)self = _This_arg;
         return self;
     }
 
@@ -124,7 +124,7 @@ internal partial class Module1
         @delete(_Ptr, 96UL);
     }
 
-    internal static unsafe std.apa* InitPairFromIntPointer(std.apa* self, int* _Val)
+    internal static unsafe std.tuple_int* InitTupleFromInt(std.tuple_int* self, int* _Val)
     {
         *(int**)self = _Val;
         return self;
@@ -348,11 +348,11 @@ internal partial class Module1
         return _Count * 80UL;
     }
 
-    internal static unsafe std.dn* CastAlrToDn(std.alr* _Val) => (std.dn*)_Val;
+    internal static unsafe std.@string* CastAlrToDn(std.alr* _Val) => (std.@string*)_Val;
 
     internal static unsafe int* CastAlqToIntPointer(std.alq* _Val) => (int*)_Val;
 
-    internal static unsafe std.dn* CastAlpToDn(std.alp* _Val) => (std.dn*)_Val;
+    internal static unsafe std.@string* CastAlpToDn(std.alp* _Val) => (std.@string*)_Val;
 
     internal static unsafe std.amw* ReturnAmwPointerCopy(std.amw* self) => self;
 
@@ -369,7 +369,7 @@ internal partial class Module1
     internal static unsafe std.ang* ReturnAngPointerCopy(std.ang* self) => self;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsDnLessThanWithAmx(std.amx* self, std.dn* _Left, std.dn* _Right) => IsDnLessThan(_Left, _Right);
+    internal static unsafe bool CompareLessString(std.amx* self, std.@string* _Left, std.@string* _Right) => IsStringLessThan(_Left, _Right);
 
     internal static unsafe std.ani* ReturnAniPointerCopy(std.ani* self) => self;
 
@@ -423,10 +423,10 @@ internal partial class Module1
         return (sbyte*)__std_find_trivial_1((void*)_First, (void*)_Last, (byte)_Val);
     }
 
-    internal static unsafe std.dn* CastAlrToDnPointer(std.alr* _Val) => (std.dn*)_Val;
+    internal static unsafe std.@string* CastAlrToDnPointer(std.alr* _Val) => (std.@string*)_Val;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsDnLessThan(std.dn* _Left, std.dn* _Right) => Compare(_Left, _Right) < 0;
+    internal static unsafe bool IsStringLessThan(std.@string* _Left, std.@string* _Right) => Compare(_Left, _Right) < 0;
 
     internal static unsafe std.amh** ReturnAmhPointerPointer(std.amh** _Arg)
     {
@@ -438,9 +438,9 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.aoy* InitPairFromDnArg(std.aoy* self, std.dn* _This_arg)
+    internal static unsafe std.tuple_string* InitTupleFromStringArg(std.tuple_string* self, std.@string* _This_arg)
     {
-        *(std.dn**)self = _This_arg;
+        *(std.@string**)self = _This_arg;
         return self;
     }
 
@@ -449,7 +449,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.aoy* ReturnAoyPointer(std.aoy* _Arg)
+    internal static unsafe std.tuple_string* ReturnStringTuplePointer(std.tuple_string* _Arg)
     {
         return _Arg;
     }
@@ -489,13 +489,13 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.apa* InitPairFromIntArg(std.apa* self, int* _This_arg)
+    internal static unsafe std.tuple_int* InitTupleFromIntArg(std.tuple_int* self, int* _This_arg)
     {
         *(int**)self = _This_arg;
         return self;
     }
 
-    internal static unsafe std.apa* ReturnApaPointer(std.apa* _Arg)
+    internal static unsafe std.tuple_int* ReturnIntTuplePointer(std.tuple_int* _Arg)
     {
         return _Arg;
     }
@@ -540,9 +540,9 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.dn* CastAlpToDnPointer(std.alp* _Val)
+    internal static unsafe std.@string* CastAlpToDnPointer(std.alp* _Val)
     {
-        return (std.dn*)_Val;
+        return (std.@string*)_Val;
     }
 
     internal static unsafe std.amn** ReturnAmnPointerPointer(std.amn** _Arg)
@@ -560,9 +560,9 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.dn* CastApeToDnPointer(std.ape* _Val)
+    internal static unsafe std.@string* CastApeToDnPointer(std.ape* _Val)
     {
-        return (std.dn*)_Val;
+        return (std.@string*)_Val;
     }
 
     internal static unsafe std.amp** ReturnAmpPointerPointer(std.amp** _Arg)
@@ -660,13 +660,13 @@ internal partial class Module1
         ConstructPair(_Ptr, source);
     }
 
-    internal static unsafe std.aoy* InitPairFromDnExact(std.aoy* self, std._Exact_args_t unused, std.dn* _This_arg)
+    internal static unsafe std.tuple_string* InitTupleFromStringExact(std.tuple_string* self, std._Exact_args_t unused, std.@string* _This_arg)
     {
-        *(std.dn**)self = _This_arg;
+        *(std.@string**)self = _This_arg;
         return self;
     }
 
-    internal static unsafe std.apa* InitPairFromIntExact(std.apa* self, std._Exact_args_t unused, int* _This_arg)
+    internal static unsafe std.tuple_int* InitTupleFromIntExact(std.tuple_int* self, std._Exact_args_t unused, int* _This_arg)
     {
         *(int**)self = _This_arg;
         return self;
@@ -717,15 +717,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.apo* InitApoFromDn(std.apo* self, std.dn* _Arg)
+    internal static unsafe std.apo* InitApoFromString(std.apo* self, std.@string* _Arg)
     {
-        *(std.dn**)self = _Arg;
+        *(std.@string**)self = _Arg;
         return self;
     }
 
-    internal static unsafe std.dn* GetDnFromAoy(std.aoy* _Tuple)
+    internal static unsafe std.@string* GetStringFromTuple(std.tuple_string* _Tuple)
     {
-        return *(std.dn**)_Tuple;
+        return *(std.@string**)_Tuple;
     }
 
     internal static unsafe std.app* InitAppFromInt(std.app* self, int* _Arg)
@@ -734,7 +734,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int* GetIntFromApa(std.apa* _Tuple)
+    internal static unsafe int* GetIntFromTuple(std.tuple_int* _Tuple)
     {
         return *(int**)_Tuple;
     }
@@ -764,12 +764,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.aoy* ReturnAoyPointerThird(std.aoy* _Arg)
+    internal static unsafe std.tuple_string* ReturnStringTuplePointerThird(std.tuple_string* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.apa* ReturnApaPointerThird(std.apa* _Arg)
+    internal static unsafe std.tuple_int* ReturnIntTuplePointerThird(std.tuple_int* _Arg)
     {
         return _Arg;
     }
@@ -876,7 +876,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void ShowMessageWindowWithLink(HWND__* hWnd, std.dn* caption, std.dn* content, std.dn* linkLabel, std.dn* linkNumber)
+    internal static unsafe void ShowMessageWindowWithLink(HWND__* hWnd, std.@string* caption, std.@string* content, std.@string* linkLabel, std.@string* linkNumber)
     {
         var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
         _wpfArg0.Caption = ToManagedString(caption);
@@ -890,7 +890,7 @@ internal partial class Module1
         ((BaseWindow)_wpfArg1).ShowDialog(_owner);
     }
 
-    internal static unsafe void ShowMessageWindowWithButton(HWND__* hWnd, std.dn* caption, std.dn* content, std.dn* linkLabel, std.dn* linkNumber, std.dn* buttonLabel)
+    internal static unsafe void ShowMessageWindowWithButton(HWND__* hWnd, std.@string* caption, std.@string* content, std.@string* linkLabel, std.@string* linkNumber, std.@string* buttonLabel)
     {
         var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
         var _buttonStyle = new Sage.WPF.Controls.ButtonStyle();
@@ -908,7 +908,7 @@ internal partial class Module1
         ((BaseWindow)_wpfArg1).ShowDialog(_owner);
     }
 
-    internal static unsafe void ShowMessageWindow(HWND__* hWnd, std.dn* caption, std.dn* content)
+    internal static unsafe void ShowMessageWindow(HWND__* hWnd, std.@string* caption, std.@string* content)
     {
         var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
         _wpfArg0.Caption = ToManagedString(caption);

@@ -3,13 +3,13 @@ using System;
 internal partial class Module1
 {
     // The text of a std::string: its buffer while small (capacity < 16), else the heap block.
-    internal static unsafe sbyte* GetDnData(std.dn* d)
+    internal static unsafe sbyte* GetStringText(std.@string* d)
     {
         return d->_Myres < 16 ? d->_Buf : *(sbyte**)d->_Buf;
     }
 
     // Makes room for newSize characters, keeping the text, growing by half again at the least.
-    internal static unsafe void ReserveDn(std.dn* d, ulong newSize)
+    internal static unsafe void ReserveString(std.@string* d, ulong newSize)
     {
         if (newSize <= d->_Myres)
         {
@@ -21,7 +21,7 @@ internal partial class Module1
             cap = d->_Myres + d->_Myres / 2;
         }
         sbyte* block = (sbyte*)AllocateByteCount(null, cap + 1);
-        sbyte* old = GetDnData(d);
+        sbyte* old = GetStringText(d);
         MoveBytes(block, old, d->_Mysize + 1);
         if (d->_Myres >= 16)
         {
@@ -31,30 +31,30 @@ internal partial class Module1
         d->_Myres = cap;
     }
 
-    internal static unsafe void PushBack(std.dn* d, sbyte ch)
+    internal static unsafe void PushBack(std.@string* d, sbyte ch)
     {
-        ReserveDn(d, d->_Mysize + 1);
-        sbyte* p = GetDnData(d);
+        ReserveString(d, d->_Mysize + 1);
+        sbyte* p = GetStringText(d);
         p[d->_Mysize] = ch;
         d->_Mysize++;
         p[d->_Mysize] = 0;
     }
 
-    internal static unsafe std.dn* Append(std.dn* d, std.dn* right)
+    internal static unsafe std.@string* Append(std.@string* d, std.@string* right)
     {
         ulong count = right->_Mysize;
-        ReserveDn(d, d->_Mysize + count);
-        sbyte* p = GetDnData(d);
-        MoveBytes(p + d->_Mysize, GetDnData(right), count);
+        ReserveString(d, d->_Mysize + count);
+        sbyte* p = GetStringText(d);
+        MoveBytes(p + d->_Mysize, GetStringText(right), count);
         d->_Mysize += count;
         p[d->_Mysize] = 0;
         return d;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool EqualsCString(std.dn* d, sbyte* right)
+    internal static unsafe bool EqualsCString(std.@string* d, sbyte* right)
     {
-        sbyte* p = GetDnData(d);
+        sbyte* p = GetStringText(d);
         ulong i = 0;
         for (; i < d->_Mysize; i++)
         {
@@ -66,11 +66,11 @@ internal partial class Module1
         return right[i] == 0;
     }
 
-    internal static unsafe int Compare(std.dn* d, std.dn* right)
+    internal static unsafe int Compare(std.@string* d, std.@string* right)
     {
         ulong count = d->_Mysize < right->_Mysize ? d->_Mysize : right->_Mysize;
-        byte* l = (byte*)GetDnData(d);
-        byte* r = (byte*)GetDnData(right);
+        byte* l = (byte*)GetStringText(d);
+        byte* r = (byte*)GetStringText(right);
         for (ulong i = 0; i < count; i++)
         {
             if (l[i] != r[i])
@@ -81,7 +81,7 @@ internal partial class Module1
         return d->_Mysize < right->_Mysize ? -1 : d->_Mysize > right->_Mysize ? 1 : 0;
     }
 
-    internal static unsafe void ReleaseStorage(std.dn* d)
+    internal static unsafe void ReleaseStorage(std.@string* d)
     {
         if (d->_Myres >= 16)
         {
@@ -92,15 +92,15 @@ internal partial class Module1
         d->_Buf[0] = 0;
     }
 
-    internal static unsafe void CopyFrom(std.dn* d, std.dn* right)
+    internal static unsafe void CopyFrom(std.@string* d, std.@string* right)
     {
         d->_Mysize = 0;
         Append(d, right);
     }
 
-    internal static unsafe string ToManagedString(std.dn* d)
+    internal static unsafe string ToManagedString(std.@string* d)
     {
-        return new string(GetDnData(d), 0, (int)d->_Mysize, AnsiCodePage(0));
+        return new string(GetStringText(d), 0, (int)d->_Mysize, AnsiCodePage(0));
     }
 
     // An empty CSGString holds no block; its text is then this empty C string.
@@ -216,17 +216,17 @@ internal partial class Module1
     }
 
     // The text of a std::wstring: its buffer while small (capacity < 8), else the heap block.
-    private static unsafe char* GetDpData(std.dp* d)
+    private static unsafe char* GetWstringText(std.wstring* d)
     {
         return d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf;
     }
 
-    internal static unsafe void Destroy(std.dp* d)
+    internal static unsafe void Destroy(std.wstring* d)
     {
         ReleaseStorage(d);
     }
 
-    internal static unsafe void Assign(std.dp* d, std.dp* right)
+    internal static unsafe void Assign(std.wstring* d, std.wstring* right)
     {
         if (d == right)
         {
@@ -234,7 +234,7 @@ internal partial class Module1
         }
         if (right->_Mysize <= d->_Myres)
         {
-            MoveChars(GetDpData(d), GetDpData(right), right->_Mysize + 1);
+            MoveChars(GetWstringText(d), GetWstringText(right), right->_Mysize + 1);
             d->_Mysize = right->_Mysize;
             return;
         }
@@ -242,7 +242,7 @@ internal partial class Module1
         CopyConstruct(d, right);
     }
 
-    internal static unsafe void ReleaseStorage(std.dp* d)
+    internal static unsafe void ReleaseStorage(std.wstring* d)
     {
         if (d->_Myres >= 8)
         {
@@ -254,7 +254,7 @@ internal partial class Module1
     }
 
     // Copies right into d, which holds no block.
-    internal static unsafe void CopyConstruct(std.dp* d, std.dp* right)
+    internal static unsafe void CopyConstruct(std.wstring* d, std.wstring* right)
     {
         ulong size = right->_Mysize;
         char* dest = d->_Buf;
@@ -266,7 +266,7 @@ internal partial class Module1
             *(char**)d->_Buf = dest;
             d->_Myres = cap;
         }
-        MoveChars(dest, GetDpData(right), size + 1);
+        MoveChars(dest, GetWstringText(right), size + 1);
         d->_Mysize = size;
     }
 }

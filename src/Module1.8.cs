@@ -46,32 +46,32 @@ internal partial class Module1
         return grown < newSize ? newSize : grown;
     }
 
-    internal static unsafe void Tidy(std.rm* d) => FreeVector(d);
-    internal static unsafe void Reallocate(std.rm* d, ulong newCapacity) => GrowVector(d, newCapacity, 1);
+    internal static unsafe void Tidy(std.vector_byte* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.vector_byte* d, ulong newCapacity) => GrowVector(d, newCapacity, 1);
     internal static unsafe void CopyByteRange(sbyte* first, sbyte* last, byte* dest) => MoveBytes((sbyte*)dest, first, (ulong)(last - first));
 
-    internal static unsafe void PushBack(std.tt* d, int* val)
+    internal static unsafe void PushBack(std.vector_int* d, int* val)
     {
         int v = *val;
         ulong size = (ulong)((int*)d->_Mylast - (int*)d->_Myfirst);
-        Reallocate(d, NextCapacity(d, size + 1, 4, MaxTtCount(d)));
+        Reallocate(d, NextCapacity(d, size + 1, 4, MaxIntVectorCount(d)));
         *(int*)d->_Mylast = v;
         d->_Mylast = (int*)d->_Mylast + 1;
     }
 
-    internal static unsafe void Reallocate(std.tt* d, ulong newCapacity) => GrowVector(d, newCapacity, 4);
-    internal static unsafe void Tidy(std.tt* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.ty* d) => FreeVector(d);
-    internal static unsafe void Reallocate(std.ty* d, ulong newCapacity) => GrowVector(d, newCapacity, 24);
-    internal static unsafe void Tidy(std.ua* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.wa* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.we* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.wk* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.vector_int* d, ulong newCapacity) => GrowVector(d, newCapacity, 4);
+    internal static unsafe void Tidy(std.vector_int* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.vector_sub_match* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.vector_sub_match* d, ulong newCapacity) => GrowVector(d, newCapacity, 24);
+    internal static unsafe void Tidy(std.vector_char* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.vector_grp* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.vector_loop_vals* d) => FreeVector(d);
+    internal static unsafe void Tidy(std.vector_uint* d) => FreeVector(d);
 
-    internal static unsafe void Resize(std.wk* d, ulong newSize, uint* val)
+    internal static unsafe void Resize(std.vector_uint* d, ulong newSize, uint* val)
     {
         uint v = *val;
-        GrowVector(d, NextCapacity(d, newSize, 4, MaxWkCount(d)), 4);
+        GrowVector(d, NextCapacity(d, newSize, 4, MaxUintVectorCount(d)), 4);
         for (uint* p = (uint*)d->_Mylast; p < (uint*)d->_Myfirst + newSize; p++)
         {
             *p = v;
@@ -90,7 +90,7 @@ internal partial class Module1
     internal static unsafe void DeleteOwned(ulong owned) => delete((void*)owned, 0);
 
     // A match of 24 bytes: first, last, matched; ordered by the text from first to last.
-    internal static unsafe bool IsLess(std.tx* left, std.tx* right)
+    internal static unsafe bool IsLess(std.sub_match* left, std.sub_match* right)
     {
         byte* l = *(byte**)left;
         byte* r = *(byte**)right;
@@ -152,7 +152,7 @@ internal partial class Module1
         return (byte*)n + 32;
     }
 
-    private static unsafe void CopyDn(std.dn* d, std.dn* source)
+    private static unsafe void ConstructStringCopy(std.@string* d, std.@string* source)
     {
         d->_Mysize = 0;
         d->_Myres = 15;
@@ -190,36 +190,36 @@ internal partial class Module1
     internal static unsafe std.amn* AllocateNode(std.ang* al, long head, std.alp* val)
     {
         std.amn* n = AllocateNodes4(al, 1);
-        std.dn* v = (std.dn*)NewNode(n, head);
-        CopyDn(v, (std.dn*)val);
-        *(long*)(v + 1) = *(long*)((std.dn*)val + 1);
+        std.@string* v = (std.@string*)NewNode(n, head);
+        ConstructStringCopy(v, (std.@string*)val);
+        *(long*)(v + 1) = *(long*)((std.@string*)val + 1);
         return n;
     }
 
     internal static unsafe std.amp* AllocateNode(std.ani* al, long head, std.ape* val)
     {
         std.amp* n = AllocateNodes5(al, 1);
-        std.dn* v = (std.dn*)NewNode(n, head);
-        CopyDn(v, (std.dn*)val);
-        MoveBytes((sbyte*)(v + 1), (sbyte*)((std.dn*)val + 1), 16);
+        std.@string* v = (std.@string*)NewNode(n, head);
+        ConstructStringCopy(v, (std.@string*)val);
+        MoveBytes((sbyte*)(v + 1), (sbyte*)((std.@string*)val + 1), 16);
         return n;
     }
 
     internal static unsafe void ConstructPair(std.alr* d, std.alr* source)
     {
-        CopyDn((std.dn*)d, (std.dn*)source);
-        CopyDn((std.dn*)d + 1, (std.dn*)source + 1);
+        ConstructStringCopy((std.@string*)d, (std.@string*)source);
+        ConstructStringCopy((std.@string*)d + 1, (std.@string*)source + 1);
     }
 
     internal static unsafe void ConstructPair(std.alq* d, std.alq* source)
     {
         *(int*)d = *(int*)source;
-        CopyDn((std.dn*)((byte*)d + 8), (std.dn*)((byte*)source + 8));
+        ConstructStringCopy((std.@string*)((byte*)d + 8), (std.@string*)((byte*)source + 8));
     }
 
     internal static unsafe void ConstructEmptyValue(std.ape* d, uint unused)
     {
-        std.dn* v = (std.dn*)d;
+        std.@string* v = (std.@string*)d;
         v->_Mysize = 0;
         v->_Myres = 15;
         v->_Buf[0] = 0;
@@ -230,7 +230,7 @@ internal partial class Module1
     // Frees a node of a kind, with the strings of its value unless it is the head.
     private static unsafe void FreeNode(int kind, std.amh* n)
     {
-        std.dn* v = (std.dn*)((byte*)n + (kind == 2 ? 40 : 32));
+        std.@string* v = (std.@string*)((byte*)n + (kind == 2 ? 40 : 32));
         if (n->_Isnil == 0 && kind != 3)
         {
             ReleaseStorage(v);
@@ -336,7 +336,7 @@ internal partial class Module1
         *((ulong*)tree + 1) = *((ulong*)right + 1);
     }
 
-    private static unsafe bool KeyLess(bool text, void* l, void* r) => text ? IsDnLessThan((std.dn*)l, (std.dn*)r) : *(int*)l < *(int*)r;
+    private static unsafe bool KeyLess(bool text, void* l, void* r) => text ? IsStringLessThan((std.@string*)l, (std.@string*)r) : *(int*)l < *(int*)r;
 
     // The node holding key, or the head when none does.
     private static unsafe long FindNode(void* tree, void* key, bool text)
@@ -369,11 +369,11 @@ internal partial class Module1
     internal static unsafe void CopyTree(std.amb* d, std.amb* right) => CopyTree(3, d, right);
     internal static unsafe void CopyTree(std.amd* d, std.amd* right) => CopyTree(4, d, right);
     internal static unsafe void CopyTree(std.amf* d, std.amf* right) => CopyTree(5, d, right);
-    internal static unsafe long FindNode(std.alx* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.alx* d, std.@string* key) => FindNode(d, key, true);
     internal static unsafe long FindNode(std.alz* d, int* key) => FindNode(d, key, false);
     internal static unsafe long FindNode(std.amb* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long FindNode(std.amd* d, std.dn* key) => FindNode(d, key, true);
-    internal static unsafe long FindNode(std.amf* d, std.dn* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.amd* d, std.@string* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.amf* d, std.@string* key) => FindNode(d, key, true);
     internal static unsafe void EraseHead(std.ami* d, std.amw* al) => DestroyTree(1, d);
     internal static unsafe void EraseHead(std.amk* d, std.amz* al) => DestroyTree(2, d);
     internal static unsafe void EraseHead(std.amm* d, std.anc* al) => DestroyTree(3, d);

@@ -151,7 +151,7 @@ internal partial class Module1
     // creator's find data and its path in the entry; with none, the handle stays invalid and the path empty.
     internal static unsafe void OpenDirEnumImpl(std.filesystem._Dir_enum_impl* impl, std.filesystem._Dir_enum_impl._Creator* creator, std.filesystem.directory_options options)
     {
-        std.dp* dir = creator->_Path;
+        std.wstring* dir = creator->_Path;
         string folder = new string(dir->_Myres < 8 ? dir->_Buf : *(char**)dir->_Buf, 0, (int)dir->_Mysize);
         __std_fs_dir_handle handle;
         fixed (char* p = folder)

@@ -3,17 +3,17 @@
 namespace std
 {
     // std::string: a 16-byte buffer or a pointer to the heap, the size, the capacity (small when < 16).
-    internal unsafe struct dn { internal fixed sbyte _Buf[16]; internal ulong _Mysize; internal ulong _Myres; }
+    internal unsafe struct @string { internal fixed sbyte _Buf[16]; internal ulong _Mysize; internal ulong _Myres; }
     // std::wstring, the storage of a path: 8 wide chars or a pointer, small when capacity < 8.
-    internal unsafe struct dp { internal fixed char _Buf[8]; internal ulong _Mysize; internal ulong _Myres; }
+    internal unsafe struct wstring { internal fixed char _Buf[8]; internal ulong _Mysize; internal ulong _Myres; }
     // vectors: first, last, end of storage.
-    internal unsafe struct rm { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
-    internal unsafe struct tt { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
-    internal unsafe struct ty { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
-    internal unsafe struct ua { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
-    internal unsafe struct wa { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
-    internal unsafe struct we { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
-    internal unsafe struct wk { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_byte { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_int { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_sub_match { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_char { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_grp { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_loop_vals { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
+    internal unsafe struct vector_uint { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
     // ordered maps: the head node and the size.
     internal unsafe struct alx { internal void* _Myhead; internal ulong _Mysize; }
     internal unsafe struct alz { internal void* _Myhead; internal ulong _Mysize; }
@@ -84,8 +84,8 @@ namespace std
     internal struct alp { }
     internal struct alq { }
     internal struct alr { }
-    internal struct aoy { }
-    internal struct apa { }
+    internal struct tuple_string { }
+    internal struct tuple_int { }
     internal struct ape { }
     internal struct apf { }
     internal struct apo { }
@@ -93,12 +93,12 @@ namespace std
     internal struct dm { }
     internal struct dz { }
     internal struct ef { }
-    internal struct eg { }
-    internal struct eh { }
+    internal struct allocator_wchar { }
+    internal struct allocator_char { }
     internal struct ej { }
     internal struct ek { }
     internal struct jf { }
-    internal struct kd { }
+    internal struct string_iterator { }
     internal struct kr { }
     internal struct ky { }
     internal struct kz { }
@@ -110,33 +110,33 @@ namespace std
     internal struct rg { }
     internal struct rh { }
     internal struct ri { }
-    internal struct rn { }
+    internal struct allocator_byte { }
     internal struct ro { }
     internal struct rp { }
     internal struct rs { }
-    internal struct sx { }
+    internal struct vector_int_iterator { }
     internal struct te { }
     internal struct tf { }
     internal struct tg { }
     internal struct tr { }
     internal struct tu { }
     internal struct tw { }
-    internal struct tx { }
+    internal struct sub_match { }
     internal struct tz { }
     internal struct ub { }
     internal struct uj { }
-    internal struct ul { }
-    internal struct uz { }
+    internal struct allocator_int { }
+    internal struct allocator_sub_match { }
     internal struct vj { }
     internal struct vr { }
     internal struct vw { }
     internal struct wb { }
     internal struct wf { }
     internal struct wh { }
-    internal struct wi { }
-    internal struct wj { }
+    internal struct allocator_grp { }
+    internal struct allocator_loop_vals { }
     internal struct wl { }
-    internal struct wo { }
+    internal struct allocator_uint { }
     internal struct wp { }
     internal struct xd { }
     internal struct xg { }
@@ -155,7 +155,7 @@ namespace std.filesystem
     internal struct directory_entry { }
     internal struct directory_iterator { }
     internal struct _Find_file_handle { }
-    internal unsafe struct _Dir_enum_impl { internal std.dp _Path; internal long _Dir; internal struct _Creator { internal std.dp* _Path; internal __std_fs_find_data _Find_data; } }
+    internal unsafe struct _Dir_enum_impl { internal std.wstring _Path; internal long _Dir; internal struct _Creator { internal std.wstring* _Path; internal __std_fs_find_data _Find_data; } }
     internal enum file_type { }
     internal enum directory_options { }
 }

@@ -3,9 +3,9 @@ using Xunit;
 
 public unsafe class ContainersTests
 {
-    static std.dn Dn(string s)
+    static std.@string NewString(string s)
     {
-        std.dn d = default;
+        std.@string d = default;
         d._Myres = 15;
         foreach (char c in s)
         {
@@ -17,8 +17,8 @@ public unsafe class ContainersTests
     [Fact]
     public void ByteBufferGrowsKeepingItsBytes()
     {
-        std.rm b = default;
-        std.rm* p = &b;
+        std.vector_byte b = default;
+        std.vector_byte* p = &b;
         Module1.ReserveCapacity(p, 3);
         byte* src = stackalloc byte[] { 1, 2, 3 };
         b._Mylast = Module1.CopyBytesAndAdvance((sbyte*)src, (sbyte*)src + 3, (byte*)b._Myfirst, null);
@@ -31,7 +31,7 @@ public unsafe class ContainersTests
         Module1.ShrinkToFit(p);
         Assert.True(b._Myfirst == null && b._Mylast == null && b._Myend == null);
         Module1.ReserveCapacity(p, 8);
-        std.rm* holder = p;
+        std.vector_byte* holder = p;
         Module1.FreeIfAllocated((std.rp*)&holder);
         Assert.True(b._Myfirst == null);
     }
@@ -39,13 +39,13 @@ public unsafe class ContainersTests
     [Fact]
     public void IntVectorAddsFindsAndGrows()
     {
-        std.tt v = default;
-        std.tt* p = &v;
+        std.vector_int v = default;
+        std.vector_int* p = &v;
         for (int i = 0; i < 100; i++)
         {
-            Module1.AssignTt(p, &i);
+            Module1.PushBackInt(p, &i);
         }
-        Module1.ReserveTt(p, 1000);
+        Module1.ReserveIntVector(p, 1000);
         Assert.Equal(1000, (int*)v._Myend - (int*)v._Myfirst);
         Assert.Equal(100, (int*)v._Mylast - (int*)v._Myfirst);
         for (int i = 0; i < 100; i++)
@@ -57,15 +57,15 @@ public unsafe class ContainersTests
         Assert.True(Module1.FindIntValue(first, last, &x) == first + 42);
         x = 100;
         Assert.True(Module1.FindIntValue(first, last, &x) == last);
-        Assert.Throws<InvalidOperationException>(() => Module1.ReserveTt(p, Module1.MaxTtCount(p) + 1));
-        Module1.ReleaseTt(p);
+        Assert.Throws<InvalidOperationException>(() => Module1.ReserveIntVector(p, Module1.MaxIntVectorCount(p) + 1));
+        Module1.ReleaseIntVector(p);
         Assert.True(v._Myfirst == null && v._Mylast == null);
         // Adding its own element while full: the value is read before the storage moves.
         int seven = 7;
-        Module1.AssignTt(p, &seven);
-        Module1.AssignTt(p, (int*)v._Myfirst);
+        Module1.PushBackInt(p, &seven);
+        Module1.PushBackInt(p, (int*)v._Myfirst);
         Assert.Equal(7, *Module1.GetIntAtIndex(p, 1));
-        std.tt* owner = p;
+        std.vector_int* owner = p;
         Module1.ReleaseXj((std.xj*)&owner);
         Assert.True(v._Myfirst == null);
     }
@@ -73,27 +73,27 @@ public unsafe class ContainersTests
     [Fact]
     public void OtherVectorsAndIterators()
     {
-        std.ty t = default;
-        Module1.ReserveTy(&t, 1);
-        *(long*)Module1.GetTyAt24(&t, 0) = 0x1234;
+        std.vector_sub_match t = default;
+        Module1.ReserveSubMatchVector(&t, 1);
+        *(long*)Module1.GetSubMatchAt(&t, 0) = 0x1234;
         t._Mylast = (byte*)t._Myfirst + 24;
-        Module1.ReserveTy(&t, 10);
+        Module1.ReserveSubMatchVector(&t, 10);
         Assert.Equal(240, (byte*)t._Myend - (byte*)t._Myfirst);
-        Assert.Equal(0x1234, *(long*)Module1.GetTyAt24(&t, 0));
-        Module1.ReleaseTyBuffer(&t);
+        Assert.Equal(0x1234, *(long*)Module1.GetSubMatchAt(&t, 0));
+        Module1.ReleaseSubMatchVector(&t);
         Assert.True(t._Myfirst == null);
 
-        std.wk w = default;
-        std.wk* wp = &w;
+        std.vector_uint w = default;
+        std.vector_uint* wp = &w;
         uint* fill = stackalloc uint[] { 7, 1 };
-        Module1.ResizeWk(wp, 40, fill);
-        Module1.ResizeWk(wp, 2, fill + 1);
-        Module1.ResizeWk(wp, 4, fill + 1);
+        Module1.ResizeUintVector(wp, 40, fill);
+        Module1.ResizeUintVector(wp, 2, fill + 1);
+        Module1.ResizeUintVector(wp, 4, fill + 1);
         Assert.Equal(4, (uint*)w._Mylast - (uint*)w._Myfirst);
         Assert.Equal(7u, *Module1.GetUintAtIndex(wp, 1));
         Assert.Equal(1u, *Module1.GetUintAtIndex(wp, 3));
-        Assert.Throws<InvalidOperationException>(() => Module1.ResizeWk(wp, Module1.MaxWkCount(wp) + 1, fill));
-        Module1.ReleaseWk(wp);
+        Assert.Throws<InvalidOperationException>(() => Module1.ResizeUintVector(wp, Module1.MaxUintVectorCount(wp) + 1, fill));
+        Module1.ReleaseUintVector(wp);
         Assert.True(w._Myfirst == null);
 
         uint* words = stackalloc uint[4];
@@ -105,10 +105,10 @@ public unsafe class ContainersTests
 
         sbyte* s = stackalloc sbyte[] { (sbyte)'a', (sbyte)'b', (sbyte)'c', (sbyte)'d' };
         long* m = stackalloc long[] { (long)s, (long)(s + 3), 1, (long)(s + 1), (long)(s + 2), 1, (long)s, (long)(s + 2), 1 };
-        Assert.True(Module1.IsLessTx((std.tx*)m, (std.tx*)(m + 3)));    // "abc" < "b"
-        Assert.False(Module1.IsLessTx((std.tx*)(m + 3), (std.tx*)m));
-        Assert.True(Module1.IsLessTx((std.tx*)(m + 6), (std.tx*)m));    // "ab" < "abc"
-        Assert.False(Module1.IsLessTx((std.tx*)m, (std.tx*)m));
+        Assert.True(Module1.IsLessSubMatch((std.sub_match*)m, (std.sub_match*)(m + 3)));    // "abc" < "b"
+        Assert.False(Module1.IsLessSubMatch((std.sub_match*)(m + 3), (std.sub_match*)m));
+        Assert.True(Module1.IsLessSubMatch((std.sub_match*)(m + 6), (std.sub_match*)m));    // "ab" < "abc"
+        Assert.False(Module1.IsLessSubMatch((std.sub_match*)m, (std.sub_match*)m));
         Assert.True(Module1.IsNotEqualTu((std.tu*)m, (std.tu*)(m + 3)));
         Assert.False(Module1.IsNotEqualTu((std.tu*)m, (std.tu*)(m + 6)));
 
@@ -125,25 +125,25 @@ public unsafe class ContainersTests
         Module1.AllocateHead1(&dst);
         std.amh* head = (std.amh*)src._Myhead;
         Assert.True(head->_Parent == head && head->_Left == head && head->_Isnil == 1);
-        std.dn* pair = stackalloc std.dn[2];
-        pair[0] = Dn("a key longer than fifteen");
-        pair[1] = Dn("its value, also long enough");
+        std.@string* pair = stackalloc std.@string[2];
+        pair[0] = NewString("a key longer than fifteen");
+        pair[1] = NewString("its value, also long enough");
         std.amh* n = Module1.AllocateAmhFromAlx(&src, (std.alr*)pair);
         Module1.ReleaseStorage(pair);
         Module1.ReleaseStorage(pair + 1);
         head->_Parent = head->_Left = head->_Right = n;
         n->_Color = 1;
         src._Mysize = 1;
-        std.dn key = Dn("a key longer than fifteen"), other = Dn("a key longer than fifteeN");
+        std.@string key = NewString("a key longer than fifteen"), other = NewString("a key longer than fifteeN");
         long it;
         Assert.Equal((long)n, *(long*)Module1.FindInTree1(&src, (std.aly*)&it, &key));
         Assert.Equal((long)head, *(long*)Module1.FindInTree1(&src, (std.aly*)&it, &other));
 
         Module1.AssignTree1((std.alo*)&dst, (std.alo*)&src);
         long found = *(long*)Module1.FindInTree1(&dst, (std.aly*)&it, &key);
-        std.dn* v = (std.dn*)(found + 32);
-        Assert.True(Module1.GetDnData(v) != Module1.GetDnData((std.dn*)((byte*)n + 32)));
-        Assert.True(Module1.GetDnData(v + 1) != Module1.GetDnData((std.dn*)((byte*)n + 64)));
+        std.@string* v = (std.@string*)(found + 32);
+        Assert.True(Module1.GetStringText(v) != Module1.GetStringText((std.@string*)((byte*)n + 32)));
+        Assert.True(Module1.GetStringText(v + 1) != Module1.GetStringText((std.@string*)((byte*)n + 64)));
         Module1.DestroyTree1((std.alo*)&src);
         Assert.Equal(1ul, dst._Mysize);
         Assert.True(((std.amh*)dst._Myhead)->_Left == (void*)found);
@@ -160,13 +160,13 @@ public unsafe class ContainersTests
         Module1.AllocateHead2(&dst);
         std.amj* head = (std.amj*)src._Myhead;
         std.amj** nodes = stackalloc std.amj*[3];
-        std.dn* pair = stackalloc std.dn[2];
+        std.@string* pair = stackalloc std.@string[2];
         for (int i = 0; i < 3; i++)
         {
             *(int*)pair = 10 * (i + 1);
-            *(std.dn*)((byte*)pair + 8) = Dn("value number " + i + " past the buffer");
+            *(std.@string*)((byte*)pair + 8) = NewString("value number " + i + " past the buffer");
             nodes[i] = Module1.AllocateAmjFromAlz(&src, (std.alq*)pair);
-            Module1.ReleaseStorage((std.dn*)((byte*)pair + 8));
+            Module1.ReleaseStorage((std.@string*)((byte*)pair + 8));
         }
         head->_Parent = nodes[1];
         head->_Left = nodes[0];
@@ -186,7 +186,7 @@ public unsafe class ContainersTests
             int key = 10 * (i + 1);
             std.amj* f = *(std.amj**)Module1.FindInTree2(&dst, (std.ama*)&it, &key);
             Assert.True(f != h && *(int*)((byte*)f + 32) == key);
-            Assert.Equal("value number " + i + " past the buffer", Module1.ToManagedString((std.dn*)((byte*)f + 40)));
+            Assert.Equal("value number " + i + " past the buffer", Module1.ToManagedString((std.@string*)((byte*)f + 40)));
             Assert.True(f == (i == 0 ? h->_Left : i == 1 ? h->_Parent : h->_Right));
             Assert.True(f->_Parent == (i == 1 ? h : h->_Parent));
             key += 5;

@@ -93,7 +93,7 @@ public unsafe class FilesTests : IDisposable
         var options = (std.filesystem.directory_options)0;
         fixed (char* path = dir)
         {
-            var dp = new std.dp { _Mysize = (ulong)dir.Length, _Myres = (ulong)dir.Length };
+            var dp = new std.wstring { _Mysize = (ulong)dir.Length, _Myres = (ulong)dir.Length };
             *(char**)dp._Buf = path;
             creator._Path = &dp;
             Module1.InitDirEnumImpl(&impl, &creator, &options);
@@ -109,7 +109,7 @@ public unsafe class FilesTests : IDisposable
         string empty = P("empty");
         fixed (char* path = empty)
         {
-            var dp = new std.dp { _Mysize = (ulong)empty.Length, _Myres = (ulong)empty.Length };
+            var dp = new std.wstring { _Mysize = (ulong)empty.Length, _Myres = (ulong)empty.Length };
             *(char**)dp._Buf = path;
             creator._Path = &dp;
             Module1.InitDirEnumImpl(&impl, &creator, &options);

@@ -38,9 +38,9 @@ public unsafe class TextTests
         return Module1.ValidateUTRCheckDigit(&str);
     }
 
-    private static std.dp Wide(string s)
+    private static std.wstring Wide(string s)
     {
-        std.dp d = default;
+        std.wstring d = default;
         d._Mysize = (ulong)s.Length;
         d._Myres = 7;
         char* p = d._Buf;
@@ -55,7 +55,7 @@ public unsafe class TextTests
         return d;
     }
 
-    private static string Text(std.dp* d) => new string(d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf, 0, (int)d->_Mysize);
+    private static string Text(std.wstring* d) => new string(d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf, 0, (int)d->_Mysize);
 
     [Fact]
     public void FormatsNumbersRightJustified()
@@ -151,7 +151,7 @@ public unsafe class TextTests
     [Fact]
     public void StdStringGrowsComparesAndCopies()
     {
-        std.dn a = default, b = default;
+        std.@string a = default, b = default;
         a._Myres = b._Myres = 15;
         foreach (char ch in "ledger")
         {
@@ -166,24 +166,24 @@ public unsafe class TextTests
         }
         Assert.True(b._Myres > 15);
         Assert.True(Module1.EqualsString(&b, C("ledgerledgerledger")));
-        Assert.True(Module1.IsDnLessThan(&a, &b));
-        Assert.False(Module1.IsDnLessThan(&b, &a));
-        Assert.False(Module1.IsDnLessThan(&a, &a));
+        Assert.True(Module1.IsStringLessThan(&a, &b));
+        Assert.False(Module1.IsStringLessThan(&b, &a));
+        Assert.False(Module1.IsStringLessThan(&a, &a));
 
-        Module1.AssignDn(&a, &b);
-        Module1.AssignDn(&b, &b);
+        Module1.AssignString(&a, &b);
+        Module1.AssignString(&b, &b);
         Assert.True(*(sbyte**)a._Buf != *(sbyte**)b._Buf);
         Assert.Equal("ledgerledgerledger", Module1.ToManagedString(&b));
         Module1.AppendChar(&a, unchecked((sbyte)0xA3));
         Assert.Equal("ledgerledgerledger£", Module1.ToManagedString(&a));
-        Assert.True(Module1.IsDnLessThan(&b, &a));
+        Assert.True(Module1.IsStringLessThan(&b, &a));
     }
 
     [Fact]
     public void PathStringCopiesShortAndLong()
     {
         const string Long = "C:\\Data\\Company.001";
-        std.dp s = Wide("C:\\a"), l = Wide(Long), c = Wide("");
+        std.wstring s = Wide("C:\\a"), l = Wide(Long), c = Wide("");
         std.filesystem.path* ps = (std.filesystem.path*)&s, pl = (std.filesystem.path*)&l, pc = (std.filesystem.path*)&c;
 
         Module1.AssignPath(pc, pl);

@@ -10,10 +10,10 @@ using Xunit;
 // One class: the window table, culture, console and environment are shared.
 public unsafe class WindowsTests
 {
-    static std.dn* Dn(string s)
+    static std.@string* NewString(string s)
     {
-        var d = (std.dn*)Module1.@new(32);
-        *d = new std.dn { _Myres = 15 };
+        var d = (std.@string*)Module1.@new(32);
+        *d = new std.@string { _Myres = 15 };
         foreach (char c in s)
         {
             Module1.PushBack(d, (sbyte)c);
@@ -123,9 +123,9 @@ public unsafe class WindowsTests
         Console.SetOut(output);
         try
         {
-            Module1.ShowMessageWindow(null, Dn("Backup"), Dn("Disk full"));
-            Module1.ShowMessageWindowWithLink(null, Dn("Help"), Dn("Call us"), Dn("Support"), Dn("0100"));
-            Module1.ShowMessageWindowWithButton(null, Dn("Update"), Dn("Restart now"), Dn("Notes"), Dn("42"), Dn("Restart"));
+            Module1.ShowMessageWindow(null, NewString("Backup"), NewString("Disk full"));
+            Module1.ShowMessageWindowWithLink(null, NewString("Help"), NewString("Call us"), NewString("Support"), NewString("0100"));
+            Module1.ShowMessageWindowWithButton(null, NewString("Update"), NewString("Restart now"), NewString("Notes"), NewString("42"), NewString("Restart"));
         }
         finally
         {
@@ -158,7 +158,7 @@ public unsafe class WindowsTests
     {
         string file = Path.Combine(folder, "report.txt");
         File.WriteAllLines(file, Enumerable.Range(1, 59).Select(i => $"line {i}").Append(new string('x', 100)).Append("last"));
-        Assert.True(Module1.PrintTextFile(null, Dn(file)));
+        Assert.True(Module1.PrintTextFile(null, NewString(file)));
         string[] pages = File.ReadAllText(Path.Combine(folder, "printer.txt")).Split('\f');
         Assert.Equal(60, pages[0].Count(c => c == '\n'));
         Assert.EndsWith("line 59\n" + new string('x', 80) + "\n", pages[0]);
@@ -170,10 +170,10 @@ public unsafe class WindowsTests
     {
         string file = Path.Combine(folder, "report.txt");
         File.WriteAllText(file, "text\n");
-        Assert.False(Module1.PrintTextFile(null, Dn(Path.Combine(folder, "missing.txt"))));
+        Assert.False(Module1.PrintTextFile(null, NewString(Path.Combine(folder, "missing.txt"))));
         Assert.False(File.Exists(Path.Combine(folder, "printer.txt")));
         Environment.SetEnvironmentVariable("PRINTER_OUTPUT", null);
-        Assert.False(Module1.PrintTextFile(null, Dn(file)));
+        Assert.False(Module1.PrintTextFile(null, NewString(file)));
     });
 
     [Fact]
