@@ -68,7 +68,7 @@ internal partial class Module1
     internal static void _com_issue_error(int hr) => throw new COMException("COM call failed with HRESULT 0x" + hr.ToString("X8"), hr);
 
     // CComPtr-style release: clear the held interface pointer, then IUnknown::Release (vtable slot 2).
-    internal static unsafe void ReleaseComPointer(ATL.aej* self)
+    internal static unsafe void ReleaseComPointer(ATL.CComPtr* self)
     {
         void* p = self->p;
         if (p != null)
@@ -112,7 +112,7 @@ internal partial class Module1
 
     internal static unsafe void Uninitialize() => RunExitCleanup(null);
 
-    internal static unsafe void SetErrorMessage(arn* self, string message)
+    internal static unsafe void SetErrorMessage(gcroot_String* self, string message)
     {
         GCHandle handle = *(nint*)self == 0 ? GCHandle.Alloc(null) : GCHandle.FromIntPtr(*(nint*)self);
         handle.Target = message;

@@ -414,7 +414,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe int CopyToPathBuffer(a.fq* _Destination, sbyte* _Source)
+    internal static unsafe int CopyToPathBuffer(a.char_array_260* _Destination, sbyte* _Source)
     {
         return strcpy_s((sbyte*)_Destination, 260, (sbyte*)_Source);
     }
@@ -1032,7 +1032,7 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe int CopyToSmallBuffer(a.rj* _Destination, sbyte* _Source)
+    internal static unsafe int CopyToSmallBuffer(a.char_array_20* _Destination, sbyte* _Source)
     {
         return strcpy_s((sbyte*)_Destination, 20, (sbyte*)_Source);
     }

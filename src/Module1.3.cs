@@ -121,17 +121,17 @@ internal partial class Module1
     {
         return utils;
     }
-    internal static unsafe ry* InitNullTextPointer(ry* holder)
+    internal static unsafe IXMLDOMTextPtr* InitNullTextPointer(IXMLDOMTextPtr* holder)
     {
         *(long*)holder = 0L;
         return holder;
     }
-    internal static unsafe rx* InitNullElementPointer(rx* holder)
+    internal static unsafe IXMLDOMElementPtr* InitNullElementPointer(IXMLDOMElementPtr* holder)
     {
         *(long*)holder = 0L;
         return holder;
     }
-    internal static unsafe MSXML2.IXMLDOMElement* CheckedElementPointer(rx* holder)
+    internal static unsafe MSXML2.IXMLDOMElement* CheckedElementPointer(IXMLDOMElementPtr* holder)
     {
         MSXML2.IXMLDOMElement* element = *(MSXML2.IXMLDOMElement**)holder;
         if (element != null)
@@ -141,22 +141,22 @@ internal partial class Module1
         _com_issue_error(-2147467261);
         return null;
     }
-    internal static unsafe MSXML2.IXMLDOMElement* ElementPointerValue(rx* holder)
+    internal static unsafe MSXML2.IXMLDOMElement* ElementPointerValue(IXMLDOMElementPtr* holder)
     {
         return *(MSXML2.IXMLDOMElement**)holder;
     }
-    internal static unsafe rx* MoveElementPointer(rx* holder, rx* cp)
+    internal static unsafe IXMLDOMElementPtr* MoveElementPointer(IXMLDOMElementPtr* holder, IXMLDOMElementPtr* cp)
     {
         *(long*)holder = *(long*)cp;
         *(long*)cp = 0L;
         return holder;
     }
-    internal static unsafe MSXML2.IXMLDOMText* TextPointerValue(ry* holder)
+    internal static unsafe MSXML2.IXMLDOMText* TextPointerValue(IXMLDOMTextPtr* holder)
     {
         return *(MSXML2.IXMLDOMText**)holder;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool HasDocumentPointer(rw* holder)
+    internal static unsafe bool HasDocumentPointer(IXMLDOMDocumentPtr* holder)
     {
         int result;
         if (*(long*)holder == 0L)
@@ -169,7 +169,7 @@ internal partial class Module1
         }
         return (byte)result != 0;
     }
-    internal static unsafe MSXML2.IXMLDOMDocument* CheckedDocumentPointer(rw* holder)
+    internal static unsafe MSXML2.IXMLDOMDocument* CheckedDocumentPointer(IXMLDOMDocumentPtr* holder)
     {
         MSXML2.IXMLDOMDocument* document = *(MSXML2.IXMLDOMDocument**)holder;
         if (document != null)
@@ -179,14 +179,14 @@ internal partial class Module1
         _com_issue_error(-2147467261);
         return null;
     }
-    internal static unsafe rw* MoveDocumentPointer(rw* holder, rw* cp)
+    internal static unsafe IXMLDOMDocumentPtr* MoveDocumentPointer(IXMLDOMDocumentPtr* holder, IXMLDOMDocumentPtr* cp)
     {
         *(long*)holder = *(long*)cp;
         *(long*)cp = 0L;
         return holder;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool HasNodePointer(rz* holder)
+    internal static unsafe bool HasNodePointer(IXMLDOMNodePtr* holder)
     {
         int result;
         if (*(long*)holder == 0L)
@@ -199,7 +199,7 @@ internal partial class Module1
         }
         return (byte)result != 0;
     }
-    internal static unsafe MSXML2.IXMLDOMNode* CheckedNodePointer(rz* holder)
+    internal static unsafe MSXML2.IXMLDOMNode* CheckedNodePointer(IXMLDOMNodePtr* holder)
     {
         MSXML2.IXMLDOMNode* node = *(MSXML2.IXMLDOMNode**)holder;
         if (node != null)
@@ -209,7 +209,7 @@ internal partial class Module1
         _com_issue_error(-2147467261);
         return null;
     }
-    internal static unsafe rz* MoveNodePointer(rz* holder, rz* cp)
+    internal static unsafe IXMLDOMNodePtr* MoveNodePointer(IXMLDOMNodePtr* holder, IXMLDOMNodePtr* cp)
     {
         *(long*)holder = *(long*)cp;
         *(long*)cp = 0L;

@@ -96,99 +96,99 @@ internal partial class Module1
         }
         return d;
     }
-    internal unsafe static ATL.aes* InitTraceCategory1(ATL.aes* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory1* InitTraceCategory1(ATL.TraceCategory1* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.aeu* InitTraceCategory2(ATL.aeu* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory2* InitTraceCategory2(ATL.TraceCategory2* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.aew* InitTraceCategory3(ATL.aew* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory3* InitTraceCategory3(ATL.TraceCategory3* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.aey* InitTraceCategory4(ATL.aey* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory4* InitTraceCategory4(ATL.TraceCategory4* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afa* InitTraceCategory5(ATL.afa* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory5* InitTraceCategory5(ATL.TraceCategory5* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afc* InitTraceCategory6(ATL.afc* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory6* InitTraceCategory6(ATL.TraceCategory6* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afe* InitTraceCategory7(ATL.afe* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory7* InitTraceCategory7(ATL.TraceCategory7* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afg* InitTraceCategory8(ATL.afg* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory8* InitTraceCategory8(ATL.TraceCategory8* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afi* InitTraceCategory9(ATL.afi* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory9* InitTraceCategory9(ATL.TraceCategory9* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afk* InitTraceCategory10(ATL.afk* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory10* InitTraceCategory10(ATL.TraceCategory10* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afm* InitTraceCategory11(ATL.afm* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory11* InitTraceCategory11(ATL.TraceCategory11* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afo* InitTraceCategory12(ATL.afo* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory12* InitTraceCategory12(ATL.TraceCategory12* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afq* InitTraceCategory13(ATL.afq* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory13* InitTraceCategory13(ATL.TraceCategory13* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afs* InitTraceCategory14(ATL.afs* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory14* InitTraceCategory14(ATL.TraceCategory14* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afu* InitTraceCategory15(ATL.afu* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory15* InitTraceCategory15(ATL.TraceCategory15* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afw* InitTraceCategory16(ATL.afw* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory16* InitTraceCategory16(ATL.TraceCategory16* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.afy* InitTraceCategory17(ATL.afy* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory17* InitTraceCategory17(ATL.TraceCategory17* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.aga* InitTraceCategory18(ATL.aga* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory18* InitTraceCategory18(ATL.TraceCategory18* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.agc* InitTraceCategory19(ATL.agc* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory19* InitTraceCategory19(ATL.TraceCategory19* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.age* InitTraceCategory20(ATL.age* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory20* InitTraceCategory20(ATL.TraceCategory20* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.agg* InitTraceCategory21(ATL.agg* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory21* InitTraceCategory21(ATL.TraceCategory21* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.agi* InitTraceCategory22(ATL.agi* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory22* InitTraceCategory22(ATL.TraceCategory22* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static ATL.agk* InitTraceCategory23(ATL.agk* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory23* InitTraceCategory23(ATL.TraceCategory23* d, sbyte* pszCategoryName)
     {
         return d;
     }
-    internal unsafe static void ReleaseAtlObject(ATL.aej* d)
+    internal unsafe static void ReleaseAtlObject(ATL.CComPtr* d)
     {
         ReleaseComPointer(d);
     }
@@ -346,433 +346,433 @@ internal partial class Module1
         d = e;
         return d;
     }
-    internal unsafe static void DestroyTree5(alk* d)
+    internal unsafe static void DestroyTree5(map5* d)
     {
-        EraseHead((amq*)d, (ani*)d);
+        EraseHead((tree_val5*)d, (node_allocator5*)d);
     }
-    internal unsafe static void DestroyTree4(all* d)
+    internal unsafe static void DestroyTree4(map4* d)
     {
-        EraseHead((amo*)d, (ang*)d);
+        EraseHead((tree_val4*)d, (node_allocator4*)d);
     }
-    internal unsafe static void DestroyTree3(alm* d)
+    internal unsafe static void DestroyTree3(map3* d)
     {
-        EraseHead((amm*)d, (anc*)d);
+        EraseHead((tree_val3*)d, (node_allocator3*)d);
     }
-    internal unsafe static void DestroyTree2(aln* d)
+    internal unsafe static void DestroyTree2(map2* d)
     {
-        EraseHead((amk*)d, (amz*)d);
+        EraseHead((tree_val2*)d, (node_allocator2*)d);
     }
-    internal unsafe static void DestroyTree1(alo* d)
+    internal unsafe static void DestroyTree1(map1* d)
     {
-        EraseHead((ami*)d, (amw*)d);
+        EraseHead((tree_val1*)d, (node_allocator1*)d);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual1(als* d, als* _Right)
+    internal unsafe static bool IteratorNotEqual1(tree_const_iterator1* d, tree_const_iterator1* _Right)
     {
         return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual3(alt* d, alt* _Right)
+    internal unsafe static bool IteratorNotEqual3(tree_const_iterator3* d, tree_const_iterator3* _Right)
     {
         return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual2(alu* d, alu* _Right)
+    internal unsafe static bool IteratorNotEqual2(tree_const_iterator2* d, tree_const_iterator2* _Right)
     {
         return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual5(alv* d, alv* _Right)
+    internal unsafe static bool IteratorNotEqual5(tree_const_iterator5* d, tree_const_iterator5* _Right)
     {
         return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual4(alw* d, alw* _Right)
+    internal unsafe static bool IteratorNotEqual4(tree_const_iterator4* d, tree_const_iterator4* _Right)
     {
         return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
     }
-    internal unsafe static alo* AssignTree1(alo* d, alo* _Right)
+    internal unsafe static map1* AssignTree1(map1* d, map1* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            ClearTree((alx*)d);
-            CopyTree((alx*)d, (alx*)_Right);
+            ClearTree((tree1*)d);
+            CopyTree((tree1*)d, (tree1*)_Right);
         }
         return d;
     }
-    internal unsafe static aly* FindInTree1(alx* d, aly* e, @string* _Keyval)
+    internal unsafe static tree_iterator1* FindInTree1(tree1* d, tree_iterator1* e, @string* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
     }
-    internal unsafe static aly* GetTreeEnd1(alx* d, aly* e)
+    internal unsafe static tree_iterator1* GetTreeEnd1(tree1* d, tree_iterator1* e)
     {
         *(long*)e = *(long*)d;
         return e;
     }
-    internal unsafe static void TidyTree1(alx* d)
+    internal unsafe static void TidyTree1(tree1* d)
     {
-        EraseHead((ami*)d, (amw*)d);
+        EraseHead((tree_val1*)d, (node_allocator1*)d);
     }
-    internal unsafe static aln* AssignTree2(aln* d, aln* _Right)
+    internal unsafe static map2* AssignTree2(map2* d, map2* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            ClearTree((alz*)d);
-            CopyTree((alz*)d, (alz*)_Right);
+            ClearTree((tree2*)d);
+            CopyTree((tree2*)d, (tree2*)_Right);
         }
         return d;
     }
-    internal unsafe static ama* FindInTree2(alz* d, ama* e, int* _Keyval)
+    internal unsafe static tree_iterator2* FindInTree2(tree2* d, tree_iterator2* e, int* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
     }
-    internal unsafe static ama* GetTreeEnd2(alz* d, ama* e)
+    internal unsafe static tree_iterator2* GetTreeEnd2(tree2* d, tree_iterator2* e)
     {
         *(long*)e = *(long*)d;
         return e;
     }
-    internal unsafe static void TidyTree2(alz* d)
+    internal unsafe static void TidyTree2(tree2* d)
     {
-        EraseHead((amk*)d, (amz*)d);
+        EraseHead((tree_val2*)d, (node_allocator2*)d);
     }
-    internal unsafe static alm* AssignTree3(alm* d, alm* _Right)
+    internal unsafe static map3* AssignTree3(map3* d, map3* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            ClearTree((amb*)d);
-            CopyTree((amb*)d, (amb*)_Right);
+            ClearTree((tree3*)d);
+            CopyTree((tree3*)d, (tree3*)_Right);
         }
         return d;
     }
-    internal unsafe static amc* FindInTree3(amb* d, amc* e, int* _Keyval)
+    internal unsafe static tree_iterator3* FindInTree3(tree3* d, tree_iterator3* e, int* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
     }
-    internal unsafe static amc* GetTreeEnd3(amb* d, amc* e)
+    internal unsafe static tree_iterator3* GetTreeEnd3(tree3* d, tree_iterator3* e)
     {
         *(long*)e = *(long*)d;
         return e;
     }
-    internal unsafe static void TidyTree3(amb* d)
+    internal unsafe static void TidyTree3(tree3* d)
     {
-        EraseHead((amm*)d, (anc*)d);
+        EraseHead((tree_val3*)d, (node_allocator3*)d);
     }
-    internal unsafe static all* AssignTree4(all* d, all* _Right)
+    internal unsafe static map4* AssignTree4(map4* d, map4* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            ClearTree((amd*)d);
-            CopyTree((amd*)d, (amd*)_Right);
+            ClearTree((tree4*)d);
+            CopyTree((tree4*)d, (tree4*)_Right);
         }
         return d;
     }
-    internal unsafe static ame* FindInTree4(amd* d, ame* e, @string* _Keyval)
+    internal unsafe static tree_iterator4* FindInTree4(tree4* d, tree_iterator4* e, @string* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
     }
-    internal unsafe static ame* GetTreeEnd4(amd* d, ame* e)
+    internal unsafe static tree_iterator4* GetTreeEnd4(tree4* d, tree_iterator4* e)
     {
         *(long*)e = *(long*)d;
         return e;
     }
-    internal unsafe static void TidyTree4(amd* d)
+    internal unsafe static void TidyTree4(tree4* d)
     {
-        EraseHead((amo*)d, (ang*)d);
+        EraseHead((tree_val4*)d, (node_allocator4*)d);
     }
-    internal unsafe static alk* AssignTree5(alk* d, alk* _Right)
+    internal unsafe static map5* AssignTree5(map5* d, map5* _Right)
     {
         if ((nint)d != (nint)_Right)
         {
-            ClearTree((amf*)d);
-            CopyTree((amf*)d, (amf*)_Right);
+            ClearTree((tree5*)d);
+            CopyTree((tree5*)d, (tree5*)_Right);
         }
         return d;
     }
-    internal unsafe static amg* FindInTree5(amf* d, amg* e, @string* _Keyval)
+    internal unsafe static tree_iterator5* FindInTree5(tree5* d, tree_iterator5* e, @string* _Keyval)
     {
         *(long*)e = FindNode(d, _Keyval);
         return e;
     }
-    internal unsafe static amg* GetTreeEnd5(amf* d, amg* e)
+    internal unsafe static tree_iterator5* GetTreeEnd5(tree5* d, tree_iterator5* e)
     {
         *(long*)e = *(long*)d;
         return e;
     }
-    internal unsafe static void TidyTree5(amf* d)
+    internal unsafe static void TidyTree5(tree5* d)
     {
-        EraseHead((amq*)d, (ani*)d);
+        EraseHead((tree_val5*)d, (node_allocator5*)d);
     }
-    internal unsafe static aly* ConstructTreeIterator1(aly* d, amh* A_0, ami* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static ama* ConstructTreeIterator2(ama* d, amj* A_0, amk* A_1)
+    internal unsafe static tree_iterator1* ConstructTreeIterator1(tree_iterator1* d, tree_node1* A_0, tree_val1* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static amc* ConstructTreeIterator3(amc* d, aml* A_0, amm* A_1)
+    internal unsafe static tree_iterator2* ConstructTreeIterator2(tree_iterator2* d, tree_node2* A_0, tree_val2* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static ame* ConstructTreeIterator4(ame* d, amn* A_0, amo* A_1)
+    internal unsafe static tree_iterator3* ConstructTreeIterator3(tree_iterator3* d, tree_node3* A_0, tree_val3* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static amg* ConstructTreeIterator5(amg* d, amp* A_0, amq* A_1)
+    internal unsafe static tree_iterator4* ConstructTreeIterator4(tree_iterator4* d, tree_node4* A_0, tree_val4* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static als* ConstructConstIterator1(als* d, amh* A_0, ami* A_1)
+    internal unsafe static tree_iterator5* ConstructTreeIterator5(tree_iterator5* d, tree_node5* A_0, tree_val5* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static alu* ConstructConstIterator2(alu* d, amj* A_0, amk* A_1)
+    internal unsafe static tree_const_iterator1* ConstructConstIterator1(tree_const_iterator1* d, tree_node1* A_0, tree_val1* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static alt* ConstructConstIterator3(alt* d, aml* A_0, amm* A_1)
+    internal unsafe static tree_const_iterator2* ConstructConstIterator2(tree_const_iterator2* d, tree_node2* A_0, tree_val2* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static alw* ConstructConstIterator4(alw* d, amn* A_0, amo* A_1)
+    internal unsafe static tree_const_iterator3* ConstructConstIterator3(tree_const_iterator3* d, tree_node3* A_0, tree_val3* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
-    internal unsafe static alv* ConstructConstIterator5(alv* d, amp* A_0, amq* A_1)
+    internal unsafe static tree_const_iterator4* ConstructConstIterator4(tree_const_iterator4* d, tree_node4* A_0, tree_val4* A_1)
+    {
+        *(long*)d = (long)A_0;
+        return d;
+    }
+    internal unsafe static tree_const_iterator5* ConstructConstIterator5(tree_const_iterator5* d, tree_node5* A_0, tree_val5* A_1)
     {
         *(long*)d = (long)A_0;
         return d;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual1(als* d, als* _Right)
+    internal unsafe static bool IteratorEqual1(tree_const_iterator1* d, tree_const_iterator1* _Right)
     {
         return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
     }
-    internal unsafe static amr* ConstructNodeIterator1(amr* d, amh* _Pnode, ami* _Plist)
+    internal unsafe static tree_unchecked_iterator1* ConstructNodeIterator1(tree_unchecked_iterator1* d, tree_node1* _Pnode, tree_val1* _Plist)
     {
         *(long*)d = (long)_Pnode;
         return d;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual3(alt* d, alt* _Right)
+    internal unsafe static bool IteratorEqual3(tree_const_iterator3* d, tree_const_iterator3* _Right)
     {
         return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
     }
-    internal unsafe static ams* ConstructNodeIterator3(ams* d, aml* _Pnode, amm* _Plist)
+    internal unsafe static tree_unchecked_iterator3* ConstructNodeIterator3(tree_unchecked_iterator3* d, tree_node3* _Pnode, tree_val3* _Plist)
     {
         *(long*)d = (long)_Pnode;
         return d;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual2(alu* d, alu* _Right)
+    internal unsafe static bool IteratorEqual2(tree_const_iterator2* d, tree_const_iterator2* _Right)
     {
         return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
     }
-    internal unsafe static amt* ConstructNodeIterator2(amt* d, amj* _Pnode, amk* _Plist)
+    internal unsafe static tree_unchecked_iterator2* ConstructNodeIterator2(tree_unchecked_iterator2* d, tree_node2* _Pnode, tree_val2* _Plist)
     {
         *(long*)d = (long)_Pnode;
         return d;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual5(alv* d, alv* _Right)
+    internal unsafe static bool IteratorEqual5(tree_const_iterator5* d, tree_const_iterator5* _Right)
     {
         return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
     }
-    internal unsafe static amu* ConstructNodeIterator5(amu* d, amp* _Pnode, amq* _Plist)
+    internal unsafe static tree_unchecked_iterator5* ConstructNodeIterator5(tree_unchecked_iterator5* d, tree_node5* _Pnode, tree_val5* _Plist)
     {
         *(long*)d = (long)_Pnode;
         return d;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual4(alw* d, alw* _Right)
+    internal unsafe static bool IteratorEqual4(tree_const_iterator4* d, tree_const_iterator4* _Right)
     {
         return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
     }
-    internal unsafe static amv* ConstructNodeIterator4(amv* d, amn* _Pnode, amo* _Plist)
+    internal unsafe static tree_unchecked_iterator4* ConstructNodeIterator4(tree_unchecked_iterator4* d, tree_node4* _Pnode, tree_val4* _Plist)
     {
         *(long*)d = (long)_Pnode;
         return d;
     }
-    internal unsafe static void DestroyNodeValue1(ami* d, amh* _Ptr)
+    internal unsafe static void DestroyNodeValue1(tree_val1* d, tree_node1* _Ptr)
     {
     }
-    internal unsafe static ami* GetValueAllocator1(alx* d)
+    internal unsafe static tree_val1* GetTreeVal1(tree1* d)
     {
-        return (ami*)d;
+        return (tree_val1*)d;
     }
-    internal unsafe static amw* GetNodeAllocator1(alx* d)
+    internal unsafe static node_allocator1* GetNodeAllocator1(tree1* d)
     {
-        return (amw*)d;
+        return (node_allocator1*)d;
     }
-    internal unsafe static amw* GetNodeAllocatorConst1(alx* d)
+    internal unsafe static node_allocator1* GetNodeAllocatorConst1(tree1* d)
     {
-        return (amw*)d;
+        return (node_allocator1*)d;
     }
-    internal unsafe static alx* AssignTreeValue1(alx* d, alx* _Right)
-    {
-        if ((nint)d == (nint)_Right)
-        {
-            return d;
-        }
-        ClearTree((alx*)d);
-        CopyTree((alx*)d, (alx*)_Right);
-        return d;
-    }
-    internal unsafe static amw* CopyNodeAllocator1(amw* d, amw* _Al)
-    {
-        return d;
-    }
-    internal unsafe static void DestroyNodeValue2(amk* d, amj* _Ptr)
-    {
-    }
-    internal unsafe static amk* GetValueAllocator2(alz* d)
-    {
-        return (amk*)d;
-    }
-    internal unsafe static amz* GetNodeAllocator2(alz* d)
-    {
-        return (amz*)d;
-    }
-    internal unsafe static amz* GetNodeAllocatorConst2(alz* d)
-    {
-        return (amz*)d;
-    }
-    internal unsafe static alz* AssignTreeValue2(alz* d, alz* _Right)
+    internal unsafe static tree1* AssignTreeValue1(tree1* d, tree1* _Right)
     {
         if ((nint)d == (nint)_Right)
         {
             return d;
         }
-        ClearTree((alz*)d);
-        CopyTree((alz*)d, (alz*)_Right);
+        ClearTree((tree1*)d);
+        CopyTree((tree1*)d, (tree1*)_Right);
         return d;
     }
-    internal unsafe static amz* CopyNodeAllocator2(amz* d, amz* _Al)
+    internal unsafe static node_allocator1* CopyNodeAllocator1(node_allocator1* d, node_allocator1* _Al)
     {
         return d;
     }
-    internal unsafe static void DestroyNodeValue3(amm* d, aml* _Ptr)
+    internal unsafe static void DestroyNodeValue2(tree_val2* d, tree_node2* _Ptr)
     {
     }
-    internal unsafe static amm* GetValueAllocator3(amb* d)
+    internal unsafe static tree_val2* GetTreeVal2(tree2* d)
     {
-        return (amm*)d;
+        return (tree_val2*)d;
     }
-    internal unsafe static anc* GetNodeAllocator3(amb* d)
+    internal unsafe static node_allocator2* GetNodeAllocator2(tree2* d)
     {
-        return (anc*)d;
+        return (node_allocator2*)d;
     }
-    internal unsafe static anc* GetNodeAllocatorConst3(amb* d)
+    internal unsafe static node_allocator2* GetNodeAllocatorConst2(tree2* d)
     {
-        return (anc*)d;
+        return (node_allocator2*)d;
     }
-    internal unsafe static amb* AssignTreeValue3(amb* d, amb* _Right)
+    internal unsafe static tree2* AssignTreeValue2(tree2* d, tree2* _Right)
     {
         if ((nint)d == (nint)_Right)
         {
             return d;
         }
-        ClearTree((amb*)d);
-        CopyTree((amb*)d, (amb*)_Right);
+        ClearTree((tree2*)d);
+        CopyTree((tree2*)d, (tree2*)_Right);
         return d;
     }
-    internal unsafe static anc* CopyNodeAllocator3(anc* d, anc* _Al)
+    internal unsafe static node_allocator2* CopyNodeAllocator2(node_allocator2* d, node_allocator2* _Al)
     {
         return d;
     }
-    internal unsafe static void DestroyNodeValue4(amo* d, amn* _Ptr)
+    internal unsafe static void DestroyNodeValue3(tree_val3* d, tree_node3* _Ptr)
     {
     }
-    internal unsafe static amo* GetValueAllocator4(amd* d)
+    internal unsafe static tree_val3* GetTreeVal3(tree3* d)
     {
-        return (amo*)d;
+        return (tree_val3*)d;
     }
-    internal unsafe static ang* GetNodeAllocator4(amd* d)
+    internal unsafe static node_allocator3* GetNodeAllocator3(tree3* d)
     {
-        return (ang*)d;
+        return (node_allocator3*)d;
     }
-    internal unsafe static ang* GetNodeAllocatorConst4(amd* d)
+    internal unsafe static node_allocator3* GetNodeAllocatorConst3(tree3* d)
     {
-        return (ang*)d;
+        return (node_allocator3*)d;
     }
-    internal unsafe static amd* AssignTreeValue4(amd* d, amd* _Right)
+    internal unsafe static tree3* AssignTreeValue3(tree3* d, tree3* _Right)
     {
         if ((nint)d == (nint)_Right)
         {
             return d;
         }
-        ClearTree((amd*)d);
-        CopyTree((amd*)d, (amd*)_Right);
+        ClearTree((tree3*)d);
+        CopyTree((tree3*)d, (tree3*)_Right);
         return d;
     }
-    internal unsafe static ang* CopyNodeAllocator4(ang* d, ang* _Al)
+    internal unsafe static node_allocator3* CopyNodeAllocator3(node_allocator3* d, node_allocator3* _Al)
     {
         return d;
     }
-    internal unsafe static void DestroyNodeValue5(amq* d, amp* _Ptr)
+    internal unsafe static void DestroyNodeValue4(tree_val4* d, tree_node4* _Ptr)
     {
     }
-    internal unsafe static amq* GetValueAllocator5(amf* d)
+    internal unsafe static tree_val4* GetTreeVal4(tree4* d)
     {
-        return (amq*)d;
+        return (tree_val4*)d;
     }
-    internal unsafe static ani* GetNodeAllocator5(amf* d)
+    internal unsafe static node_allocator4* GetNodeAllocator4(tree4* d)
     {
-        return (ani*)d;
+        return (node_allocator4*)d;
     }
-    internal unsafe static ani* GetNodeAllocatorConst5(amf* d)
+    internal unsafe static node_allocator4* GetNodeAllocatorConst4(tree4* d)
     {
-        return (ani*)d;
+        return (node_allocator4*)d;
     }
-    internal unsafe static amf* AssignTreeValue5(amf* d, amf* _Right)
+    internal unsafe static tree4* AssignTreeValue4(tree4* d, tree4* _Right)
     {
         if ((nint)d == (nint)_Right)
         {
             return d;
         }
-        ClearTree((amf*)d);
-        CopyTree((amf*)d, (amf*)_Right);
+        ClearTree((tree4*)d);
+        CopyTree((tree4*)d, (tree4*)_Right);
         return d;
     }
-    internal unsafe static ani* CopyNodeAllocator5(ani* d, ani* _Al)
+    internal unsafe static node_allocator4* CopyNodeAllocator4(node_allocator4* d, node_allocator4* _Al)
+    {
+        return d;
+    }
+    internal unsafe static void DestroyNodeValue5(tree_val5* d, tree_node5* _Ptr)
+    {
+    }
+    internal unsafe static tree_val5* GetTreeVal5(tree5* d)
+    {
+        return (tree_val5*)d;
+    }
+    internal unsafe static node_allocator5* GetNodeAllocator5(tree5* d)
+    {
+        return (node_allocator5*)d;
+    }
+    internal unsafe static node_allocator5* GetNodeAllocatorConst5(tree5* d)
+    {
+        return (node_allocator5*)d;
+    }
+    internal unsafe static tree5* AssignTreeValue5(tree5* d, tree5* _Right)
+    {
+        if ((nint)d == (nint)_Right)
+        {
+            return d;
+        }
+        ClearTree((tree5*)d);
+        CopyTree((tree5*)d, (tree5*)_Right);
+        return d;
+    }
+    internal unsafe static node_allocator5* CopyNodeAllocator5(node_allocator5* d, node_allocator5* _Al)
     {
         return d;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static amw* ReturnAmwPointerCopy(amw* d, amw* A_0)
+    internal unsafe static node_allocator1* ReturnNodeAllocator1PointerCopy(node_allocator1* d, node_allocator1* A_0)
     {
         return d;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static amz* ReturnAmzPointerCopy(amz* d, amz* A_0)
+    internal unsafe static node_allocator2* ReturnNodeAllocator2PointerCopy(node_allocator2* d, node_allocator2* A_0)
     {
         return d;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static anc* ReturnAncPointerCopy(anc* d, anc* A_0)
+    internal unsafe static node_allocator3* ReturnNodeAllocator3PointerCopy(node_allocator3* d, node_allocator3* A_0)
     {
         return d;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static ang* ReturnAngPointerCopy(ang* d, ang* A_0)
+    internal unsafe static node_allocator4* ReturnNodeAllocator4PointerCopy(node_allocator4* d, node_allocator4* A_0)
     {
         return d;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static ani* ReturnAniPointerCopy(ani* d, ani* A_0)
+    internal unsafe static node_allocator5* ReturnNodeAllocator5PointerCopy(node_allocator5* d, node_allocator5* A_0)
     {
         return d;
     }
@@ -781,118 +781,118 @@ internal partial class Module1
         *(long*)d = *(long*)d + _Off;
         return d;
     }
-    internal unsafe static amw* GetCodecBufferAllocator(CodecBuffer* d)
+    internal unsafe static node_allocator1* GetCodecBufferAllocator(CodecBuffer* d)
     {
-        return (amw*)d;
+        return (node_allocator1*)d;
     }
-    internal unsafe static amw* GetCodecBufferAllocatorConst(CodecBuffer* d)
+    internal unsafe static node_allocator1* GetCodecBufferAllocatorConst(CodecBuffer* d)
     {
-        return (amw*)d;
+        return (node_allocator1*)d;
     }
-    internal unsafe static amx* GetTreeData1(alx* d)
+    internal unsafe static less_string* GetTreeData1(tree1* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetTreeDataConst1(alx* d)
+    internal unsafe static less_string* GetTreeDataConst1(tree1* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static void AllocateHead1(alx* d)
+    internal unsafe static void AllocateHead1(tree1* d)
     {
-        *(long*)d = AllocateHeadNode((amw*)d);
+        *(long*)d = AllocateHeadNode((node_allocator1*)d);
     }
-    internal unsafe static amz* GetConvertStateAllocator(ConvertState* d)
+    internal unsafe static node_allocator2* GetConvertStateAllocator(ConvertState* d)
     {
-        return (amz*)d;
+        return (node_allocator2*)d;
     }
-    internal unsafe static amz* GetConvertStateAllocatorConst(ConvertState* d)
+    internal unsafe static node_allocator2* GetConvertStateAllocatorConst(ConvertState* d)
     {
-        return (amz*)d;
+        return (node_allocator2*)d;
     }
-    internal unsafe static ana* GetTreeData2(alz* d)
+    internal unsafe static ana* GetTreeData2(tree2* d)
     {
         return (ana*)d;
     }
-    internal unsafe static ana* GetTreeDataConst2(alz* d)
+    internal unsafe static ana* GetTreeDataConst2(tree2* d)
     {
         return (ana*)d;
     }
-    internal unsafe static void AllocateHead2(alz* d)
+    internal unsafe static void AllocateHead2(tree2* d)
     {
-        *(long*)d = AllocateHeadNode((amz*)d);
+        *(long*)d = AllocateHeadNode((node_allocator2*)d);
     }
-    internal unsafe static anc* GetConvertBufferAllocator(ConvertBuffer* d)
+    internal unsafe static node_allocator3* GetConvertBufferAllocator(ConvertBuffer* d)
     {
-        return (anc*)d;
+        return (node_allocator3*)d;
     }
-    internal unsafe static anc* GetConvertBufferAllocatorConst(ConvertBuffer* d)
+    internal unsafe static node_allocator3* GetConvertBufferAllocatorConst(ConvertBuffer* d)
     {
-        return (anc*)d;
+        return (node_allocator3*)d;
     }
-    internal unsafe static ane* GetTreeData3(amb* d)
+    internal unsafe static ane* GetTreeData3(tree3* d)
     {
         return (ane*)d;
     }
-    internal unsafe static ane* GetTreeDataConst3(amb* d)
+    internal unsafe static ane* GetTreeDataConst3(tree3* d)
     {
         return (ane*)d;
     }
-    internal unsafe static void AllocateHead3(amb* d)
+    internal unsafe static void AllocateHead3(tree3* d)
     {
-        *(long*)d = AllocateHeadNode((anc*)d);
+        *(long*)d = AllocateHeadNode((node_allocator3*)d);
     }
-    internal unsafe static ang* GetCodecStateAllocator(CodecState* d)
+    internal unsafe static node_allocator4* GetCodecStateAllocator(CodecState* d)
     {
-        return (ang*)d;
+        return (node_allocator4*)d;
     }
-    internal unsafe static ang* GetCodecStateAllocatorConst(CodecState* d)
+    internal unsafe static node_allocator4* GetCodecStateAllocatorConst(CodecState* d)
     {
-        return (ang*)d;
+        return (node_allocator4*)d;
     }
-    internal unsafe static amx* GetTreeData4(amd* d)
+    internal unsafe static less_string* GetTreeData4(tree4* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetTreeDataConst4(amd* d)
+    internal unsafe static less_string* GetTreeDataConst4(tree4* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static void AllocateHead4(amd* d)
+    internal unsafe static void AllocateHead4(tree4* d)
     {
-        *(long*)d = AllocateHeadNode((ang*)d);
+        *(long*)d = AllocateHeadNode((node_allocator4*)d);
     }
-    internal unsafe static ani* GetCodecOptionsAllocator(CodecOptions* d)
+    internal unsafe static node_allocator5* GetCodecOptionsAllocator(CodecOptions* d)
     {
-        return (ani*)d;
+        return (node_allocator5*)d;
     }
-    internal unsafe static ani* GetCodecOptionsAllocatorConst(CodecOptions* d)
+    internal unsafe static node_allocator5* GetCodecOptionsAllocatorConst(CodecOptions* d)
     {
-        return (ani*)d;
+        return (node_allocator5*)d;
     }
-    internal unsafe static amx* GetTreeData5(amf* d)
+    internal unsafe static less_string* GetTreeData5(tree5* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetTreeDataConst5(amf* d)
+    internal unsafe static less_string* GetTreeDataConst5(tree5* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static void AllocateHead5(amf* d)
+    internal unsafe static void AllocateHead5(tree5* d)
     {
-        *(long*)d = AllocateHeadNode((ani*)d);
+        *(long*)d = AllocateHeadNode((node_allocator5*)d);
     }
     internal unsafe static string_iterator* AdvanceIterator(string_iterator* d, long _Off)
     {
         *(long*)d = *(long*)d + _Off;
         return d;
     }
-    internal unsafe static amx* GetPairData1(anp* d)
+    internal unsafe static less_string* GetPairData1(anp* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetPairDataConst1(anp* d)
+    internal unsafe static less_string* GetPairDataConst1(anp* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
     internal unsafe static ana* GetPairData2(anq* d)
     {
@@ -910,90 +910,90 @@ internal partial class Module1
     {
         return (ane*)d;
     }
-    internal unsafe static amx* GetPairData4(ans* d)
+    internal unsafe static less_string* GetPairData4(ans* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetPairDataConst4(ans* d)
+    internal unsafe static less_string* GetPairDataConst4(ans* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetPairData5(ant* d)
+    internal unsafe static less_string* GetPairData5(ant* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
-    internal unsafe static amx* GetPairDataConst5(ant* d)
+    internal unsafe static less_string* GetPairDataConst5(ant* d)
     {
-        return (amx*)d;
+        return (less_string*)d;
     }
     internal unsafe static sbyte* DereferenceCharIterator(jf* _It)
     {
         return (sbyte*)*(long*)_It;
     }
-    internal unsafe static ami* ForwardValueAllocator1(ami* _Val)
+    internal unsafe static tree_val1* ForwardTreeVal1(tree_val1* _Val)
     {
         return _Val;
     }
-    internal unsafe static alx* ForwardTree1(alx* _Val)
+    internal unsafe static tree1* ForwardTree1(tree1* _Val)
     {
         return _Val;
     }
-    internal unsafe static void SwapAllocators1(amw* _Left, amw* _Right)
+    internal unsafe static void SwapAllocators1(node_allocator1* _Left, node_allocator1* _Right)
     {
     }
-    internal unsafe static amk* ForwardValueAllocator2(amk* _Val)
-    {
-        return _Val;
-    }
-    internal unsafe static alz* ForwardTree2(alz* _Val)
+    internal unsafe static tree_val2* ForwardTreeVal2(tree_val2* _Val)
     {
         return _Val;
     }
-    internal unsafe static void SwapAllocators2(amz* _Left, amz* _Right)
-    {
-    }
-    internal unsafe static amm* ForwardValueAllocator3(amm* _Val)
+    internal unsafe static tree2* ForwardTree2(tree2* _Val)
     {
         return _Val;
     }
-    internal unsafe static amb* ForwardTree3(amb* _Val)
+    internal unsafe static void SwapAllocators2(node_allocator2* _Left, node_allocator2* _Right)
+    {
+    }
+    internal unsafe static tree_val3* ForwardTreeVal3(tree_val3* _Val)
     {
         return _Val;
     }
-    internal unsafe static void SwapAllocators3(anc* _Left, anc* _Right)
-    {
-    }
-    internal unsafe static amo* ForwardValueAllocator4(amo* _Val)
+    internal unsafe static tree3* ForwardTree3(tree3* _Val)
     {
         return _Val;
     }
-    internal unsafe static amd* ForwardTree4(amd* _Val)
+    internal unsafe static void SwapAllocators3(node_allocator3* _Left, node_allocator3* _Right)
+    {
+    }
+    internal unsafe static tree_val4* ForwardTreeVal4(tree_val4* _Val)
     {
         return _Val;
     }
-    internal unsafe static void SwapAllocators4(ang* _Left, ang* _Right)
-    {
-    }
-    internal unsafe static amq* ForwardValueAllocator5(amq* _Val)
+    internal unsafe static tree4* ForwardTree4(tree4* _Val)
     {
         return _Val;
     }
-    internal unsafe static amf* ForwardTree5(amf* _Val)
+    internal unsafe static void SwapAllocators4(node_allocator4* _Left, node_allocator4* _Right)
+    {
+    }
+    internal unsafe static tree_val5* ForwardTreeVal5(tree_val5* _Val)
     {
         return _Val;
     }
-    internal unsafe static void SwapAllocators5(ani* _Left, ani* _Right)
+    internal unsafe static tree5* ForwardTree5(tree5* _Val)
+    {
+        return _Val;
+    }
+    internal unsafe static void SwapAllocators5(node_allocator5* _Left, node_allocator5* _Right)
     {
     }
-    internal unsafe static ami* GetValueAllocatorConst1(alx* d)
+    internal unsafe static tree_val1* GetTreeValConst1(tree1* d)
     {
-        return (ami*)d;
+        return (tree_val1*)d;
     }
-    internal unsafe static amx* ReturnTreeData1(alx* d, amx* e)
+    internal unsafe static less_string* ReturnTreeData1(tree1* d, less_string* e)
     {
         return e;
     }
-    internal unsafe static amh* AllocateNodes1(amw* d, ulong _Count)
+    internal unsafe static tree_node1* AllocateNodes1(node_allocator1* d, ulong _Count)
     {
         if (_Count > 192153584101141162)
         {
@@ -1013,17 +1013,17 @@ internal partial class Module1
         {
             h = null;
         }
-        return (amh*)h;
+        return (tree_node1*)h;
     }
-    internal unsafe static amk* GetValueAllocatorConst2(alz* d)
+    internal unsafe static tree_val2* GetTreeValConst2(tree2* d)
     {
-        return (amk*)d;
+        return (tree_val2*)d;
     }
-    internal unsafe static ana* ReturnTreeData2(alz* d, ana* e)
+    internal unsafe static ana* ReturnTreeData2(tree2* d, ana* e)
     {
         return e;
     }
-    internal unsafe static amj* AllocateNodes2(amz* d, ulong _Count)
+    internal unsafe static tree_node2* AllocateNodes2(node_allocator2* d, ulong _Count)
     {
         if (_Count > 256204778801521550)
         {
@@ -1043,17 +1043,17 @@ internal partial class Module1
         {
             h = null;
         }
-        return (amj*)h;
+        return (tree_node2*)h;
     }
-    internal unsafe static amm* GetValueAllocatorConst3(amb* d)
+    internal unsafe static tree_val3* GetTreeValConst3(tree3* d)
     {
-        return (amm*)d;
+        return (tree_val3*)d;
     }
-    internal unsafe static ane* ReturnTreeData3(amb* d, ane* e)
+    internal unsafe static ane* ReturnTreeData3(tree3* d, ane* e)
     {
         return e;
     }
-    internal unsafe static aml* AllocateNodes3(anc* d, ulong _Count)
+    internal unsafe static tree_node3* AllocateNodes3(node_allocator3* d, ulong _Count)
     {
         if (_Count > 329406144173384850)
         {
@@ -1073,17 +1073,17 @@ internal partial class Module1
         {
             h = null;
         }
-        return (aml*)h;
+        return (tree_node3*)h;
     }
-    internal unsafe static amo* GetValueAllocatorConst4(amd* d)
+    internal unsafe static tree_val4* GetTreeValConst4(tree4* d)
     {
-        return (amo*)d;
+        return (tree_val4*)d;
     }
-    internal unsafe static amx* ReturnTreeData4(amd* d, amx* e)
+    internal unsafe static less_string* ReturnTreeData4(tree4* d, less_string* e)
     {
         return e;
     }
-    internal unsafe static amn* AllocateNodes4(ang* d, ulong _Count)
+    internal unsafe static tree_node4* AllocateNodes4(node_allocator4* d, ulong _Count)
     {
         if (_Count > 256204778801521550)
         {
@@ -1103,17 +1103,17 @@ internal partial class Module1
         {
             h = null;
         }
-        return (amn*)h;
+        return (tree_node4*)h;
     }
-    internal unsafe static amq* GetValueAllocatorConst5(amf* d)
+    internal unsafe static tree_val5* GetTreeValConst5(tree5* d)
     {
-        return (amq*)d;
+        return (tree_val5*)d;
     }
-    internal unsafe static amx* ReturnTreeData5(amf* d, amx* e)
+    internal unsafe static less_string* ReturnTreeData5(tree5* d, less_string* e)
     {
         return e;
     }
-    internal unsafe static amp* AllocateNodes5(ani* d, ulong _Count)
+    internal unsafe static tree_node5* AllocateNodes5(node_allocator5* d, ulong _Count)
     {
         if (_Count > 230584300921369395)
         {
@@ -1133,7 +1133,7 @@ internal partial class Module1
         {
             h = null;
         }
-        return (amp*)h;
+        return (tree_node5*)h;
     }
     internal unsafe static void ReleaseByteSpan(aos* d)
     {
@@ -1155,23 +1155,23 @@ internal partial class Module1
     {
         Destroy((ChunkInfo*)d);
     }
-    internal unsafe static ulong MaxSizeTree1(alx* d)
+    internal unsafe static ulong MaxSizeTree1(tree1* d)
     {
         return 192153584101141162;
     }
-    internal unsafe static ulong MaxSizeTree2(alz* d)
+    internal unsafe static ulong MaxSizeTree2(tree2* d)
     {
         return 256204778801521550;
     }
-    internal unsafe static ulong MaxSizeTree3(amb* d)
+    internal unsafe static ulong MaxSizeTree3(tree3* d)
     {
         return 329406144173384850;
     }
-    internal unsafe static ulong MaxSizeTree4(amd* d)
+    internal unsafe static ulong MaxSizeTree4(tree4* d)
     {
         return 256204778801521550;
     }
-    internal unsafe static ulong MaxSizeTree5(amf* d)
+    internal unsafe static ulong MaxSizeTree5(tree5* d)
     {
         return 230584300921369395;
     }

@@ -15,27 +15,27 @@ using System.Security;
 
 internal partial class Module1
 {
-    internal static unsafe ulong GetAmwMaxCount(std.amw* allocator)
+    internal static unsafe ulong GetNodeAllocator1MaxCount(std.node_allocator1* allocator)
     {
         return 192153584101141162UL;
     }
 
-    internal static unsafe ulong GetAmzMaxCount(std.amz* allocator)
+    internal static unsafe ulong GetNodeAllocator2MaxCount(std.node_allocator2* allocator)
     {
         return 256204778801521550UL;
     }
 
-    internal static unsafe ulong GetAncMaxCount(std.anc* allocator)
+    internal static unsafe ulong GetNodeAllocator3MaxCount(std.node_allocator3* allocator)
     {
         return 329406144173384850UL;
     }
 
-    internal static unsafe ulong GetAngMaxCount(std.ang* allocator)
+    internal static unsafe ulong GetNodeAllocator4MaxCount(std.node_allocator4* allocator)
     {
         return 256204778801521550UL;
     }
 
-    internal static unsafe ulong GetAniMaxCount(std.ani* allocator)
+    internal static unsafe ulong GetNodeAllocator5MaxCount(std.node_allocator5* allocator)
     {
         return 230584300921369395UL;
     }
@@ -50,17 +50,17 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.alp* ReturnAlpPointer(std.alp* _Arg)
+    internal static unsafe std.tree_value4* ReturnTreeValue4Pointer(std.tree_value4* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.alq* ReturnAlqPointer(std.alq* _Arg)
+    internal static unsafe std.tree_value2* ReturnTreeValue2Pointer(std.tree_value2* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.alr* ReturnAlrPointer(std.alr* _Arg)
+    internal static unsafe std.tree_value1* ReturnTreeValue1Pointer(std.tree_value1* _Arg)
     {
         return _Arg;
     }
@@ -107,19 +107,19 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.amw* ReturnAmwPointer(std.amw* _Arg)
+    internal static unsafe std.node_allocator1* ReturnNodeAllocator1Pointer(std.node_allocator1* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amh* ExchangeAmhPointer(std.amh** _Val, std.amh** _New_val)
+    internal static unsafe std.tree_node1* ExchangeTreeNode1Pointer(std.tree_node1** _Val, std.tree_node1** _New_val)
     {
-        std.amh* _Result = *_Val;
+        std.tree_node1* _Result = *_Val;
         *_Val = *_New_val;
         return _Result;
     }
 
-    internal static unsafe void DeallocateAmhBlock96(std.amw* _Al, std.amh* _Ptr)
+    internal static unsafe void DeallocateTreeNode1(std.node_allocator1* _Al, std.tree_node1* _Ptr)
     {
         @delete(_Ptr, 96UL);
     }
@@ -130,75 +130,75 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.amz* ReturnAmzPointer(std.amz* _Arg)
+    internal static unsafe std.node_allocator2* ReturnNodeAllocator2Pointer(std.node_allocator2* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amj* ExchangeAmjPointer(std.amj** _Val, std.amj** _New_val)
+    internal static unsafe std.tree_node2* ExchangeTreeNode2Pointer(std.tree_node2** _Val, std.tree_node2** _New_val)
     {
-        std.amj* _Result = *_Val;
+        std.tree_node2* _Result = *_Val;
         *_Val = *_New_val;
         return _Result;
     }
 
-    internal static unsafe void DeallocateAmjBlock72(std.amz* _Al, std.amj* _Ptr)
+    internal static unsafe void DeallocateTreeNode2(std.node_allocator2* _Al, std.tree_node2* _Ptr)
     {
         @delete(_Ptr, 72UL);
     }
 
-    internal static unsafe std.anc* ReturnAncPointer(std.anc* _Arg)
+    internal static unsafe std.node_allocator3* ReturnNodeAllocator3Pointer(std.node_allocator3* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.aml* ExchangeAmlPointer(std.aml** _Val, std.aml** _New_val)
+    internal static unsafe std.tree_node3* ExchangeTreeNode3Pointer(std.tree_node3** _Val, std.tree_node3** _New_val)
     {
-        std.aml* _Result = *_Val;
+        std.tree_node3* _Result = *_Val;
         *_Val = *_New_val;
         return _Result;
     }
 
-    internal static unsafe void DeallocateAmlBlock56(std.anc* _Al, std.aml* _Ptr)
+    internal static unsafe void DeallocateTreeNode3(std.node_allocator3* _Al, std.tree_node3* _Ptr)
     {
         @delete(_Ptr, 56UL);
     }
 
-    internal static unsafe std.ang* ReturnAngPointer(std.ang* _Arg)
+    internal static unsafe std.node_allocator4* ReturnNodeAllocator4Pointer(std.node_allocator4* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amn* ExchangeAmnPointer(std.amn** _Val, std.amn** _New_val)
+    internal static unsafe std.tree_node4* ExchangeTreeNode4Pointer(std.tree_node4** _Val, std.tree_node4** _New_val)
     {
-        std.amn* _Result = *_Val;
+        std.tree_node4* _Result = *_Val;
         *_Val = *_New_val;
         return _Result;
     }
 
-    internal static unsafe void DeallocateAmnBlock72(std.ang* _Al, std.amn* _Ptr)
+    internal static unsafe void DeallocateTreeNode4(std.node_allocator4* _Al, std.tree_node4* _Ptr)
     {
         @delete(_Ptr, 72UL);
     }
 
-    internal static unsafe std.ani* ReturnAniPointer(std.ani* _Arg)
+    internal static unsafe std.node_allocator5* ReturnNodeAllocator5Pointer(std.node_allocator5* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amp* ExchangeAmpPointer(std.amp** _Val, std.amp** _New_val)
+    internal static unsafe std.tree_node5* ExchangeTreeNode5Pointer(std.tree_node5** _Val, std.tree_node5** _New_val)
     {
-        std.amp* _Result = *_Val;
+        std.tree_node5* _Result = *_Val;
         *_Val = *_New_val;
         return _Result;
     }
 
-    internal static unsafe void DeallocateAmpBlock80(std.ani* _Al, std.amp* _Ptr)
+    internal static unsafe void DeallocateTreeNode5(std.node_allocator5* _Al, std.tree_node5* _Ptr)
     {
         @delete(_Ptr, 80UL);
     }
 
-    internal static unsafe std.amx* ReturnAmxPointer(std.amx* _Arg)
+    internal static unsafe std.less_string* ReturnLessStringPointer(std.less_string* _Arg)
     {
         return _Arg;
     }
@@ -218,171 +218,171 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void AssignAmhPointerSlot(std.amh** _Obj, std.amh** source)
+    internal static unsafe void AssignTreeNode1PointerSlot(std.tree_node1** _Obj, std.tree_node1** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe void AssignAmjPointerSlot(std.amj** _Obj, std.amj** source)
+    internal static unsafe void AssignTreeNode2PointerSlot(std.tree_node2** _Obj, std.tree_node2** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe void AssignAmlPointerSlot(std.aml** _Obj, std.aml** source)
+    internal static unsafe void AssignTreeNode3PointerSlot(std.tree_node3** _Obj, std.tree_node3** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe void AssignAmnPointerSlot(std.amn** _Obj, std.amn** source)
+    internal static unsafe void AssignTreeNode4PointerSlot(std.tree_node4** _Obj, std.tree_node4** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe void AssignAmpPointerSlot(std.amp** _Obj, std.amp** source)
+    internal static unsafe void AssignTreeNode5PointerSlot(std.tree_node5** _Obj, std.tree_node5** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe void DestroyAmpSlot(std.amp** _Obj)
+    internal static unsafe void DestroyTreeNode5Slot(std.tree_node5** _Obj)
     {
     }
 
-    internal static unsafe std.ape* ReturnApePointer(std.ape* _Val) => _Val;
+    internal static unsafe std.tree_value5* ReturnTreeValue5Pointer(std.tree_value5* _Val) => _Val;
 
-    internal static unsafe void InitApeWithZero(std.ani* unused, std.ape* _Ptr) => ConstructEmptyValue(_Ptr, 0U);
+    internal static unsafe void ConstructTreeValue5(std.node_allocator5* unused, std.tree_value5* _Ptr) => ConstructEmptyValue(_Ptr, 0U);
 
-    internal static unsafe std.amp* ExchangeAmpFromVoid(std.amp** _Val, void** _New_val)
+    internal static unsafe std.tree_node5* ExchangeTreeNode5FromVoid(std.tree_node5** _Val, void** _New_val)
     {
-        std.amp* _Result = *_Val;
-        *_Val = (std.amp*)*_New_val;
+        std.tree_node5* _Result = *_Val;
+        *_Val = (std.tree_node5*)*_New_val;
         return _Result;
     }
 
-    internal static unsafe void DestroyAmnSlot(std.amn** _Obj)
+    internal static unsafe void DestroyTreeNode4Slot(std.tree_node4** _Obj)
     {
     }
 
-    internal static unsafe std.alp* ReturnAlpPointerCopy(std.alp* _Val) => _Val;
+    internal static unsafe std.tree_value4* ReturnTreeValue4PointerCopy(std.tree_value4* _Val) => _Val;
 
-    internal static unsafe std.amn* ExchangeAmnFromVoid(std.amn** _Val, void** _New_val)
+    internal static unsafe std.tree_node4* ExchangeTreeNode4FromVoid(std.tree_node4** _Val, void** _New_val)
     {
-        std.amn* _Result = *_Val;
-        *_Val = (std.amn*)*_New_val;
+        std.tree_node4* _Result = *_Val;
+        *_Val = (std.tree_node4*)*_New_val;
         return _Result;
     }
 
-    internal static unsafe void DestroyAmlSlot(std.aml** _Obj)
+    internal static unsafe void DestroyTreeNode3Slot(std.tree_node3** _Obj)
     {
     }
 
-    internal static unsafe std.apf* ReturnApfPointer(std.apf* _Val) => _Val;
+    internal static unsafe std.tree_value3* ReturnTreeValue3Pointer(std.tree_value3* _Val) => _Val;
 
-    internal static unsafe std.aml* ExchangeAmlFromVoid(std.aml** _Val, void** _New_val)
+    internal static unsafe std.tree_node3* ExchangeTreeNode3FromVoid(std.tree_node3** _Val, void** _New_val)
     {
-        std.aml* _Result = *_Val;
-        *_Val = (std.aml*)*_New_val;
+        std.tree_node3* _Result = *_Val;
+        *_Val = (std.tree_node3*)*_New_val;
         return _Result;
     }
 
-    internal static unsafe void DestroyAmjSlot(std.amj** _Obj)
+    internal static unsafe void DestroyTreeNode2Slot(std.tree_node2** _Obj)
     {
     }
 
-    internal static unsafe std.alq* ReturnAlqPointerCopy(std.alq* _Val) => _Val;
+    internal static unsafe std.tree_value2* ReturnTreeValue2PointerCopy(std.tree_value2* _Val) => _Val;
 
-    internal static unsafe std.amj* ExchangeAmjFromVoid(std.amj** _Val, void** _New_val)
+    internal static unsafe std.tree_node2* ExchangeTreeNode2FromVoid(std.tree_node2** _Val, void** _New_val)
     {
-        std.amj* _Result = *_Val;
-        *_Val = (std.amj*)*_New_val;
+        std.tree_node2* _Result = *_Val;
+        *_Val = (std.tree_node2*)*_New_val;
         return _Result;
     }
 
-    internal static unsafe void DestroyAmhSlot(std.amh** _Obj)
+    internal static unsafe void DestroyTreeNode1Slot(std.tree_node1** _Obj)
     {
     }
 
-    internal static unsafe std.alr* ReturnAlrPointerCopy(std.alr* _Val) => _Val;
+    internal static unsafe std.tree_value1* ReturnTreeValue1PointerCopy(std.tree_value1* _Val) => _Val;
 
-    internal static unsafe std.amh* ExchangeAmhFromVoid(std.amh** _Val, void** _New_val)
+    internal static unsafe std.tree_node1* ExchangeTreeNode1FromVoid(std.tree_node1** _Val, void** _New_val)
     {
-        std.amh* _Result = *_Val;
-        *_Val = (std.amh*)*_New_val;
+        std.tree_node1* _Result = *_Val;
+        *_Val = (std.tree_node1*)*_New_val;
         return _Result;
     }
 
-    internal static unsafe std.ami* ReturnAmiPointer(std.ami* _Val) => _Val;
+    internal static unsafe std.tree_val1* ReturnTreeVal1Pointer(std.tree_val1* _Val) => _Val;
 
-    internal static ulong GetAmwAllocationSize(ulong _Count)
+    internal static ulong GetNodeAllocator1AllocationSize(ulong _Count)
     {
         if (_Count > 192153584101141162UL) ThrowBadArrayNewLength();
 
         return _Count * 96UL;
     }
 
-    internal static unsafe std.amk* ReturnAmkPointer(std.amk* _Val) => _Val;
+    internal static unsafe std.tree_val2* ReturnTreeVal2Pointer(std.tree_val2* _Val) => _Val;
 
-    internal static ulong GetAmzAllocationSize(ulong _Count)
+    internal static ulong GetNodeAllocator2AllocationSize(ulong _Count)
     {
         if (_Count > 256204778801521550UL) ThrowBadArrayNewLength();
 
         return _Count * 72UL;
     }
 
-    internal static unsafe std.amm* ReturnAmmPointer(std.amm* _Val) => _Val;
+    internal static unsafe std.tree_val3* ReturnTreeVal3Pointer(std.tree_val3* _Val) => _Val;
 
-    internal static ulong GetAncAllocationSize(ulong _Count)
+    internal static ulong GetNodeAllocator3AllocationSize(ulong _Count)
     {
         if (_Count > 329406144173384850UL) ThrowBadArrayNewLength();
 
         return _Count * 56UL;
     }
 
-    internal static unsafe std.amo* ReturnAmoPointer(std.amo* _Val) => _Val;
+    internal static unsafe std.tree_val4* ReturnTreeVal4Pointer(std.tree_val4* _Val) => _Val;
 
-    internal static unsafe std.amq* ReturnAmqPointer(std.amq* _Val) => _Val;
+    internal static unsafe std.tree_val5* ReturnTreeVal5Pointer(std.tree_val5* _Val) => _Val;
 
-    internal static ulong GetAniAllocationSize(ulong _Count)
+    internal static ulong GetNodeAllocator5AllocationSize(ulong _Count)
     {
         if (_Count > 230584300921369395UL) ThrowBadArrayNewLength();
 
         return _Count * 80UL;
     }
 
-    internal static unsafe std.@string* CastAlrToDn(std.alr* _Val) => (std.@string*)_Val;
+    internal static unsafe std.@string* CastTreeValue1ToString(std.tree_value1* _Val) => (std.@string*)_Val;
 
-    internal static unsafe int* CastAlqToIntPointer(std.alq* _Val) => (int*)_Val;
+    internal static unsafe int* CastTreeValue2ToIntPointer(std.tree_value2* _Val) => (int*)_Val;
 
-    internal static unsafe std.@string* CastAlpToDn(std.alp* _Val) => (std.@string*)_Val;
+    internal static unsafe std.@string* CastTreeValue4ToString(std.tree_value4* _Val) => (std.@string*)_Val;
 
-    internal static unsafe std.amw* ReturnAmwPointerCopy(std.amw* self) => self;
+    internal static unsafe std.node_allocator1* ReturnNodeAllocator1PointerCopy(std.node_allocator1* self) => self;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsIntLessThanAna(std.ana* self, int* _Left, int* _Right) => *_Left < *_Right;
 
-    internal static unsafe std.amz* ReturnAmzPointerCopy(std.amz* self) => self;
+    internal static unsafe std.node_allocator2* ReturnNodeAllocator2PointerCopy(std.node_allocator2* self) => self;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsIntLessThanAne(std.ane* self, int* _Left, int* _Right) => *_Left < *_Right;
 
-    internal static unsafe std.anc* ReturnAncPointerCopy(std.anc* self) => self;
+    internal static unsafe std.node_allocator3* ReturnNodeAllocator3PointerCopy(std.node_allocator3* self) => self;
 
-    internal static unsafe std.ang* ReturnAngPointerCopy(std.ang* self) => self;
+    internal static unsafe std.node_allocator4* ReturnNodeAllocator4PointerCopy(std.node_allocator4* self) => self;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CompareLessString(std.amx* self, std.@string* _Left, std.@string* _Right) => IsStringLessThan(_Left, _Right);
+    internal static unsafe bool CompareLessString(std.less_string* self, std.@string* _Left, std.@string* _Right) => IsStringLessThan(_Left, _Right);
 
-    internal static unsafe std.ani* ReturnAniPointerCopy(std.ani* self) => self;
+    internal static unsafe std.node_allocator5* ReturnNodeAllocator5PointerCopy(std.node_allocator5* self) => self;
 
     internal static unsafe void ClearLedgerBarMapRange(LEDGERBARMAP** _First, LEDGERBARMAP** _Last)
     {
     }
 
-    internal static unsafe std.alp* ReturnAlpPointerAgain(std.alp* _Arg)
+    internal static unsafe std.tree_value4* ReturnTreeValue4PointerAgain(std.tree_value4* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.ame* ReturnAmePointer(std.ame* _Arg)
+    internal static unsafe std.tree_iterator4* ReturnTreeIterator4Pointer(std.tree_iterator4* _Arg)
     {
         return _Arg;
     }
@@ -392,22 +392,22 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.alq* ReturnAlqPointerAgain(std.alq* _Arg)
+    internal static unsafe std.tree_value2* ReturnTreeValue2PointerAgain(std.tree_value2* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.ama* ReturnAmaPointer(std.ama* _Arg)
+    internal static unsafe std.tree_iterator2* ReturnTreeIterator2Pointer(std.tree_iterator2* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.alr* ReturnAlrPointerAgain(std.alr* _Arg)
+    internal static unsafe std.tree_value1* ReturnTreeValue1PointerAgain(std.tree_value1* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.aly* ReturnAlyPointer(std.aly* _Arg)
+    internal static unsafe std.tree_iterator1* ReturnTreeIterator1Pointer(std.tree_iterator1* _Arg)
     {
         return _Arg;
     }
@@ -423,12 +423,12 @@ internal partial class Module1
         return (sbyte*)__std_find_trivial_1((void*)_First, (void*)_Last, (byte)_Val);
     }
 
-    internal static unsafe std.@string* CastAlrToDnPointer(std.alr* _Val) => (std.@string*)_Val;
+    internal static unsafe std.@string* CastTreeValue1ToStringPointer(std.tree_value1* _Val) => (std.@string*)_Val;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsStringLessThan(std.@string* _Left, std.@string* _Right) => Compare(_Left, _Right) < 0;
 
-    internal static unsafe std.amh** ReturnAmhPointerPointer(std.amh** _Arg)
+    internal static unsafe std.tree_node1** ReturnTreeNode1PointerPointer(std.tree_node1** _Arg)
     {
         return _Arg;
     }
@@ -459,17 +459,17 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void CopyAmhPointerSlot(std.amh** _Obj, std.amh** source)
+    internal static unsafe void CopyTreeNode1PointerSlot(std.tree_node1** _Obj, std.tree_node1** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe std.amh** ReturnAmhPointerPointerAgain(std.amh** _Arg)
+    internal static unsafe std.tree_node1** ReturnTreeNode1PointerPointerAgain(std.tree_node1** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amx* ReturnAmxPointerAgain(std.amx* _Arg)
+    internal static unsafe std.less_string* ReturnLessStringPointerAgain(std.less_string* _Arg)
     {
         return _Arg;
     }
@@ -479,12 +479,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe int* ReinterpretAlqAsInt(std.alq* _Val)
+    internal static unsafe int* ReinterpretTreeValue2AsInt(std.tree_value2* _Val)
     {
         return (int*)_Val;
     }
 
-    internal static unsafe std.amj** ReturnAmjPointerPointer(std.amj** _Arg)
+    internal static unsafe std.tree_node2** ReturnTreeNode2PointerPointer(std.tree_node2** _Arg)
     {
         return _Arg;
     }
@@ -500,12 +500,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void CopyAmjPointerSlot(std.amj** _Obj, std.amj** source)
+    internal static unsafe void CopyTreeNode2PointerSlot(std.tree_node2** _Obj, std.tree_node2** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe std.amj** ReturnAmjPointerPointerAgain(std.amj** _Arg)
+    internal static unsafe std.tree_node2** ReturnTreeNode2PointerPointerAgain(std.tree_node2** _Arg)
     {
         return _Arg;
     }
@@ -515,22 +515,22 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe int* CastApfToIntPointer(std.apf* _Val)
+    internal static unsafe int* CastTreeValue3ToIntPointer(std.tree_value3* _Val)
     {
         return (int*)_Val;
     }
 
-    internal static unsafe std.aml** ReturnAmlPointerPointer(std.aml** _Arg)
+    internal static unsafe std.tree_node3** ReturnTreeNode3PointerPointer(std.tree_node3** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void CopyAmlPointerSlot(std.aml** _Obj, std.aml** source)
+    internal static unsafe void CopyTreeNode3PointerSlot(std.tree_node3** _Obj, std.tree_node3** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe std.aml** ReturnAmlPointerPointerAgain(std.aml** _Arg)
+    internal static unsafe std.tree_node3** ReturnTreeNode3PointerPointerAgain(std.tree_node3** _Arg)
     {
         return _Arg;
     }
@@ -540,122 +540,122 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.@string* CastAlpToDnPointer(std.alp* _Val)
+    internal static unsafe std.@string* CastTreeValue4ToStringPointer(std.tree_value4* _Val)
     {
         return (std.@string*)_Val;
     }
 
-    internal static unsafe std.amn** ReturnAmnPointerPointer(std.amn** _Arg)
+    internal static unsafe std.tree_node4** ReturnTreeNode4PointerPointer(std.tree_node4** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void CopyAmnPointerSlot(std.amn** _Obj, std.amn** source)
+    internal static unsafe void CopyTreeNode4PointerSlot(std.tree_node4** _Obj, std.tree_node4** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe std.amn** ReturnAmnPointerPointerAgain(std.amn** _Arg)
+    internal static unsafe std.tree_node4** ReturnTreeNode4PointerPointerAgain(std.tree_node4** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.@string* CastApeToDnPointer(std.ape* _Val)
+    internal static unsafe std.@string* CastTreeValue5ToStringPointer(std.tree_value5* _Val)
     {
         return (std.@string*)_Val;
     }
 
-    internal static unsafe std.amp** ReturnAmpPointerPointer(std.amp** _Arg)
+    internal static unsafe std.tree_node5** ReturnTreeNode5PointerPointer(std.tree_node5** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void CopyAmpPointerSlot(std.amp** _Obj, std.amp** source)
+    internal static unsafe void CopyTreeNode5PointerSlot(std.tree_node5** _Obj, std.tree_node5** source)
     {
         *_Obj = *source;
     }
 
-    internal static unsafe std.amp** ReturnAmpPointerPointerAgain(std.amp** _Arg)
+    internal static unsafe std.tree_node5** ReturnTreeNode5PointerPointerAgain(std.tree_node5** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amh* AllocateAmhFromAlx(std.alx* self, std.alr* _Val)
+    internal static unsafe std.tree_node1* AllocateTreeNode1(std.tree1* self, std.tree_value1* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.amw*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator1*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amj* AllocateAmjFromAlz(std.alz* self, std.alq* _Val)
+    internal static unsafe std.tree_node2* AllocateTreeNode2(std.tree2* self, std.tree_value2* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.amz*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator2*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.aml* AllocateAmlFromAmb(std.amb* self, std.apf* _Val)
+    internal static unsafe std.tree_node3* AllocateTreeNode3(std.tree3* self, std.tree_value3* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.anc*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator3*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amn* AllocateAmnFromAmd(std.amd* self, std.alp* _Val)
+    internal static unsafe std.tree_node4* AllocateTreeNode4(std.tree4* self, std.tree_value4* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.ang*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator4*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amp* AllocateAmpFromAmf(std.amf* self, std.ape* _Val)
+    internal static unsafe std.tree_node5* AllocateTreeNode5(std.tree5* self, std.tree_value5* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.ani*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator5*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amh** ReturnAmhPointerPointerThird(std.amh** _Val)
+    internal static unsafe std.tree_node1** ReturnTreeNode1PointerPointerThird(std.tree_node1** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.amj** ReturnAmjPointerPointerThird(std.amj** _Val)
+    internal static unsafe std.tree_node2** ReturnTreeNode2PointerPointerThird(std.tree_node2** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.aml** ReturnAmlPointerPointerThird(std.aml** _Val)
+    internal static unsafe std.tree_node3** ReturnTreeNode3PointerPointerThird(std.tree_node3** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.amn** ReturnAmnPointerPointerThird(std.amn** _Val)
+    internal static unsafe std.tree_node4** ReturnTreeNode4PointerPointerThird(std.tree_node4** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.amp** ReturnAmpPointerPointerThird(std.amp** _Val)
+    internal static unsafe std.tree_node5** ReturnTreeNode5PointerPointerThird(std.tree_node5** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.amn** ReturnAmnPointerPointerFourth(std.amn** _Arg)
+    internal static unsafe std.tree_node4** ReturnTreeNode4PointerPointerFourth(std.tree_node4** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amj** ReturnAmjPointerPointerFourth(std.amj** _Arg)
+    internal static unsafe std.tree_node2** ReturnTreeNode2PointerPointerFourth(std.tree_node2** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void ConstructAlqInAmz(std.amz* unused, std.alq* _Ptr, std.alq* source)
+    internal static unsafe void ConstructTreeValue2(std.node_allocator2* unused, std.tree_value2* _Ptr, std.tree_value2* source)
     {
         ConstructPair(_Ptr, source);
     }
 
-    internal static unsafe std.amh** ReturnAmhPointerPointerFourth(std.amh** _Arg)
+    internal static unsafe std.tree_node1** ReturnTreeNode1PointerPointerFourth(std.tree_node1** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void ConstructAlrInAmw(std.amw* unused, std.alr* _Ptr, std.alr* source)
+    internal static unsafe void ConstructTreeValue1(std.node_allocator1* unused, std.tree_value1* _Ptr, std.tree_value1* source)
     {
         ConstructPair(_Ptr, source);
     }
@@ -672,44 +672,44 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.aml** ReturnAmlPointerPointerFourth(std.aml** _Arg)
+    internal static unsafe std.tree_node3** ReturnTreeNode3PointerPointerFourth(std.tree_node3** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amp** ReturnAmpPointerPointerFourth(std.amp** _Arg)
+    internal static unsafe std.tree_node5** ReturnTreeNode5PointerPointerFourth(std.tree_node5** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.amh* AllocateAmhFromAlr(std.alx* self, std.alr* _Val)
+    internal static unsafe std.tree_node1* AllocateTreeNode1Alt(std.tree1* self, std.tree_value1* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.amw*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator1*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amj* AllocateAmjFromAlzAlt(std.alz* self, std.alq* _Val)
+    internal static unsafe std.tree_node2* AllocateTreeNode2Alt(std.tree2* self, std.tree_value2* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.amz*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator2*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.aml* AllocateAmlFromAmbAlt(std.amb* self, std.apf* _Val)
+    internal static unsafe std.tree_node3* AllocateTreeNode3Alt(std.tree3* self, std.tree_value3* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.anc*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator3*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amn* AllocateAmnFromAmdAlt(std.amd* self, std.alp* _Val)
+    internal static unsafe std.tree_node4* AllocateTreeNode4Alt(std.tree4* self, std.tree_value4* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.ang*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator4*)self, _Proxy, _Val);
     }
 
-    internal static unsafe std.amp* AllocateAmpFromAmfAlt(std.amf* self, std.ape* _Val)
+    internal static unsafe std.tree_node5* AllocateTreeNode5Alt(std.tree5* self, std.tree_value5* _Val)
     {
         long _Proxy = *(long*)self;
-        return AllocateNode((std.ani*)self, _Proxy, _Val);
+        return AllocateNode((std.node_allocator5*)self, _Proxy, _Val);
     }
 
     internal static unsafe std.dm* ReturnDmPointerExact(std.dm* self, std._Exact_args_t unused)
@@ -739,27 +739,27 @@ internal partial class Module1
         return *(int**)_Tuple;
     }
 
-    internal static unsafe std.alr* ReturnAlrPointerThird(std.alr* _Arg)
+    internal static unsafe std.tree_value1* ReturnTreeValue1PointerThird(std.tree_value1* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.alq* ReturnAlqPointerThird(std.alq* _Arg)
+    internal static unsafe std.tree_value2* ReturnTreeValue2PointerThird(std.tree_value2* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.apf* ReturnApfPointerThird(std.apf* _Arg)
+    internal static unsafe std.tree_value3* ReturnTreeValue3PointerThird(std.tree_value3* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.alp* ReturnAlpPointerThird(std.alp* _Arg)
+    internal static unsafe std.tree_value4* ReturnTreeValue4PointerThird(std.tree_value4* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.ape* ReturnApePointerThird(std.ape* _Arg)
+    internal static unsafe std.tree_value5* ReturnTreeValue5PointerThird(std.tree_value5* _Arg)
     {
         return _Arg;
     }
@@ -1004,7 +1004,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* self)
     {
-        SetErrorMessage((arn*)self, "The C++ module failed to load while attempting to initialize the default appdomain." + '\n');
+        SetErrorMessage((gcroot_String*)self, "The C++ module failed to load while attempting to initialize the default appdomain." + '\n');
         InitializeNative();
     }
 
@@ -1012,7 +1012,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void RegisterUnloadHandler(b.LanguageSupport* self)
     {
-        SetErrorMessage((arn*)self, "The C++ module failed to load during registration for the unload events." + '\n');
+        SetErrorMessage((gcroot_String*)self, "The C++ module failed to load during registration for the unload events." + '\n');
         RegisterModuleUninitializer(new System.EventHandler(OnUninitializeEvent));
     }
 

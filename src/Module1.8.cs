@@ -135,7 +135,7 @@ internal partial class Module1
 
     // Ordered maps, kinds 1..5: string pair, int and string, int key, string key, string key.
     // All nodes start left, parent, right, color, isnil, the value at +32.
-    private static unsafe long InitHead(std.amh* h)
+    private static unsafe long InitHead(std.tree_node1* h)
     {
         h->_Left = h->_Parent = h->_Right = h;
         h->_Color = 1;
@@ -145,7 +145,7 @@ internal partial class Module1
 
     private static unsafe void* NewNode(void* node, long head)
     {
-        std.amh* n = (std.amh*)node;
+        std.tree_node1* n = (std.tree_node1*)node;
         n->_Left = n->_Parent = n->_Right = (void*)head;
         n->_Color = 0;
         n->_Isnil = 0;
@@ -160,64 +160,64 @@ internal partial class Module1
         CopyFrom(d, source);
     }
 
-    internal static unsafe long AllocateHeadNode(std.amw* al) => InitHead(AllocateNodes1(al, 1));
-    internal static unsafe long AllocateHeadNode(std.amz* al) => InitHead((std.amh*)AllocateNodes2(al, 1));
-    internal static unsafe long AllocateHeadNode(std.anc* al) => InitHead((std.amh*)AllocateNodes3(al, 1));
-    internal static unsafe long AllocateHeadNode(std.ang* al) => InitHead((std.amh*)AllocateNodes4(al, 1));
-    internal static unsafe long AllocateHeadNode(std.ani* al) => InitHead((std.amh*)AllocateNodes5(al, 1));
+    internal static unsafe long AllocateHeadNode(std.node_allocator1* al) => InitHead(AllocateNodes1(al, 1));
+    internal static unsafe long AllocateHeadNode(std.node_allocator2* al) => InitHead((std.tree_node1*)AllocateNodes2(al, 1));
+    internal static unsafe long AllocateHeadNode(std.node_allocator3* al) => InitHead((std.tree_node1*)AllocateNodes3(al, 1));
+    internal static unsafe long AllocateHeadNode(std.node_allocator4* al) => InitHead((std.tree_node1*)AllocateNodes4(al, 1));
+    internal static unsafe long AllocateHeadNode(std.node_allocator5* al) => InitHead((std.tree_node1*)AllocateNodes5(al, 1));
 
-    internal static unsafe std.amh* AllocateNode(std.amw* al, long head, std.alr* val)
+    internal static unsafe std.tree_node1* AllocateNode(std.node_allocator1* al, long head, std.tree_value1* val)
     {
-        std.amh* n = AllocateNodes1(al, 1);
-        ConstructPair((std.alr*)NewNode(n, head), val);
+        std.tree_node1* n = AllocateNodes1(al, 1);
+        ConstructPair((std.tree_value1*)NewNode(n, head), val);
         return n;
     }
 
-    internal static unsafe std.amj* AllocateNode(std.amz* al, long head, std.alq* val)
+    internal static unsafe std.tree_node2* AllocateNode(std.node_allocator2* al, long head, std.tree_value2* val)
     {
-        std.amj* n = AllocateNodes2(al, 1);
-        ConstructPair((std.alq*)NewNode(n, head), val);
+        std.tree_node2* n = AllocateNodes2(al, 1);
+        ConstructPair((std.tree_value2*)NewNode(n, head), val);
         return n;
     }
 
-    internal static unsafe std.aml* AllocateNode(std.anc* al, long head, std.apf* val)
+    internal static unsafe std.tree_node3* AllocateNode(std.node_allocator3* al, long head, std.tree_value3* val)
     {
-        std.aml* n = AllocateNodes3(al, 1);
+        std.tree_node3* n = AllocateNodes3(al, 1);
         MoveBytes((sbyte*)NewNode(n, head), (sbyte*)val, 24);
         return n;
     }
 
-    internal static unsafe std.amn* AllocateNode(std.ang* al, long head, std.alp* val)
+    internal static unsafe std.tree_node4* AllocateNode(std.node_allocator4* al, long head, std.tree_value4* val)
     {
-        std.amn* n = AllocateNodes4(al, 1);
+        std.tree_node4* n = AllocateNodes4(al, 1);
         std.@string* v = (std.@string*)NewNode(n, head);
         ConstructStringCopy(v, (std.@string*)val);
         *(long*)(v + 1) = *(long*)((std.@string*)val + 1);
         return n;
     }
 
-    internal static unsafe std.amp* AllocateNode(std.ani* al, long head, std.ape* val)
+    internal static unsafe std.tree_node5* AllocateNode(std.node_allocator5* al, long head, std.tree_value5* val)
     {
-        std.amp* n = AllocateNodes5(al, 1);
+        std.tree_node5* n = AllocateNodes5(al, 1);
         std.@string* v = (std.@string*)NewNode(n, head);
         ConstructStringCopy(v, (std.@string*)val);
         MoveBytes((sbyte*)(v + 1), (sbyte*)((std.@string*)val + 1), 16);
         return n;
     }
 
-    internal static unsafe void ConstructPair(std.alr* d, std.alr* source)
+    internal static unsafe void ConstructPair(std.tree_value1* d, std.tree_value1* source)
     {
         ConstructStringCopy((std.@string*)d, (std.@string*)source);
         ConstructStringCopy((std.@string*)d + 1, (std.@string*)source + 1);
     }
 
-    internal static unsafe void ConstructPair(std.alq* d, std.alq* source)
+    internal static unsafe void ConstructPair(std.tree_value2* d, std.tree_value2* source)
     {
         *(int*)d = *(int*)source;
         ConstructStringCopy((std.@string*)((byte*)d + 8), (std.@string*)((byte*)source + 8));
     }
 
-    internal static unsafe void ConstructEmptyValue(std.ape* d, uint unused)
+    internal static unsafe void ConstructEmptyValue(std.tree_value5* d, uint unused)
     {
         std.@string* v = (std.@string*)d;
         v->_Mysize = 0;
@@ -228,7 +228,7 @@ internal partial class Module1
     }
 
     // Frees a node of a kind, with the strings of its value unless it is the head.
-    private static unsafe void FreeNode(int kind, std.amh* n)
+    private static unsafe void FreeNode(int kind, std.tree_node1* n)
     {
         std.@string* v = (std.@string*)((byte*)n + (kind == 2 ? 40 : 32));
         if (n->_Isnil == 0 && kind != 3)
@@ -241,33 +241,33 @@ internal partial class Module1
         }
         switch (kind)
         {
-            case 1: DeallocateAmhBlock96(null, n); break;
-            case 2: DeallocateAmjBlock72(null, (std.amj*)n); break;
-            case 3: DeallocateAmlBlock56(null, (std.aml*)n); break;
-            case 4: DeallocateAmnBlock72(null, (std.amn*)n); break;
-            default: DeallocateAmpBlock80(null, (std.amp*)n); break;
+            case 1: DeallocateTreeNode1(null, n); break;
+            case 2: DeallocateTreeNode2(null, (std.tree_node2*)n); break;
+            case 3: DeallocateTreeNode3(null, (std.tree_node3*)n); break;
+            case 4: DeallocateTreeNode4(null, (std.tree_node4*)n); break;
+            default: DeallocateTreeNode5(null, (std.tree_node5*)n); break;
         }
     }
 
-    private static unsafe std.amh* CloneNode(int kind, std.amh* head, std.amh* source)
+    private static unsafe std.tree_node1* CloneNode(int kind, std.tree_node1* head, std.tree_node1* source)
     {
         void* v = (byte*)source + 32;
         switch (kind)
         {
-            case 1: return AllocateNode(null, (long)head, (std.alr*)v);
-            case 2: return (std.amh*)AllocateNode(null, (long)head, (std.alq*)v);
-            case 3: return (std.amh*)AllocateNode(null, (long)head, (std.apf*)v);
-            case 4: return (std.amh*)AllocateNode(null, (long)head, (std.alp*)v);
-            default: return (std.amh*)AllocateNode(null, (long)head, (std.ape*)v);
+            case 1: return AllocateNode(null, (long)head, (std.tree_value1*)v);
+            case 2: return (std.tree_node1*)AllocateNode(null, (long)head, (std.tree_value2*)v);
+            case 3: return (std.tree_node1*)AllocateNode(null, (long)head, (std.tree_value3*)v);
+            case 4: return (std.tree_node1*)AllocateNode(null, (long)head, (std.tree_value4*)v);
+            default: return (std.tree_node1*)AllocateNode(null, (long)head, (std.tree_value5*)v);
         }
     }
 
-    private static unsafe void EraseNodes(int kind, std.amh* n)
+    private static unsafe void EraseNodes(int kind, std.tree_node1* n)
     {
         while (n->_Isnil == 0)
         {
-            EraseNodes(kind, (std.amh*)n->_Right);
-            std.amh* left = (std.amh*)n->_Left;
+            EraseNodes(kind, (std.tree_node1*)n->_Right);
+            std.tree_node1* left = (std.tree_node1*)n->_Left;
             FreeNode(kind, n);
             n = left;
         }
@@ -275,10 +275,10 @@ internal partial class Module1
 
     private static unsafe void ClearTree(int kind, void* tree)
     {
-        std.amh* head = *(std.amh**)tree;
+        std.tree_node1* head = *(std.tree_node1**)tree;
         if (head != null)
         {
-            EraseNodes(kind, (std.amh*)head->_Parent);
+            EraseNodes(kind, (std.tree_node1*)head->_Parent);
             head->_Left = head->_Parent = head->_Right = head;
         }
         *((ulong*)tree + 1) = 0;
@@ -287,30 +287,30 @@ internal partial class Module1
     private static unsafe void DestroyTree(int kind, void* tree)
     {
         ClearTree(kind, tree);
-        if (*(std.amh**)tree != null)
+        if (*(std.tree_node1**)tree != null)
         {
-            FreeNode(kind, *(std.amh**)tree);
+            FreeNode(kind, *(std.tree_node1**)tree);
             *(void**)tree = null;
         }
     }
 
-    private static unsafe std.amh* CopyNodes(int kind, std.amh* source, std.amh* head)
+    private static unsafe std.tree_node1* CopyNodes(int kind, std.tree_node1* source, std.tree_node1* head)
     {
         if (source->_Isnil != 0)
         {
             return head;
         }
-        std.amh* n = CloneNode(kind, head, source);
+        std.tree_node1* n = CloneNode(kind, head, source);
         n->_Color = source->_Color;
-        n->_Left = CopyNodes(kind, (std.amh*)source->_Left, head);
-        n->_Right = CopyNodes(kind, (std.amh*)source->_Right, head);
+        n->_Left = CopyNodes(kind, (std.tree_node1*)source->_Left, head);
+        n->_Right = CopyNodes(kind, (std.tree_node1*)source->_Right, head);
         if (n->_Left != head)
         {
-            ((std.amh*)n->_Left)->_Parent = n;
+            ((std.tree_node1*)n->_Left)->_Parent = n;
         }
         if (n->_Right != head)
         {
-            ((std.amh*)n->_Right)->_Parent = n;
+            ((std.tree_node1*)n->_Right)->_Parent = n;
         }
         return n;
     }
@@ -318,16 +318,16 @@ internal partial class Module1
     // Copies the nodes of right under the (empty) head of tree.
     private static unsafe void CopyTree(int kind, void* tree, void* right)
     {
-        std.amh* head = *(std.amh**)tree;
-        std.amh* root = CopyNodes(kind, (std.amh*)(*(std.amh**)right)->_Parent, head);
-        std.amh* l = root, r = root;
-        while (((std.amh*)l->_Left)->_Isnil == 0)
+        std.tree_node1* head = *(std.tree_node1**)tree;
+        std.tree_node1* root = CopyNodes(kind, (std.tree_node1*)(*(std.tree_node1**)right)->_Parent, head);
+        std.tree_node1* l = root, r = root;
+        while (((std.tree_node1*)l->_Left)->_Isnil == 0)
         {
-            l = (std.amh*)l->_Left;
+            l = (std.tree_node1*)l->_Left;
         }
-        while (((std.amh*)r->_Right)->_Isnil == 0)
+        while (((std.tree_node1*)r->_Right)->_Isnil == 0)
         {
-            r = (std.amh*)r->_Right;
+            r = (std.tree_node1*)r->_Right;
         }
         head->_Parent = root;
         root->_Parent = head;
@@ -341,42 +341,42 @@ internal partial class Module1
     // The node holding key, or the head when none does.
     private static unsafe long FindNode(void* tree, void* key, bool text)
     {
-        std.amh* head = *(std.amh**)tree;
-        std.amh* best = head;
-        std.amh* n = (std.amh*)head->_Parent;
+        std.tree_node1* head = *(std.tree_node1**)tree;
+        std.tree_node1* best = head;
+        std.tree_node1* n = (std.tree_node1*)head->_Parent;
         while (n->_Isnil == 0)
         {
             if (KeyLess(text, (byte*)n + 32, key))
             {
-                n = (std.amh*)n->_Right;
+                n = (std.tree_node1*)n->_Right;
             }
             else
             {
                 best = n;
-                n = (std.amh*)n->_Left;
+                n = (std.tree_node1*)n->_Left;
             }
         }
         return (long)(best == head || KeyLess(text, key, (byte*)best + 32) ? head : best);
     }
 
-    internal static unsafe void ClearTree(std.alx* d) => ClearTree(1, d);
-    internal static unsafe void ClearTree(std.alz* d) => ClearTree(2, d);
-    internal static unsafe void ClearTree(std.amb* d) => ClearTree(3, d);
-    internal static unsafe void ClearTree(std.amd* d) => ClearTree(4, d);
-    internal static unsafe void ClearTree(std.amf* d) => ClearTree(5, d);
-    internal static unsafe void CopyTree(std.alx* d, std.alx* right) => CopyTree(1, d, right);
-    internal static unsafe void CopyTree(std.alz* d, std.alz* right) => CopyTree(2, d, right);
-    internal static unsafe void CopyTree(std.amb* d, std.amb* right) => CopyTree(3, d, right);
-    internal static unsafe void CopyTree(std.amd* d, std.amd* right) => CopyTree(4, d, right);
-    internal static unsafe void CopyTree(std.amf* d, std.amf* right) => CopyTree(5, d, right);
-    internal static unsafe long FindNode(std.alx* d, std.@string* key) => FindNode(d, key, true);
-    internal static unsafe long FindNode(std.alz* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long FindNode(std.amb* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long FindNode(std.amd* d, std.@string* key) => FindNode(d, key, true);
-    internal static unsafe long FindNode(std.amf* d, std.@string* key) => FindNode(d, key, true);
-    internal static unsafe void EraseHead(std.ami* d, std.amw* al) => DestroyTree(1, d);
-    internal static unsafe void EraseHead(std.amk* d, std.amz* al) => DestroyTree(2, d);
-    internal static unsafe void EraseHead(std.amm* d, std.anc* al) => DestroyTree(3, d);
-    internal static unsafe void EraseHead(std.amo* d, std.ang* al) => DestroyTree(4, d);
-    internal static unsafe void EraseHead(std.amq* d, std.ani* al) => DestroyTree(5, d);
+    internal static unsafe void ClearTree(std.tree1* d) => ClearTree(1, d);
+    internal static unsafe void ClearTree(std.tree2* d) => ClearTree(2, d);
+    internal static unsafe void ClearTree(std.tree3* d) => ClearTree(3, d);
+    internal static unsafe void ClearTree(std.tree4* d) => ClearTree(4, d);
+    internal static unsafe void ClearTree(std.tree5* d) => ClearTree(5, d);
+    internal static unsafe void CopyTree(std.tree1* d, std.tree1* right) => CopyTree(1, d, right);
+    internal static unsafe void CopyTree(std.tree2* d, std.tree2* right) => CopyTree(2, d, right);
+    internal static unsafe void CopyTree(std.tree3* d, std.tree3* right) => CopyTree(3, d, right);
+    internal static unsafe void CopyTree(std.tree4* d, std.tree4* right) => CopyTree(4, d, right);
+    internal static unsafe void CopyTree(std.tree5* d, std.tree5* right) => CopyTree(5, d, right);
+    internal static unsafe long FindNode(std.tree1* d, std.@string* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.tree2* d, int* key) => FindNode(d, key, false);
+    internal static unsafe long FindNode(std.tree3* d, int* key) => FindNode(d, key, false);
+    internal static unsafe long FindNode(std.tree4* d, std.@string* key) => FindNode(d, key, true);
+    internal static unsafe long FindNode(std.tree5* d, std.@string* key) => FindNode(d, key, true);
+    internal static unsafe void EraseHead(std.tree_val1* d, std.node_allocator1* al) => DestroyTree(1, d);
+    internal static unsafe void EraseHead(std.tree_val2* d, std.node_allocator2* al) => DestroyTree(2, d);
+    internal static unsafe void EraseHead(std.tree_val3* d, std.node_allocator3* al) => DestroyTree(3, d);
+    internal static unsafe void EraseHead(std.tree_val4* d, std.node_allocator4* al) => DestroyTree(4, d);
+    internal static unsafe void EraseHead(std.tree_val5* d, std.node_allocator5* al) => DestroyTree(5, d);
 }

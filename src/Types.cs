@@ -15,17 +15,17 @@ namespace std
     internal unsafe struct vector_loop_vals { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
     internal unsafe struct vector_uint { internal void* _Myfirst; internal void* _Mylast; internal void* _Myend; }
     // ordered maps: the head node and the size.
-    internal unsafe struct alx { internal void* _Myhead; internal ulong _Mysize; }
-    internal unsafe struct alz { internal void* _Myhead; internal ulong _Mysize; }
-    internal unsafe struct amb { internal void* _Myhead; internal ulong _Mysize; }
-    internal unsafe struct amd { internal void* _Myhead; internal ulong _Mysize; }
-    internal unsafe struct amf { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct tree1 { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct tree2 { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct tree3 { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct tree4 { internal void* _Myhead; internal ulong _Mysize; }
+    internal unsafe struct tree5 { internal void* _Myhead; internal ulong _Mysize; }
     // tree nodes: left, parent, right, color, isnil, then the value at +32.
-    internal unsafe struct amh { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
-    internal unsafe struct amj { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
-    internal unsafe struct aml { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
-    internal unsafe struct amn { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
-    internal unsafe struct amp { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct tree_node1 { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct tree_node2 { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct tree_node3 { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct tree_node4 { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
+    internal unsafe struct tree_node5 { internal void* _Left; internal void* _Parent; internal void* _Right; internal sbyte _Color; internal sbyte _Isnil; }
     internal struct _Container_base0 { }
     internal struct _Facet_base { }
     internal struct _Generic_error_category { }
@@ -38,39 +38,39 @@ namespace std
     internal struct _Zero_then_variadic_args_t { }
     internal struct _Exact_args_t { }
     internal struct piecewise_construct_t { }
-    internal struct alk { }
-    internal struct all { }
-    internal struct alm { }
-    internal struct aln { }
-    internal struct alo { }
-    internal struct als { }
-    internal struct alt { }
-    internal struct alu { }
-    internal struct alv { }
-    internal struct alw { }
-    internal struct aly { }
-    internal struct ama { }
-    internal struct amc { }
-    internal struct ame { }
-    internal struct amg { }
-    internal struct ami { }
-    internal struct amk { }
-    internal struct amm { }
-    internal struct amo { }
-    internal struct amq { }
-    internal struct amr { }
-    internal struct ams { }
-    internal struct amt { }
-    internal struct amu { }
-    internal struct amv { }
-    internal struct amw { }
-    internal struct amx { }
-    internal struct amz { }
+    internal struct map5 { }
+    internal struct map4 { }
+    internal struct map3 { }
+    internal struct map2 { }
+    internal struct map1 { }
+    internal struct tree_const_iterator1 { }
+    internal struct tree_const_iterator3 { }
+    internal struct tree_const_iterator2 { }
+    internal struct tree_const_iterator5 { }
+    internal struct tree_const_iterator4 { }
+    internal struct tree_iterator1 { }
+    internal struct tree_iterator2 { }
+    internal struct tree_iterator3 { }
+    internal struct tree_iterator4 { }
+    internal struct tree_iterator5 { }
+    internal struct tree_val1 { }
+    internal struct tree_val2 { }
+    internal struct tree_val3 { }
+    internal struct tree_val4 { }
+    internal struct tree_val5 { }
+    internal struct tree_unchecked_iterator1 { }
+    internal struct tree_unchecked_iterator3 { }
+    internal struct tree_unchecked_iterator2 { }
+    internal struct tree_unchecked_iterator5 { }
+    internal struct tree_unchecked_iterator4 { }
+    internal struct node_allocator1 { }
+    internal struct less_string { }
+    internal struct node_allocator2 { }
     internal struct ana { }
-    internal struct anc { }
+    internal struct node_allocator3 { }
     internal struct ane { }
-    internal struct ang { }
-    internal struct ani { }
+    internal struct node_allocator4 { }
+    internal struct node_allocator5 { }
     internal struct anp { }
     internal struct anq { }
     internal struct anr { }
@@ -81,13 +81,13 @@ namespace std
     internal struct aou { }
     internal struct aov { }
     internal struct aow { }
-    internal struct alp { }
-    internal struct alq { }
-    internal struct alr { }
+    internal struct tree_value4 { }
+    internal struct tree_value2 { }
+    internal struct tree_value1 { }
     internal struct tuple_string { }
     internal struct tuple_int { }
-    internal struct ape { }
-    internal struct apf { }
+    internal struct tree_value5 { }
+    internal struct tree_value3 { }
     internal struct apo { }
     internal struct app { }
     internal struct dm { }
@@ -167,8 +167,8 @@ namespace std.regex_constants
 }
 namespace a
 {
-    internal struct fq { }
-    internal struct rj { }
+    internal struct char_array_260 { }
+    internal struct char_array_20 { }
 }
 namespace ad { internal struct __clr_placement_new_t { } }
 namespace ae { internal struct __clr_placement_new_t { } }
@@ -216,12 +216,12 @@ internal struct AllocationInfo { }
 internal struct ChunkInfo { }
 internal struct HandleRef { }
 internal struct WPFMessageBox { }
-internal struct arn { }
+internal struct gcroot_String { }
 // _com_ptr_t holders of the XML document, element, text and node.
-internal struct rw { }
-internal struct rx { }
-internal struct ry { }
-internal struct rz { }
+internal struct IXMLDOMDocumentPtr { }
+internal struct IXMLDOMElementPtr { }
+internal struct IXMLDOMTextPtr { }
+internal struct IXMLDOMNodePtr { }
 namespace Sage.Security
 {
     internal struct MD5Hash { }

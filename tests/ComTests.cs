@@ -97,14 +97,14 @@ public unsafe class ComTests
     public void PointersHandlesAndLocks()
     {
         long obj = 0x1000, empty = 0;
-        Assert.Equal(0x1000, (long)Module1.CheckedElementPointer((rx*)&obj));
-        Assert.True(Module1.HasNodePointer((rz*)&obj));
-        Assert.False(Module1.HasDocumentPointer((rw*)&empty));
-        Module1.MoveDocumentPointer((rw*)&empty, (rw*)&obj);
+        Assert.Equal(0x1000, (long)Module1.CheckedElementPointer((IXMLDOMElementPtr*)&obj));
+        Assert.True(Module1.HasNodePointer((IXMLDOMNodePtr*)&obj));
+        Assert.False(Module1.HasDocumentPointer((IXMLDOMDocumentPtr*)&empty));
+        Module1.MoveDocumentPointer((IXMLDOMDocumentPtr*)&empty, (IXMLDOMDocumentPtr*)&obj);
         Assert.Equal(0x1000, empty);
         Assert.Equal(0, obj);
         long* p = &obj;
-        foreach (Action check in new Action[] { () => Module1.CheckedElementPointer((rx*)p), () => Module1.CheckedDocumentPointer((rw*)p), () => Module1.CheckedNodePointer((rz*)p) })
+        foreach (Action check in new Action[] { () => Module1.CheckedElementPointer((IXMLDOMElementPtr*)p), () => Module1.CheckedDocumentPointer((IXMLDOMDocumentPtr*)p), () => Module1.CheckedNodePointer((IXMLDOMNodePtr*)p) })
         {
             Assert.Equal(unchecked((int)0x80004003), Assert.Throws<COMException>(check).HResult);
         }
@@ -123,7 +123,7 @@ public unsafe class ComTests
         void** vtable = stackalloc void*[3];
         vtable[2] = (delegate* unmanaged<void*, uint>)&Release;
         void* unknown = vtable;
-        ATL.aej holder = new ATL.aej { p = &unknown };
+        ATL.CComPtr holder = new ATL.CComPtr { p = &unknown };
         Module1.ReleaseAtlObject(&holder);
         Module1.ReleaseAtlObject(&holder);
         Assert.Equal(1, releases);

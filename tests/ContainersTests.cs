@@ -120,15 +120,15 @@ public unsafe class ContainersTests
     [Fact]
     public void StringMapFindsLongKeyAndCopyOwnsItsStrings()
     {
-        std.alx src, dst;
+        std.tree1 src, dst;
         Module1.AllocateHead1(&src);
         Module1.AllocateHead1(&dst);
-        std.amh* head = (std.amh*)src._Myhead;
+        std.tree_node1* head = (std.tree_node1*)src._Myhead;
         Assert.True(head->_Parent == head && head->_Left == head && head->_Isnil == 1);
         std.@string* pair = stackalloc std.@string[2];
         pair[0] = NewString("a key longer than fifteen");
         pair[1] = NewString("its value, also long enough");
-        std.amh* n = Module1.AllocateAmhFromAlx(&src, (std.alr*)pair);
+        std.tree_node1* n = Module1.AllocateTreeNode1(&src, (std.tree_value1*)pair);
         Module1.ReleaseStorage(pair);
         Module1.ReleaseStorage(pair + 1);
         head->_Parent = head->_Left = head->_Right = n;
@@ -136,17 +136,17 @@ public unsafe class ContainersTests
         src._Mysize = 1;
         std.@string key = NewString("a key longer than fifteen"), other = NewString("a key longer than fifteeN");
         long it;
-        Assert.Equal((long)n, *(long*)Module1.FindInTree1(&src, (std.aly*)&it, &key));
-        Assert.Equal((long)head, *(long*)Module1.FindInTree1(&src, (std.aly*)&it, &other));
+        Assert.Equal((long)n, *(long*)Module1.FindInTree1(&src, (std.tree_iterator1*)&it, &key));
+        Assert.Equal((long)head, *(long*)Module1.FindInTree1(&src, (std.tree_iterator1*)&it, &other));
 
-        Module1.AssignTree1((std.alo*)&dst, (std.alo*)&src);
-        long found = *(long*)Module1.FindInTree1(&dst, (std.aly*)&it, &key);
+        Module1.AssignTree1((std.map1*)&dst, (std.map1*)&src);
+        long found = *(long*)Module1.FindInTree1(&dst, (std.tree_iterator1*)&it, &key);
         std.@string* v = (std.@string*)(found + 32);
         Assert.True(Module1.GetStringText(v) != Module1.GetStringText((std.@string*)((byte*)n + 32)));
         Assert.True(Module1.GetStringText(v + 1) != Module1.GetStringText((std.@string*)((byte*)n + 64)));
-        Module1.DestroyTree1((std.alo*)&src);
+        Module1.DestroyTree1((std.map1*)&src);
         Assert.Equal(1ul, dst._Mysize);
-        Assert.True(((std.amh*)dst._Myhead)->_Left == (void*)found);
+        Assert.True(((std.tree_node1*)dst._Myhead)->_Left == (void*)found);
         Assert.Equal("a key longer than fifteen", Module1.ToManagedString(v));
         Assert.Equal("its value, also long enough", Module1.ToManagedString(v + 1));
         Module1.TidyTree1(&dst);
@@ -155,17 +155,17 @@ public unsafe class ContainersTests
     [Fact]
     public void IntMapCopiesEveryNode()
     {
-        std.alz src, dst;
+        std.tree2 src, dst;
         Module1.AllocateHead2(&src);
         Module1.AllocateHead2(&dst);
-        std.amj* head = (std.amj*)src._Myhead;
-        std.amj** nodes = stackalloc std.amj*[3];
+        std.tree_node2* head = (std.tree_node2*)src._Myhead;
+        std.tree_node2** nodes = stackalloc std.tree_node2*[3];
         std.@string* pair = stackalloc std.@string[2];
         for (int i = 0; i < 3; i++)
         {
             *(int*)pair = 10 * (i + 1);
             *(std.@string*)((byte*)pair + 8) = NewString("value number " + i + " past the buffer");
-            nodes[i] = Module1.AllocateAmjFromAlz(&src, (std.alq*)pair);
+            nodes[i] = Module1.AllocateTreeNode2(&src, (std.tree_value2*)pair);
             Module1.ReleaseStorage((std.@string*)((byte*)pair + 8));
         }
         head->_Parent = nodes[1];
@@ -177,20 +177,20 @@ public unsafe class ContainersTests
         src._Mysize = 3;
 
         Module1.AssignTreeValue2(&dst, &src);
-        Module1.DestroyTree2((std.aln*)&src);
-        std.amj* h = (std.amj*)dst._Myhead;
+        Module1.DestroyTree2((std.map2*)&src);
+        std.tree_node2* h = (std.tree_node2*)dst._Myhead;
         Assert.Equal(3ul, dst._Mysize);
         long it;
         for (int i = 0; i < 3; i++)
         {
             int key = 10 * (i + 1);
-            std.amj* f = *(std.amj**)Module1.FindInTree2(&dst, (std.ama*)&it, &key);
+            std.tree_node2* f = *(std.tree_node2**)Module1.FindInTree2(&dst, (std.tree_iterator2*)&it, &key);
             Assert.True(f != h && *(int*)((byte*)f + 32) == key);
             Assert.Equal("value number " + i + " past the buffer", Module1.ToManagedString((std.@string*)((byte*)f + 40)));
             Assert.True(f == (i == 0 ? h->_Left : i == 1 ? h->_Parent : h->_Right));
             Assert.True(f->_Parent == (i == 1 ? h : h->_Parent));
             key += 5;
-            Assert.True(*(std.amj**)Module1.FindInTree2(&dst, (std.ama*)&it, &key) == h);
+            Assert.True(*(std.tree_node2**)Module1.FindInTree2(&dst, (std.tree_iterator2*)&it, &key) == h);
         }
         Module1.TidyTree2(&dst);
     }

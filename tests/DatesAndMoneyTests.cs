@@ -92,7 +92,7 @@ public unsafe class DatesAndMoneyTests
         Module1.delete(chars, 20);
         Assert.True(Module1.AllocateChars(null, 0) == null);
         Assert.Throws<OutOfMemoryException>(() => Module1.AllocateChars(null, 9223372036854775808UL));
-        std.amh* nodes = Module1.AllocateNodes1(null, 50);
+        std.tree_node1* nodes = Module1.AllocateNodes1(null, 50);
         Module1.delete(nodes, 4800);
         Assert.Throws<OutOfMemoryException>(() => Module1.AllocateNodes1(null, 192153584101141163UL));
     }
