@@ -627,8 +627,8 @@ internal partial class Module1
         {
             return d;
         }
-        ClearTree((tree1*)d);
-        CopyTree((tree1*)d, (tree1*)_Right);
+        ClearTree(d);
+        CopyTree(d, _Right);
         return d;
     }
     internal unsafe static node_allocator1* CopyNodeAllocator1(node_allocator1* d, node_allocator1* _Al)
@@ -656,8 +656,8 @@ internal partial class Module1
         {
             return d;
         }
-        ClearTree((tree2*)d);
-        CopyTree((tree2*)d, (tree2*)_Right);
+        ClearTree(d);
+        CopyTree(d, _Right);
         return d;
     }
     internal unsafe static node_allocator2* CopyNodeAllocator2(node_allocator2* d, node_allocator2* _Al)
@@ -685,8 +685,8 @@ internal partial class Module1
         {
             return d;
         }
-        ClearTree((tree3*)d);
-        CopyTree((tree3*)d, (tree3*)_Right);
+        ClearTree(d);
+        CopyTree(d, _Right);
         return d;
     }
     internal unsafe static node_allocator3* CopyNodeAllocator3(node_allocator3* d, node_allocator3* _Al)
@@ -714,8 +714,8 @@ internal partial class Module1
         {
             return d;
         }
-        ClearTree((tree4*)d);
-        CopyTree((tree4*)d, (tree4*)_Right);
+        ClearTree(d);
+        CopyTree(d, _Right);
         return d;
     }
     internal unsafe static node_allocator4* CopyNodeAllocator4(node_allocator4* d, node_allocator4* _Al)
@@ -743,8 +743,8 @@ internal partial class Module1
         {
             return d;
         }
-        ClearTree((tree5*)d);
-        CopyTree((tree5*)d, (tree5*)_Right);
+        ClearTree(d);
+        CopyTree(d, _Right);
         return d;
     }
     internal unsafe static node_allocator5* CopyNodeAllocator5(node_allocator5* d, node_allocator5* _Al)

@@ -297,9 +297,9 @@ internal partial class Module1
         FreeBstrDataStrings(data);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)data, 24ul);
+            delete(data, 24ul);
         }
-        return (void*)data;
+        return data;
     }
     internal static unsafe void ReleaseBstr(_bstr_t* bstr)
     {
@@ -380,7 +380,7 @@ internal partial class Module1
     }
     internal static std.regex_constants.match_flag_type ComplementMatchFlag(std.regex_constants.match_flag_type _Left)
     {
-        return (std.regex_constants.match_flag_type)~(int)_Left;
+        return (std.regex_constants.match_flag_type)~_Left;
     }
     internal static unsafe int DigitValueForBase(std.tr* traits, sbyte _Ch, int _Base)
     {

@@ -85,41 +85,41 @@ internal partial class Module1
         _strupr_s(szPath, BufferLen);
         sbyte* d;
         sbyte* e = GetResourceString2(2003, g_hUtilsInstance);
-        if (libc_strstr(szPath, (sbyte*)e) == (sbyte*)0)
+        if (libc_strstr(szPath, e) == (sbyte*)0)
         {
             d = GetResourceString2(1377, g_hUtilsInstance);
-            if (libc_strstr(szPath, (sbyte*)d) == (sbyte*)0)
+            if (libc_strstr(szPath, d) == (sbyte*)0)
             {
-                AddSlash((sbyte*)szPath);
-                strcat_s((sbyte*)szPath, BufferLen, GetResourceString2(2003, g_hUtilsInstance));
+                AddSlash(szPath);
+                strcat_s(szPath, BufferLen, GetResourceString2(2003, g_hUtilsInstance));
             }
         }
     }
 
     internal static unsafe void GetSettingsFolder(CSGString* szPath, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
     {
-        GetSettingsFolder((CSGString*)szPath, 34, allowFlexiblePath);
+        GetSettingsFolder(szPath, 34, allowFlexiblePath);
     }
 
     internal static unsafe void GetCompanyFileFolder(CSGString* strPath, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
     {
-        if (!GetConfiguredCompanyFolder((CSGString*)strPath, 0, (bool)allowFlexiblePath))
+        if (!GetConfiguredCompanyFolder(strPath, 0, allowFlexiblePath))
         {
-            GetSettingsFolder((CSGString*)strPath, false);
+            GetSettingsFolder(strPath, false);
         }
     }
 
     internal static unsafe void GetCompanyFileFolder(CSGString* strPath, int majorVersion, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
     {
-        if (!GetConfiguredCompanyFolder((CSGString*)strPath, 0, (bool)allowFlexiblePath, (int)majorVersion))
+        if (!GetConfiguredCompanyFolder(strPath, 0, allowFlexiblePath, majorVersion))
         {
-            GetSettingsFolder((CSGString*)strPath, (int)majorVersion, (bool)allowFlexiblePath);
+            GetSettingsFolder(strPath, majorVersion, allowFlexiblePath);
         }
     }
 
     internal static unsafe void GetSettingsFolder(sbyte* szPath, ulong BufferLen, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool allowFlexiblePath)
     {
-        GetSettingsFolder((sbyte*)szPath, BufferLen, 34, (bool)allowFlexiblePath);
+        GetSettingsFolder(szPath, BufferLen, 34, allowFlexiblePath);
     }
 
     internal static int GetVariantTrialDays()
@@ -130,7 +130,7 @@ internal partial class Module1
     internal static unsafe int DoesDirExist(sbyte* szPath)
     {
         int d;
-        uint e = GetFileAttributesA((sbyte*)szPath);
+        uint e = GetFileAttributesA(szPath);
         if (e != 4294967295)
         {
             if (System.Convert.ToBoolean(e & 16))
@@ -152,13 +152,13 @@ internal partial class Module1
 
     internal static unsafe void RemoveDirectories(sbyte* lpszPath, int bDoICare)
     {
-        DeleteDirectory((sbyte*)lpszPath, (int)bDoICare);
+        DeleteDirectory(lpszPath, bDoICare);
     }
 
     internal static unsafe int SgCopyFile(sbyte* lpSource, sbyte* lpDest)
     {
         int d = 1;
-        if (CopyFileA((sbyte*)lpSource, (sbyte*)lpDest, 0) == 0)
+        if (CopyFileA(lpSource, lpDest, 0) == 0)
         {
             d = 0;
             LogSystemError();
@@ -183,8 +183,8 @@ internal partial class Module1
             return d;
         }
 
-        ReleaseStorage((std.wstring*)d);
-        CopyConstruct((std.wstring*)d, (std.wstring*)_Right);
+        ReleaseStorage(d);
+        CopyConstruct(d, _Right);
         return d;
     }
 
@@ -195,13 +195,13 @@ internal partial class Module1
 
     internal static unsafe std.@string* AppendChar(std.@string* d, sbyte _Ch)
     {
-        PushBack((std.@string*)d, (sbyte)_Ch);
+        PushBack(d, _Ch);
         return d;
     }
 
     internal static unsafe std.@string* AppendString(std.@string* d, std.@string* _Right)
     {
-        return Append((std.@string*)d, (std.@string*)_Right);
+        return Append(d, _Right);
     }
 
     internal static unsafe void DisposeHolder(std.dz* d)
@@ -253,7 +253,7 @@ internal partial class Module1
 
     internal static unsafe char* MoveChars(char* _First1, char* _First2, ulong _Count)
     {
-        memmove((void*)_First1, (void*)_First2, _Count * 2);
+        memmove(_First1, _First2, _Count * 2);
         return _First1;
     }
 
@@ -289,7 +289,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
     {
-        memmove((void*)_First1, (void*)_First2, _Count);
+        memmove(_First1, _First2, _Count);
         return _First1;
     }
 
@@ -416,20 +416,20 @@ internal partial class Module1
 
     internal static unsafe int CopyToPathBuffer(a.char_array_260* _Destination, sbyte* _Source)
     {
-        return strcpy_s((sbyte*)_Destination, 260, (sbyte*)_Source);
+        return strcpy_s((sbyte*)_Destination, 260, _Source);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualToString(std.@string* _Left, sbyte* _Right)
     {
-        return System.Convert.ToBoolean(false == EqualsCString(_Left, (sbyte*)_Right));
+        return System.Convert.ToBoolean(false == EqualsCString(_Left, _Right));
     }
 
     internal static unsafe void FreeIfNotFixed(sbyte* pBuff, sbyte* pszFixedBuffer, int nFixedBufferLength)
     {
         if ((nint)pBuff != (nint)pszFixedBuffer)
         {
-            free((void*)pBuff);
+            free(pBuff);
         }
     }
 
@@ -544,14 +544,14 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool EqualsString(std.@string* _Left, sbyte* _Right)
     {
-        return EqualsCString(_Left, (sbyte*)_Right);
+        return EqualsCString(_Left, _Right);
     }
 
     internal static unsafe char* AllocateCharsIncremented(std.allocator_wchar* _Al, ulong* _Capacity)
     {
         *(long*)_Capacity = *(long*)_Capacity + 1;
         ulong d = (ulong)(*(long*)_Capacity);
-        char* e = AllocateChars((std.allocator_wchar*)_Al, (ulong)d);
+        char* e = AllocateChars(_Al, d);
         *(long*)_Capacity = *(long*)_Capacity - 1;
         return e;
     }
@@ -628,7 +628,7 @@ internal partial class Module1
 
     internal static unsafe char* AllocateCharsFromCount(std.allocator_wchar* _Al, ulong* _Count)
     {
-        return AllocateChars((std.allocator_wchar*)_Al, (ulong)(*(long*)_Count));
+        return AllocateChars(_Al, (ulong)(*(long*)_Count));
     }
 
     internal static unsafe char* AllocateChars(std.allocator_wchar* d, ulong _Count)
@@ -658,7 +658,7 @@ internal partial class Module1
 
     internal static unsafe void InitDirEnumImpl(std.filesystem._Dir_enum_impl* _Obj, std.filesystem._Dir_enum_impl._Creator* d, std.filesystem.directory_options* e)
     {
-        OpenDirEnumImpl((std.filesystem._Dir_enum_impl*)_Obj, (std.filesystem._Dir_enum_impl._Creator*)d, (std.filesystem.directory_options)(*(int*)e));
+        OpenDirEnumImpl(_Obj, d, (std.filesystem.directory_options)(*(int*)e));
     }
 
     internal static ulong GetCharByteSize(ulong _Count)
@@ -673,7 +673,7 @@ internal partial class Module1
 
     internal static unsafe int CopyFile(sbyte* lpExistingFileName, sbyte* lpNewFileName, int bFailIfExists)
     {
-        return CopyFileA((sbyte*)lpExistingFileName, (sbyte*)lpNewFileName, (int)bFailIfExists);
+        return CopyFileA(lpExistingFileName, lpNewFileName, bFailIfExists);
     }
 
     internal static unsafe ulong _tcsclen(sbyte* _String)
@@ -687,32 +687,32 @@ internal partial class Module1
 
     internal static unsafe uint GetPrivateProfileString(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpDefault, sbyte* lpReturnedString, uint nSize, sbyte* lpFileName)
     {
-        return GetPrivateProfileStringA((sbyte*)lpAppName, (sbyte*)lpKeyName, (sbyte*)lpDefault, (sbyte*)lpReturnedString, (uint)nSize, (sbyte*)lpFileName);
+        return GetPrivateProfileStringA(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
     }
 
     internal static unsafe uint GetPrivateProfileInt(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName)
     {
-        return GetPrivateProfileIntA((sbyte*)lpAppName, (sbyte*)lpKeyName, (int)nDefault, (sbyte*)lpFileName);
+        return GetPrivateProfileIntA(lpAppName, lpKeyName, nDefault, lpFileName);
     }
 
     internal static unsafe sbyte* strrchr(sbyte* _String, int _Ch)
     {
-        return libc_strrchr((sbyte*)_String, (int)_Ch);
+        return libc_strrchr(_String, _Ch);
     }
 
     internal static unsafe sbyte* strstr(sbyte* _String, sbyte* _SubString)
     {
-        return libc_strstr((sbyte*)_String, (sbyte*)_SubString);
+        return libc_strstr(_String, _SubString);
     }
 
     internal static unsafe sbyte* strchr(sbyte* _String, int _Ch)
     {
-        return libc_strchr((sbyte*)_String, (int)_Ch);
+        return libc_strchr(_String, _Ch);
     }
 
     internal static unsafe int CreateDirectory(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
     {
-        return CreateDirectoryA((sbyte*)lpPathName, (_SECURITY_ATTRIBUTES*)lpSecurityAttributes);
+        return CreateDirectoryA(lpPathName, lpSecurityAttributes);
     }
 
     internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ad.__clr_placement_new_t __unnamed002)
@@ -726,32 +726,32 @@ internal partial class Module1
 
     internal static unsafe ushort GetFinancialDay(CFinancialDate* d)
     {
-        return GetDay((CFinancialDate*)d);
+        return GetDay(d);
     }
 
     internal static unsafe ushort GetFinancialMonthValue(CFinancialDate* d)
     {
-        return GetMonth((CFinancialDate*)d);
+        return GetMonth(d);
     }
 
     internal static unsafe ushort GetFinancialDayAlias(CFinancialDate* d)
     {
-        return GetDay((CFinancialDate*)d);
+        return GetDay(d);
     }
 
     internal static unsafe ushort GetFinancialYearValue(CFinancialDate* d)
     {
-        return GetYear((CFinancialDate*)d);
+        return GetYear(d);
     }
 
     internal static unsafe ushort GetFinancialMonthEnd(CFinancialDate* d)
     {
-        return GetMonthEnd((CFinancialDate*)d);
+        return GetMonthEnd(d);
     }
 
     internal static unsafe ushort GetFinancialMonthValueAlias(CFinancialDate* d)
     {
-        return GetMonth((CFinancialDate*)d);
+        return GetMonth(d);
     }
 
     internal static unsafe int GetDaysInMonth(CFinancialDate* d, CFinancialDate.eMonths month, int nYear)
@@ -766,7 +766,7 @@ internal partial class Module1
             case 1:
             {
                 int e;
-                if (!IsLeapYear2((CFinancialDate*)d, (int)nYear))
+                if (!IsLeapYear2(d, nYear))
                 {
                     e = 28;
                 }
@@ -866,13 +866,13 @@ internal partial class Module1
 
     internal static unsafe void* DeleteGridExportSink(Sage.SBD.GridExport.CGridExportSink* d, uint A_0)
     {
-        DestroyGridExportSink((Sage.SBD.GridExport.CGridExportSink*)d);
+        DestroyGridExportSink(d);
         if ((A_0 & 1) != 0)
         {
-            delete((void*)d, 8);
+            delete(d, 8);
         }
 
-        return (void*)d;
+        return d;
     }
 
     internal static unsafe void ReleaseGridExporter(Sage.SBD.GridExport.CGridExporter* d)
@@ -1034,7 +1034,7 @@ internal partial class Module1
 
     internal static unsafe int CopyToSmallBuffer(a.char_array_20* _Destination, sbyte* _Source)
     {
-        return strcpy_s((sbyte*)_Destination, 20, (sbyte*)_Source);
+        return strcpy_s((sbyte*)_Destination, 20, _Source);
     }
 
     internal static unsafe ulong SafeStrLength(sbyte* _String, ulong _MaxCount)
@@ -1046,7 +1046,7 @@ internal partial class Module1
         }
         else
         {
-            d = (long)strnlen((sbyte*)_String, (ulong)_MaxCount);
+            d = (long)strnlen(_String, _MaxCount);
         }
         return (ulong)d;
     }
@@ -1059,16 +1059,16 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsDirectoryAttribute(sbyte* lpszEntityToTest)
     {
-        return (~(GetFileAttributesA((sbyte*)lpszEntityToTest) >> 4) & 1) != 0;
+        return (~(GetFileAttributesA(lpszEntityToTest) >> 4) & 1) != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsExistingFile(CSGString* filePath)
     {
         bool d = false;
-        if (PathExists(GetCSGStringText((CSGString*)filePath), false))
+        if (PathExists(GetCSGStringText(filePath), false))
         {
-            d = IsDirectoryAttribute((sbyte*)GetCSGStringText((CSGString*)filePath));
+            d = IsDirectoryAttribute(GetCSGStringText(filePath));
         }
         return d;
     }
@@ -1077,9 +1077,9 @@ internal partial class Module1
     internal static unsafe bool IsExistingFolder(CSGString* folderPath)
     {
         bool d = false;
-        if (PathExists(GetCSGStringText((CSGString*)folderPath), true))
+        if (PathExists(GetCSGStringText(folderPath), true))
         {
-            d = false == IsDirectoryAttribute((sbyte*)GetCSGStringText((CSGString*)folderPath));
+            d = false == IsDirectoryAttribute(GetCSGStringText(folderPath));
         }
         return d;
     }
@@ -1119,7 +1119,7 @@ internal partial class Module1
         int d = 0;
         ushort e = (ushort)GetUserDefaultLCID();
         int h;
-        if (0 == MatchesLanguage((ushort)e, (ushort)wTargetPrimaryLangId, (ushort)wTargetSubLangId))
+        if (0 == MatchesLanguage(e, wTargetPrimaryLangId, wTargetSubLangId))
         {
             h = d;
         }
@@ -1133,12 +1133,12 @@ internal partial class Module1
 
     internal static int LocaleIsEire()
     {
-        return IsUserLanguage((ushort)9, (ushort)6);
+        return IsUserLanguage(9, 6);
     }
 
     internal static int LocaleIsUK()
     {
-        return IsUserLanguage((ushort)9, (ushort)2);
+        return IsUserLanguage(9, 2);
     }
 
     internal static unsafe Sage.Security.MD5Hash* AssignMd5Hash(Sage.Security.MD5Hash* d, Sage.Security.MD5Hash* A_0)
@@ -1163,7 +1163,7 @@ internal partial class Module1
 
     internal static unsafe void ShrinkToFit(std.vector_byte* d)
     {
-        Tidy((std.vector_byte*)d);
+        Tidy(d);
     }
 
     internal static unsafe std.allocator_byte* IdentityByteAllocator(std.allocator_byte* d)
@@ -1233,7 +1233,7 @@ internal partial class Module1
             ThrowVectorTooLong();
         }
 
-        Reallocate((std.vector_byte*)d, (ulong)_Newcapacity);
+        Reallocate(d, _Newcapacity);
     }
 
     internal static unsafe ulong GetMaxSizeByteVector(std.vector_byte* d)

@@ -420,7 +420,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* FindByteTrivial(sbyte* _First, sbyte* _Last, sbyte _Val)
     {
-        return (sbyte*)__std_find_trivial_1((void*)_First, (void*)_Last, (byte)_Val);
+        return (sbyte*)__std_find_trivial_1(_First, _Last, (byte)_Val);
     }
 
     internal static unsafe std.@string* CastTreeValue1ToStringPointer(std.tree_value1* _Val) => (std.@string*)_Val;
@@ -887,7 +887,7 @@ internal partial class Module1
         _wpfArg0.HyperLinkNumber = ToManagedString(linkNumber);
         var _owner = new System.IntPtr(hWnd);
         var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
-        ((BaseWindow)_wpfArg1).ShowDialog(_owner);
+        _wpfArg1.ShowDialog(_owner);
     }
 
     internal static unsafe void ShowMessageWindowWithButton(HWND__* hWnd, std.@string* caption, std.@string* content, std.@string* linkLabel, std.@string* linkNumber, std.@string* buttonLabel)
@@ -905,7 +905,7 @@ internal partial class Module1
         _wpfArg0.HyperLinkText = ToManagedString(linkLabel);
         var _owner = new System.IntPtr(hWnd);
         var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
-        ((BaseWindow)_wpfArg1).ShowDialog(_owner);
+        _wpfArg1.ShowDialog(_owner);
     }
 
     internal static unsafe void ShowMessageWindow(HWND__* hWnd, std.@string* caption, std.@string* content)
@@ -917,7 +917,7 @@ internal partial class Module1
         _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
         var _owner = new System.IntPtr(hWnd);
         var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
-        ((BaseWindow)_wpfArg1).ShowDialog(_owner);
+        _wpfArg1.ShowDialog(_owner);
     }
 
     internal static unsafe void* PlacementNew(ulong size, void* _Where, an.__clr_placement_new_t tag)
