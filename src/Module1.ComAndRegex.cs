@@ -338,11 +338,11 @@ internal partial class Module1
     }
     internal static sbyte MaxSbyteValue()
     {
-        return 127;
+        return sbyte.MaxValue;
     }
     internal static byte MaxByteValue()
     {
-        return 255;
+        return byte.MaxValue;
     }
     internal static unsafe std._Container_base0* NullContainerBase(std._Iterator_base0* iterator)
     {
@@ -1021,7 +1021,7 @@ internal partial class Module1
     }
     internal static unsafe ulong MaxCharVectorCount(std.vector_char* buffer)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
     internal static unsafe void NoOpIntVectorRange(std.vector_int* vector, int* first, int* last)
     {
@@ -1080,7 +1080,7 @@ internal partial class Module1
     }
     internal static unsafe ulong MaxWfCount(std.wf* words)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
     internal static unsafe uint* GetUintAtIndex(std.vector_uint* words, ulong _Pos)
     {

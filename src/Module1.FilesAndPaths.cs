@@ -131,7 +131,7 @@ internal partial class Module1
     {
         int d;
         uint e = GetFileAttributesA(szPath);
-        if (e != 4294967295)
+        if (e != uint.MaxValue)
         {
             if (System.Convert.ToBoolean(e & 16))
             {
@@ -238,7 +238,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetMaxAllocSize(std.allocator_wchar* A_0)
     {
-        return 9223372036854775807;
+        return long.MaxValue;
     }
 
     internal static unsafe std.allocator_char* AssignCharAllocator(std.allocator_char* d, std.allocator_char* _Al)
@@ -633,7 +633,7 @@ internal partial class Module1
 
     internal static unsafe char* AllocateChars(std.allocator_wchar* d, ulong _Count)
     {
-        if (_Count > 9223372036854775807)
+        if (_Count > long.MaxValue)
         {
             ThrowBadArrayNewLength();
         }
@@ -663,7 +663,7 @@ internal partial class Module1
 
     internal static ulong GetCharByteSize(ulong _Count)
     {
-        if (_Count > 9223372036854775807)
+        if (_Count > long.MaxValue)
         {
             ThrowBadArrayNewLength();
         }
@@ -1228,7 +1228,7 @@ internal partial class Module1
 
     internal static unsafe void ReserveCapacity(std.vector_byte* d, ulong _Newcapacity)
     {
-        if (_Newcapacity > 9223372036854775807)
+        if (_Newcapacity > long.MaxValue)
         {
             ThrowVectorTooLong();
         }
@@ -1238,7 +1238,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetMaxSizeByteVector(std.vector_byte* d)
     {
-        return 9223372036854775807;
+        return long.MaxValue;
     }
 
     internal static unsafe std.allocator_byte* AsByteAllocatorView(std.vector_byte* d)
@@ -1248,7 +1248,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetMaxSizeByteAllocator(std.allocator_byte* A_0)
     {
-        return 18446744073709551615;
+        return ulong.MaxValue;
     }
 
     internal static unsafe std.allocator_byte* AsByteAllocatorViewRo(std.ro* d)

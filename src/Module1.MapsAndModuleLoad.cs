@@ -78,7 +78,7 @@ internal partial class Module1
     internal static unsafe sbyte* FindSByteValue(sbyte* _First, sbyte* _Last, sbyte* _Val)
     {
         sbyte value = *_Val;
-        if (-128 > value || value > 127)
+        if (sbyte.MinValue > value || value > sbyte.MaxValue)
         {
             return _Last;
         }
@@ -415,7 +415,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSByteValueValid(sbyte* _Val)
     {
-        return -128 <= *_Val && *_Val <= 127;
+        return sbyte.MinValue <= *_Val && *_Val <= sbyte.MaxValue;
     }
 
     internal static unsafe sbyte* FindByteTrivial(sbyte* _First, sbyte* _Last, sbyte _Val)
