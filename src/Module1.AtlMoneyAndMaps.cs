@@ -40,7 +40,7 @@ internal partial class Module1
     internal unsafe static char* CopyBstr(ATL.CComBSTR* d)
     {
         ulong e = (ulong)(*(long*)d);
-        if (((e == 0) ? 1u : 0u) != 0u)
+        if (e == 0)
         {
             return null;
         }
@@ -233,16 +233,7 @@ internal partial class Module1
     }
     internal unsafe static int DoesCSGStringHaveValidTextContent(CSGString* editText)
     {
-        int d;
-        if (GetCSGStringLength(TrimCSGString(editText)) == 0)
-        {
-            d = 0;
-        }
-        else
-        {
-            d = 1;
-        }
-        return d;
+        return GetCSGStringLength(TrimCSGString(editText)) == 0 ? 0 : 1;
     }
     internal unsafe static uint GetEnvironmentVariable(sbyte* lpName, sbyte* lpBuffer, uint nSize)
     {
@@ -254,8 +245,7 @@ internal partial class Module1
         {
             dfValue = new double();
         }
-        double d = dfValue;
-        return d;
+        return dfValue;
     }
     internal static double Round(double dfValue, short iPlaces)
     {
@@ -298,17 +288,11 @@ internal partial class Module1
         {
             d = 0f - d;
         }
-        double p = d;
-        return p;
+        return d;
     }
     internal static int ConvertMoneyToPennies(double money)
     {
-        int d;
-        double e;
-        double h = money * 100f;
-        e = Round(h, 0);
-        d = (int)e;
-        return d;
+        return (int)Round(money * 100f, 0);
     }
     internal static double CalculateEuroFromSterling(double dfAmount, double dfRate)
     {
@@ -334,16 +318,10 @@ internal partial class Module1
     internal static sbyte GetVATReconciled(sbyte cVatFlag)
     {
         sbyte d = 78;
-        sbyte e;
-        if (cVatFlag == 0)
+        if (cVatFlag != 0)
         {
-            e = d;
+            d = 82;
         }
-        else
-        {
-            e = 82;
-        }
-        d = e;
         return d;
     }
     internal unsafe static void DestroyTree5(map5* d)
@@ -369,27 +347,27 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEqual1(tree_const_iterator1* d, tree_const_iterator1* _Right)
     {
-        return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
+        return *(long*)d != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEqual3(tree_const_iterator3* d, tree_const_iterator3* _Right)
     {
-        return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
+        return *(long*)d != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEqual2(tree_const_iterator2* d, tree_const_iterator2* _Right)
     {
-        return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
+        return *(long*)d != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEqual5(tree_const_iterator5* d, tree_const_iterator5* _Right)
     {
-        return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
+        return *(long*)d != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEqual4(tree_const_iterator4* d, tree_const_iterator4* _Right)
     {
-        return ((((*(long*)d == *(long*)_Right) ? 1u : 0u) == 0u) ? 1u : 0u) != 0u;
+        return *(long*)d != *(long*)_Right;
     }
     internal unsafe static map1* AssignTree1(map1* d, map1* _Right)
     {
@@ -559,7 +537,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorEqual1(tree_const_iterator1* d, tree_const_iterator1* _Right)
     {
-        return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
+        return *(long*)d == *(long*)_Right;
     }
     internal unsafe static tree_unchecked_iterator1* ConstructNodeIterator1(tree_unchecked_iterator1* d, tree_node1* _Pnode, tree_val1* _Plist)
     {
@@ -569,7 +547,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorEqual3(tree_const_iterator3* d, tree_const_iterator3* _Right)
     {
-        return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
+        return *(long*)d == *(long*)_Right;
     }
     internal unsafe static tree_unchecked_iterator3* ConstructNodeIterator3(tree_unchecked_iterator3* d, tree_node3* _Pnode, tree_val3* _Plist)
     {
@@ -579,7 +557,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorEqual2(tree_const_iterator2* d, tree_const_iterator2* _Right)
     {
-        return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
+        return *(long*)d == *(long*)_Right;
     }
     internal unsafe static tree_unchecked_iterator2* ConstructNodeIterator2(tree_unchecked_iterator2* d, tree_node2* _Pnode, tree_val2* _Plist)
     {
@@ -589,7 +567,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorEqual5(tree_const_iterator5* d, tree_const_iterator5* _Right)
     {
-        return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
+        return *(long*)d == *(long*)_Right;
     }
     internal unsafe static tree_unchecked_iterator5* ConstructNodeIterator5(tree_unchecked_iterator5* d, tree_node5* _Pnode, tree_val5* _Plist)
     {
@@ -599,7 +577,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IteratorEqual4(tree_const_iterator4* d, tree_const_iterator4* _Right)
     {
-        return ((*(long*)d == *(long*)_Right) ? 1u : 0u) != 0u;
+        return *(long*)d == *(long*)_Right;
     }
     internal unsafe static tree_unchecked_iterator4* ConstructNodeIterator4(tree_unchecked_iterator4* d, tree_node4* _Pnode, tree_val4* _Plist)
     {

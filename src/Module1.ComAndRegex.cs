@@ -67,35 +67,17 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsGreater(double dfFirst, double dfSecond)
     {
-        int result;
-        if (dfFirst > dfSecond && IsNotEqual(dfFirst, dfSecond))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return dfFirst > dfSecond && IsNotEqual(dfFirst, dfSecond);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsEqual(double dfFirst, double dfSecond)
     {
-        int result;
-        if (System.Math.Abs(dfFirst - dfSecond) <= 5e-09)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return System.Math.Abs(dfFirst - dfSecond) <= 5e-09;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsNotEqual(double dfFirst, double dfSecond)
     {
-        return (byte)(!IsEqual(dfFirst, dfSecond) ? 1 : 0) != 0;
+        return !IsEqual(dfFirst, dfSecond);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsEqual(double dfFirst, double dfSecond, short decimalPlaces)
@@ -108,7 +90,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsNotEqual(double dfFirst, double dfSecond, short decimalPlaces)
     {
-        return (byte)(!IsEqual(dfFirst, dfSecond, decimalPlaces) ? 1 : 0) != 0;
+        return !IsEqual(dfFirst, dfSecond, decimalPlaces);
     }
     internal static unsafe SBD.Line50.Utils.MSXMLUtils* IdentityMsxmlUtils(SBD.Line50.Utils.MSXMLUtils* utils)
     {
@@ -158,16 +140,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasDocumentPointer(IXMLDOMDocumentPtr* holder)
     {
-        int result;
-        if (*(long*)holder == 0L)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return (byte)result != 0;
+        return *(long*)holder != 0L;
     }
     internal static unsafe MSXML2.IXMLDOMDocument* CheckedDocumentPointer(IXMLDOMDocumentPtr* holder)
     {
@@ -188,16 +161,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasNodePointer(IXMLDOMNodePtr* holder)
     {
-        int result;
-        if (*(long*)holder == 0L)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return (byte)result != 0;
+        return *(long*)holder != 0L;
     }
     internal static unsafe MSXML2.IXMLDOMNode* CheckedNodePointer(IXMLDOMNodePtr* holder)
     {
@@ -279,7 +243,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBstrNull(ATL.CComBSTR* bstr)
     {
-        return (byte)(*(long*)bstr == 0L ? 1 : 0) != 0;
+        return *(long*)bstr == 0L;
     }
     internal static unsafe void delete(void* pointer, void* place, ap.__clr_placement_new_t tag)
     {
@@ -439,7 +403,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualTu(std.tu* left, std.tu* _Right)
     {
-        return (byte)(!IsEqualTu(left, _Right) ? 1 : 0) != 0;
+        return !IsEqualTu(left, _Right);
     }
     internal static unsafe sbyte* ReadCharVectorData(std.vector_char* buffer)
     {
@@ -485,7 +449,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreIntsEqual(int _Left, int _Right)
     {
-        return (byte)(_Left == _Right ? 1 : 0) != 0;
+        return _Left == _Right;
     }
     internal static int SbyteToInt(sbyte _Ch)
     {
@@ -498,12 +462,12 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreSbytesEqual(sbyte _Left, sbyte _Right)
     {
-        return (byte)(_Left == _Right ? 1 : 0) != 0;
+        return _Left == _Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualIntIterator(std.vector_int_iterator* left, std.vector_int_iterator* _Right)
     {
-        return (byte)((byte)(*(long*)left == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(long*)left != *(long*)_Right;
     }
     internal static unsafe std.allocator_sub_match* CastSubMatchVectorToAllocatorView(std.vector_sub_match* buffer)
     {
@@ -564,12 +528,12 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualStringIterator(std.string_iterator* left, std.string_iterator* _Right)
     {
-        return (byte)((byte)(*(long*)left == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(long*)left != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualStringIterator(std.string_iterator* left, std.string_iterator* _Right)
     {
-        return (byte)(*(long*)left == *(long*)_Right ? 1 : 0) != 0;
+        return *(long*)left == *(long*)_Right;
     }
     internal static unsafe std.string_iterator* IncrementStringIterator(std.string_iterator* iterator)
     {
@@ -608,7 +572,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualIntIterator(std.vector_int_iterator* left, std.vector_int_iterator* _Right)
     {
-        return (byte)(*(long*)left == *(long*)_Right ? 1 : 0) != 0;
+        return *(long*)left == *(long*)_Right;
     }
     internal static unsafe std.vector_int_iterator* InitIntIteratorFromPointer(std.vector_int_iterator* iterator, int* _Parg, std._Container_base0* _Pvector)
     {
@@ -771,7 +735,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsTzNull(std.tz* holder)
     {
-        return (byte)(*(long*)holder == 0L ? 1 : 0) != 0;
+        return *(long*)holder == 0L;
     }
     internal static unsafe std._Root_node* GetTzRootNode(std.tz* holder)
     {

@@ -133,7 +133,7 @@ internal partial class Module1
         uint e = GetFileAttributesA(szPath);
         if (e != uint.MaxValue)
         {
-            if (System.Convert.ToBoolean(e & 16))
+            if ((e & 16) != 0)
             {
                 d = 1;
             }
@@ -296,16 +296,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool HasStatsFlags(__std_fs_stats_flags _Left, __std_fs_stats_flags _Elements)
     {
-        int d;
-        if (0 == (_Left & _Elements))
-        {
-            d = 0;
-        }
-        else
-        {
-            d = 1;
-        }
-        return System.Convert.ToBoolean(d);
+        return (_Left & _Elements) != 0;
     }
 
     internal static unsafe void ResetCharRange(char** _First, char** _Last)
@@ -341,22 +332,13 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool HasFileAttributes(__std_fs_file_attr _Left, __std_fs_file_attr _Elements)
     {
-        int d;
-        if (0 == (_Left & _Elements))
-        {
-            d = 0;
-        }
-        else
-        {
-            d = 1;
-        }
-        return System.Convert.ToBoolean(d);
+        return (_Left & _Elements) != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool HasAllStatsFlags(__std_fs_stats_flags _Left, __std_fs_stats_flags _Elements)
     {
-        return System.Convert.ToBoolean(System.Convert.ToInt32((_Left & _Elements) == _Elements));
+        return (_Left & _Elements) == _Elements;
     }
 
     internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplFromKy(std.ky* d)
@@ -367,16 +349,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool HasDirectoryOptions(std.filesystem.directory_options _Left, std.filesystem.directory_options _Elements)
     {
-        int d;
-        if (0 == (_Left & _Elements))
-        {
-            d = 0;
-        }
-        else
-        {
-            d = 1;
-        }
-        return System.Convert.ToBoolean(d);
+        return (_Left & _Elements) != 0;
     }
 
     internal static unsafe std.filesystem._Find_file_handle* IdentityFindHandle(std.filesystem._Find_file_handle* _Arg)
@@ -397,16 +370,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IteratorNotEquals(std.ky* _Left, std.ky* _Right)
     {
-        int d;
-        if (*(long*)_Left == *(long*)_Right)
-        {
-            d = 0;
-        }
-        else
-        {
-            d = 1;
-        }
-        return System.Convert.ToBoolean(d);
+        return *(long*)_Left != *(long*)_Right;
     }
 
     internal static unsafe std.filesystem._Dir_enum_impl._Creator* IdentityCreator(std.filesystem._Dir_enum_impl._Creator* _Arg)
@@ -422,7 +386,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualToString(std.@string* _Left, sbyte* _Right)
     {
-        return System.Convert.ToBoolean(false == EqualsCString(_Left, _Right));
+        return !EqualsCString(_Left, _Right);
     }
 
     internal static unsafe void FreeIfNotFixed(sbyte* pBuff, sbyte* pszFixedBuffer, int nFixedBufferLength)
@@ -951,7 +915,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IteratorNotEqualsRh(std.rh* d, std.rh* _Right)
     {
-        return System.Convert.ToBoolean(*(long*)d == *(long*)_Right == false);
+        return *(long*)d != *(long*)_Right;
     }
 
     internal static unsafe std.rh* ResetRhIterator(std.rh* d)
@@ -975,7 +939,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IteratorEqualsRh(std.rh* d, std.rh* _Right)
     {
-        return System.Convert.ToBoolean(*(long*)d == *(long*)_Right);
+        return *(long*)d == *(long*)_Right;
     }
 
     internal static unsafe std.rh* AdvancePrintItemIterator(std.rh* d)
@@ -1116,19 +1080,8 @@ internal partial class Module1
 
     internal static int IsUserLanguage(ushort wTargetPrimaryLangId, ushort wTargetSubLangId)
     {
-        int d = 0;
         ushort e = (ushort)GetUserDefaultLCID();
-        int h;
-        if (0 == MatchesLanguage(e, wTargetPrimaryLangId, wTargetSubLangId))
-        {
-            h = d;
-        }
-        else
-        {
-            h = 1;
-        }
-        d = h;
-        return d;
+        return 0 == MatchesLanguage(e, wTargetPrimaryLangId, wTargetSubLangId) ? 0 : 1;
     }
 
     internal static int LocaleIsEire()
