@@ -754,7 +754,7 @@ internal partial class Module1
     {
         return d;
     }
-    internal unsafe static jf* AdvanceCharIterator(jf* d, long _Off)
+    internal unsafe static string_const_iterator* AdvanceCharIterator(string_const_iterator* d, long _Off)
     {
         *(long*)d = *(long*)d + _Off;
         return d;
@@ -904,7 +904,7 @@ internal partial class Module1
     {
         return (less_string*)d;
     }
-    internal unsafe static sbyte* DereferenceCharIterator(jf* _It)
+    internal unsafe static sbyte* DereferenceCharIterator(string_const_iterator* _It)
     {
         return (sbyte*)*(long*)_It;
     }

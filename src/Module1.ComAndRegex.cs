@@ -346,7 +346,7 @@ internal partial class Module1
     {
         return (std.regex_constants.match_flag_type)~_Left;
     }
-    internal static unsafe int DigitValueForBase(std.tr* traits, sbyte _Ch, int _Base)
+    internal static unsafe int DigitValueForBase(std.regex_traits* traits, sbyte _Ch, int _Base)
     {
         if (_Base == 8)
         {
@@ -564,7 +564,7 @@ internal partial class Module1
     {
         return allocator;
     }
-    internal static unsafe std.jf* InitJfFromPointer(std.jf* iterator, sbyte* pointer, std._Container_base0* container)
+    internal static unsafe std.string_const_iterator* InitStringConstIteratorFromPointer(std.string_const_iterator* iterator, sbyte* pointer, std._Container_base0* container)
     {
         *(sbyte**)iterator = pointer;
         return iterator;
@@ -652,7 +652,7 @@ internal partial class Module1
     {
         return _Val;
     }
-    internal static unsafe std.tz* IdentityTz(std.tz* _Val)
+    internal static unsafe std.root_node_holder* IdentityRootNodeHolder(std.root_node_holder* _Val)
     {
         return _Val;
     }
@@ -702,7 +702,7 @@ internal partial class Module1
     {
         Tidy(groups);
     }
-    internal static unsafe void ReleaseWb(std.wb* holder)
+    internal static unsafe void ReleaseSubMatchVectorHolder(std.vector_sub_match_holder* holder)
     {
         std.vector_sub_match* buffer = *(std.vector_sub_match**)holder;
         if (buffer != null)
@@ -710,7 +710,7 @@ internal partial class Module1
             Tidy(buffer);
         }
     }
-    internal static unsafe std._Facet_base* ReleaseFacetBase(std.oh* holder)
+    internal static unsafe std._Facet_base* ReleaseFacetBase(std.facet_holder* holder)
     {
         std._Facet_base* facet = *(std._Facet_base**)holder;
         *(long*)holder = 0L;
@@ -733,11 +733,11 @@ internal partial class Module1
         return allocator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsTzNull(std.tz* holder)
+    internal static unsafe bool IsRootNodeHolderNull(std.root_node_holder* holder)
     {
         return *(long*)holder == 0L;
     }
-    internal static unsafe std._Root_node* GetTzRootNode(std.tz* holder)
+    internal static unsafe std._Root_node* GetRootNode(std.root_node_holder* holder)
     {
         return *(std._Root_node**)holder;
     }
@@ -808,7 +808,7 @@ internal partial class Module1
     {
         return (std.allocator_uint*)words;
     }
-    internal static unsafe std.oh* AssignOhPointer(std.oh* holder, std._Facet_base* _Ptr)
+    internal static unsafe std.facet_holder* AssignFacetPointer(std.facet_holder* holder, std._Facet_base* _Ptr)
     {
         *(std._Facet_base**)holder = _Ptr;
         return holder;
@@ -900,7 +900,7 @@ internal partial class Module1
     {
         return *(sbyte**)_It;
     }
-    internal static unsafe void DeallocateGrpRange(std.vy._Grp_t* _First, std.vy._Grp_t* _Last, std.allocator_grp* _Al)
+    internal static unsafe void DeallocateGrpRange(std.regex_matcher._Grp_t* _First, std.regex_matcher._Grp_t* _Last, std.allocator_grp* _Al)
     {
     }
     internal static unsafe std.sub_match* AllocateSubMatchesFromCount(std.allocator_sub_match* _Al, ulong* _Count)
@@ -941,7 +941,7 @@ internal partial class Module1
             DeleteOwned(value);
         }
     }
-    internal static unsafe void ReleaseXj(std.xj* holder)
+    internal static unsafe void ReleaseIntVectorHolder(std.vector_int_holder* holder)
     {
         std.vector_int* vector = *(std.vector_int**)holder;
         if (vector != null)
@@ -949,9 +949,9 @@ internal partial class Module1
             Tidy(vector);
         }
     }
-    internal static unsafe std.vy._Grp_t* GetGrpAt(std.vector_grp* groups, ulong _Pos)
+    internal static unsafe std.regex_matcher._Grp_t* GetGrpAt(std.vector_grp* groups, ulong _Pos)
     {
-        return (std.vy._Grp_t*)(*(byte**)groups + _Pos * 16ul);
+        return (std.regex_matcher._Grp_t*)(*(byte**)groups + _Pos * 16ul);
     }
     internal static unsafe std.allocator_grp* IdentityGrpAllocator(std.allocator_grp* allocator)
     {
@@ -1029,9 +1029,9 @@ internal partial class Module1
     {
         return *(std.lk**)holder;
     }
-    internal static unsafe std.tg* OffsetTg(std.tg* iterator, long _Off)
+    internal static unsafe std.bit_iterator* OffsetBitIterator(std.bit_iterator* iterator, long _Off)
     {
-        AdvanceBitIterator((std.te*)iterator, _Off);
+        AdvanceBitIterator((std.bit_iterator_base*)iterator, _Off);
         return iterator;
     }
     internal static unsafe std.allocator_char* CastQueueNodeToCharAllocatorAlt(QueueNode* node)
@@ -1078,7 +1078,7 @@ internal partial class Module1
         *(uint**)iterator = _Parg;
         return iterator;
     }
-    internal static unsafe void NoOpTeAssign(std.te* iterator, std.te* _Right)
+    internal static unsafe void NoOpBitIteratorBaseAssign(std.bit_iterator_base* iterator, std.bit_iterator_base* _Right)
     {
     }
     internal static unsafe void NoOpUintVectorRange(std.vector_uint* words, uint* first, uint* last)

@@ -80,7 +80,7 @@ internal partial class Module1
     }
 
     // A bit iterator: the word pointer, then the bit offset in it.
-    internal static unsafe void AdvanceBitIterator(std.te* d, long off)
+    internal static unsafe void AdvanceBitIterator(std.bit_iterator_base* d, long off)
     {
         long bit = *((long*)d + 1) + off;
         *(uint**)d += bit >> 5;

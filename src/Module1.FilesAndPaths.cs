@@ -77,7 +77,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(std.filesystem.directory_iterator* d, std.filesystem.directory_iterator* _Rhs)
     {
-        return !IteratorNotEquals((std.ky*)d, (std.ky*)_Rhs);
+        return !IteratorNotEquals((std.shared_ptr_dir_enum_impl*)d, (std.shared_ptr_dir_enum_impl*)_Rhs);
     }
 
     internal static unsafe void AppendDataSubfolder(sbyte* szPath, ulong BufferLen)
@@ -208,11 +208,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DisposeEntry(std.ee* d)
+    internal static unsafe void DisposeStringVal(std.string_val* d)
     {
     }
 
-    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImpl(std.kz* d)
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImpl(std.ptr_base_dir_enum_impl* d)
     {
         return (std.filesystem._Dir_enum_impl*)(*(long*)d);
     }
@@ -227,7 +227,7 @@ internal partial class Module1
         return (std.allocator_wchar*)d;
     }
 
-    internal static unsafe void DisposeBxty(std.ee._Bxty* d)
+    internal static unsafe void DisposeBxty(std.string_val._Bxty* d)
     {
     }
 
@@ -271,11 +271,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ReleaseBxty(std.ee._Bxty* d)
+    internal static unsafe void ReleaseBxty(std.string_val._Bxty* d)
     {
     }
 
-    internal static unsafe void ReleaseEntry(std.ee* d)
+    internal static unsafe void ReleaseStringVal(std.string_val* d)
     {
     }
 
@@ -341,7 +341,7 @@ internal partial class Module1
         return (_Left & _Elements) == _Elements;
     }
 
-    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplFromKy(std.ky* d)
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplFromSharedPtr(std.shared_ptr_dir_enum_impl* d)
     {
         return (std.filesystem._Dir_enum_impl*)(*(long*)d);
     }
@@ -362,13 +362,13 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplAlias(std.ky* d)
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplAlias(std.shared_ptr_dir_enum_impl* d)
     {
         return (std.filesystem._Dir_enum_impl*)(*(long*)d);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEquals(std.ky* _Left, std.ky* _Right)
+    internal static unsafe bool IteratorNotEquals(std.shared_ptr_dir_enum_impl* _Left, std.shared_ptr_dir_enum_impl* _Right)
     {
         return *(long*)_Left != *(long*)_Right;
     }
@@ -397,7 +397,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ky* IdentityKy(std.ky* _Arg)
+    internal static unsafe std.shared_ptr_dir_enum_impl* IdentitySharedPtrDirEnumImpl(std.shared_ptr_dir_enum_impl* _Arg)
     {
         return _Arg;
     }
@@ -417,7 +417,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.ee* IdentityEntry(std.ee* _Val)
+    internal static unsafe std.string_val* IdentityStringVal(std.string_val* _Val)
     {
         return _Val;
     }
@@ -913,12 +913,12 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEqualsRh(std.rh* d, std.rh* _Right)
+    internal static unsafe bool IteratorNotEqualsPrintItem(std.rh* d, std.rh* _Right)
     {
         return *(long*)d != *(long*)_Right;
     }
 
-    internal static unsafe std.rh* ResetRhIterator(std.rh* d)
+    internal static unsafe std.rh* ResetPrintItemIterator(std.rh* d)
     {
         *(long*)d = 0;
         return d;
@@ -937,7 +937,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IteratorEqualsRh(std.rh* d, std.rh* _Right)
+    internal static unsafe bool IteratorEqualsPrintItem(std.rh* d, std.rh* _Right)
     {
         return *(long*)d == *(long*)_Right;
     }

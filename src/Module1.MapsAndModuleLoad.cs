@@ -86,7 +86,7 @@ internal partial class Module1
         return FindByteTrivial(_First, _Last, value);
     }
 
-    internal static unsafe void CopyPointerValue(std.jf* _It, sbyte** _UIt)
+    internal static unsafe void CopyPointerValue(std.string_const_iterator* _It, sbyte** _UIt)
     {
         *(sbyte**)_It = *_UIt;
     }
@@ -929,15 +929,15 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void __ehvec_dtor(void* ptr, ulong size, int count, delegate*<void*, void> destructor) => __ehvec_dtor(ptr, size, (ulong)count, destructor);
 
-    internal static void ThrowModuleLoadHandlerException(Exception innerException, Exception nestedException) => throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load." + '\n', innerException, nestedException);
+    internal static void ThrowModuleLoadHandlerException(Exception innerException, Exception nestedException) => throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load." + '\n', innerException, nestedException);
 
-    internal static void ThrowModuleLoadException(string errorMessage) => throw new b.ModuleLoadException(errorMessage);
+    internal static void ThrowModuleLoadException(string errorMessage) => throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 
-    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException) => throw new b.ModuleLoadException(errorMessage, innerException);
+    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException) => throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 
     internal static void RegisterModuleUninitializer(System.EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -983,26 +983,26 @@ internal partial class Module1
 
     internal static void ResetNativeProgress()
     {
-        nativeProgress = b.Progress.NotStarted;
+        nativeProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetLoadProgress()
     {
-        loadProgress = b.Progress.NotStarted;
+        loadProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetUnloadRegistrationProgress()
     {
-        unloadRegistrationProgress = b.Progress.NotStarted;
+        unloadRegistrationProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetDefaultDomainProgress()
     {
-        defaultDomainProgress = b.Progress.NotStarted;
+        defaultDomainProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* self)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
     {
         SetErrorMessage((gcroot_String*)self, "The C++ module failed to load while attempting to initialize the default appdomain." + '\n');
         InitializeNative();
@@ -1010,7 +1010,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void RegisterUnloadHandler(b.LanguageSupport* self)
+    internal static unsafe void RegisterUnloadHandler(CrtImplementationDetails.LanguageSupport* self)
     {
         SetErrorMessage((gcroot_String*)self, "The C++ module failed to load during registration for the unload events." + '\n');
         RegisterModuleUninitializer(new System.EventHandler(OnUninitializeEvent));
@@ -1051,7 +1051,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void HandleUninitializeFailure(b.LanguageSupport* self, Exception innerException)
+    internal static unsafe void HandleUninitializeFailure(CrtImplementationDetails.LanguageSupport* self, Exception innerException)
     {
         try
         {

@@ -7,10 +7,10 @@ internal partial class Module1
     internal static int uninitializeLatch;   // unload latch: the unload handler has run
     internal static int appDomainCount;   // app domains initialised
     internal static int pendingUnloadHandlers;   // unload handlers registered and pending
-    internal static b.Progress loadProgress;   // the whole load
-    internal static b.Progress defaultDomainProgress;   // the default domain's part
-    internal static b.Progress nativeProgress;   // the native part
-    internal static b.Progress unloadRegistrationProgress;   // the unload registration
+    internal static CrtImplementationDetails.Progress loadProgress;   // the whole load
+    internal static CrtImplementationDetails.Progress defaultDomainProgress;   // the default domain's part
+    internal static CrtImplementationDetails.Progress nativeProgress;   // the native part
+    internal static CrtImplementationDetails.Progress unloadRegistrationProgress;   // the unload registration
     internal static bool isModuleInitialized;  // module initialised
     internal static bool defaultDomainStarted;  // default domain's part started
     internal static bool startedCRuntime;  // this load started the C runtime: _cexit at unload
@@ -23,9 +23,9 @@ internal partial class Module1
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static unsafe void StartModule()
     {
-        b.LanguageSupport ls = default;
+        CrtImplementationDetails.LanguageSupport ls = default;
         isLoading = true;
-        loadProgress = b.Progress.Started;
+        loadProgress = CrtImplementationDetails.Progress.Started;
         try
         {
             Interlocked.Increment(ref appDomainCount);
@@ -33,9 +33,9 @@ internal partial class Module1
             ResetUninitializeLatch();
             RegisterUnloadHandler(&ls);
             Interlocked.Increment(ref pendingUnloadHandlers);
-            unloadRegistrationProgress = b.Progress.Finished;
+            unloadRegistrationProgress = CrtImplementationDetails.Progress.Finished;
             isModuleInitialized = true;
-            loadProgress = b.Progress.Finished;
+            loadProgress = CrtImplementationDetails.Progress.Finished;
         }
         catch (Exception e)
         {
@@ -93,7 +93,7 @@ internal partial class Module1
         if (IsDefaultDomain())
         {
             defaultDomainStarted = true;
-            defaultDomainProgress = b.Progress.Finished;
+            defaultDomainProgress = CrtImplementationDetails.Progress.Finished;
         }
         if (NeedsNativeStartup())
         {
@@ -107,7 +107,7 @@ internal partial class Module1
             startedCRuntime = true;
         }
         nativeStarted = true;
-        nativeProgress = b.Progress.Finished;
+        nativeProgress = CrtImplementationDetails.Progress.Finished;
     }
 
     internal static unsafe void Uninitialize() => RunExitCleanup(null);

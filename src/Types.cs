@@ -97,13 +97,13 @@ namespace std
     internal struct allocator_char { }
     internal struct ej { }
     internal struct ek { }
-    internal struct jf { }
+    internal struct string_const_iterator { }
     internal struct string_iterator { }
     internal struct kr { }
-    internal struct ky { }
-    internal struct kz { }
+    internal struct shared_ptr_dir_enum_impl { }
+    internal struct ptr_base_dir_enum_impl { }
     internal struct lk { }
-    internal struct oh { }
+    internal struct facet_holder { }
     internal struct ok { }
     internal struct ol { }
     internal struct rf { }
@@ -115,14 +115,14 @@ namespace std
     internal struct rp { }
     internal struct rs { }
     internal struct vector_int_iterator { }
-    internal struct te { }
+    internal struct bit_iterator_base { }
     internal struct tf { }
-    internal struct tg { }
-    internal struct tr { }
+    internal struct bit_iterator { }
+    internal struct regex_traits { }
     internal struct tu { }
     internal struct tw { }
     internal struct sub_match { }
-    internal struct tz { }
+    internal struct root_node_holder { }
     internal struct ub { }
     internal struct uj { }
     internal struct allocator_int { }
@@ -130,7 +130,7 @@ namespace std
     internal struct vj { }
     internal struct vr { }
     internal struct vw { }
-    internal struct wb { }
+    internal struct vector_sub_match_holder { }
     internal struct wf { }
     internal struct wh { }
     internal struct allocator_grp { }
@@ -142,10 +142,10 @@ namespace std
     internal struct xg { }
     internal struct xh { }
     internal struct xi { }
-    internal struct xj { }
+    internal struct vector_int_holder { }
     internal struct xy { }
-    internal struct ee { internal struct _Bxty { } }
-    internal struct vy { internal struct _Grp_t { } }
+    internal struct string_val { internal struct _Bxty { } }
+    internal struct regex_matcher { internal struct _Grp_t { } }
     internal enum _Node_flags { }
 }
 namespace std.filesystem

@@ -1,12 +1,12 @@
-// Stand-in for the C++/CLI module runtime (namespace b): the load exceptions, the unload handlers
+// Stand-in for the C++/CLI module runtime (namespace CrtImplementationDetails): the load exceptions, the unload handlers
 // and the start-up state.
 internal enum __scrt_native_startup_state { uninitialized, initializing, initialized }
-namespace b
+namespace CrtImplementationDetails
 {
     internal struct LanguageSupport { internal nint ErrorMessage; }   // handle to the message recorded for a failing load step
     internal enum Progress { NotStarted, Started, Finished }
 }
-namespace b
+namespace CrtImplementationDetails
 {
     internal class ModuleLoadException : System.Exception
     {

@@ -176,7 +176,7 @@ public unsafe class ComTests
         Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
         try
         {
-            var e = Assert.Throws<b.ModuleLoadException>(Module1.StartModule);
+            var e = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(Module1.StartModule);
             Assert.Contains("initialize the default appdomain", e.Message);
             Assert.IsType<InvalidOperationException>(e.InnerException);
             Assert.Equal(new[] { 1 }, ran);

@@ -66,7 +66,7 @@ public unsafe class ContainersTests
         Module1.PushBackInt(p, (int*)v._Myfirst);
         Assert.Equal(7, *Module1.GetIntAtIndex(p, 1));
         std.vector_int* owner = p;
-        Module1.ReleaseXj((std.xj*)&owner);
+        Module1.ReleaseIntVectorHolder((std.vector_int_holder*)&owner);
         Assert.True(v._Myfirst == null);
     }
 
@@ -98,9 +98,9 @@ public unsafe class ContainersTests
 
         uint* words = stackalloc uint[4];
         long* it = stackalloc long[] { (long)(words + 1), 30 };
-        Module1.OffsetTg((std.tg*)it, 5);
+        Module1.OffsetBitIterator((std.bit_iterator*)it, 5);
         Assert.True(it[0] == (long)(words + 2) && it[1] == 3);
-        Module1.OffsetTg((std.tg*)it, -36);
+        Module1.OffsetBitIterator((std.bit_iterator*)it, -36);
         Assert.True(it[0] == (long)words && it[1] == 31);
 
         sbyte* s = stackalloc sbyte[] { (sbyte)'a', (sbyte)'b', (sbyte)'c', (sbyte)'d' };
