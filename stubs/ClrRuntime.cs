@@ -5,9 +5,7 @@ namespace CrtImplementationDetails
 {
     internal struct LanguageSupport { internal nint ErrorMessage; }   // handle to the message recorded for a failing load step
     internal enum Progress { NotStarted, Started, Finished }
-}
-namespace CrtImplementationDetails
-{
+
     internal class ModuleLoadException : System.Exception
     {
         internal ModuleLoadException(string message) : base(message) { }
