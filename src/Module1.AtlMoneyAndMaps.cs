@@ -759,19 +759,19 @@ internal partial class Module1
         *(long*)d = *(long*)d + _Off;
         return d;
     }
-    internal unsafe static node_allocator1* GetCodecBufferAllocator(CodecBuffer* d)
+    internal unsafe static node_allocator1* GetTreePair1Allocator(TreePair1* d)
     {
         return (node_allocator1*)d;
     }
-    internal unsafe static node_allocator1* GetCodecBufferAllocatorConst(CodecBuffer* d)
+    internal unsafe static node_allocator1* GetTreePair1AllocatorConst(TreePair1* d)
     {
         return (node_allocator1*)d;
     }
-    internal unsafe static less_string* GetTreeData1(tree1* d)
+    internal unsafe static less_string* GetKeyCompare1(tree1* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static less_string* GetTreeDataConst1(tree1* d)
+    internal unsafe static less_string* GetKeyCompareConst1(tree1* d)
     {
         return (less_string*)d;
     }
@@ -779,59 +779,59 @@ internal partial class Module1
     {
         *(long*)d = AllocateHeadNode((node_allocator1*)d);
     }
-    internal unsafe static node_allocator2* GetConvertStateAllocator(ConvertState* d)
+    internal unsafe static node_allocator2* GetTreePair2Allocator(TreePair2* d)
     {
         return (node_allocator2*)d;
     }
-    internal unsafe static node_allocator2* GetConvertStateAllocatorConst(ConvertState* d)
+    internal unsafe static node_allocator2* GetTreePair2AllocatorConst(TreePair2* d)
     {
         return (node_allocator2*)d;
     }
-    internal unsafe static ana* GetTreeData2(tree2* d)
+    internal unsafe static key_compare2* GetKeyCompare2(tree2* d)
     {
-        return (ana*)d;
+        return (key_compare2*)d;
     }
-    internal unsafe static ana* GetTreeDataConst2(tree2* d)
+    internal unsafe static key_compare2* GetKeyCompareConst2(tree2* d)
     {
-        return (ana*)d;
+        return (key_compare2*)d;
     }
     internal unsafe static void AllocateHead2(tree2* d)
     {
         *(long*)d = AllocateHeadNode((node_allocator2*)d);
     }
-    internal unsafe static node_allocator3* GetConvertBufferAllocator(ConvertBuffer* d)
+    internal unsafe static node_allocator3* GetTreePair3Allocator(TreePair3* d)
     {
         return (node_allocator3*)d;
     }
-    internal unsafe static node_allocator3* GetConvertBufferAllocatorConst(ConvertBuffer* d)
+    internal unsafe static node_allocator3* GetTreePair3AllocatorConst(TreePair3* d)
     {
         return (node_allocator3*)d;
     }
-    internal unsafe static ane* GetTreeData3(tree3* d)
+    internal unsafe static key_compare3* GetKeyCompare3(tree3* d)
     {
-        return (ane*)d;
+        return (key_compare3*)d;
     }
-    internal unsafe static ane* GetTreeDataConst3(tree3* d)
+    internal unsafe static key_compare3* GetKeyCompareConst3(tree3* d)
     {
-        return (ane*)d;
+        return (key_compare3*)d;
     }
     internal unsafe static void AllocateHead3(tree3* d)
     {
         *(long*)d = AllocateHeadNode((node_allocator3*)d);
     }
-    internal unsafe static node_allocator4* GetCodecStateAllocator(CodecState* d)
+    internal unsafe static node_allocator4* GetTreePair4Allocator(TreePair4* d)
     {
         return (node_allocator4*)d;
     }
-    internal unsafe static node_allocator4* GetCodecStateAllocatorConst(CodecState* d)
+    internal unsafe static node_allocator4* GetTreePair4AllocatorConst(TreePair4* d)
     {
         return (node_allocator4*)d;
     }
-    internal unsafe static less_string* GetTreeData4(tree4* d)
+    internal unsafe static less_string* GetKeyCompare4(tree4* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static less_string* GetTreeDataConst4(tree4* d)
+    internal unsafe static less_string* GetKeyCompareConst4(tree4* d)
     {
         return (less_string*)d;
     }
@@ -839,19 +839,19 @@ internal partial class Module1
     {
         *(long*)d = AllocateHeadNode((node_allocator4*)d);
     }
-    internal unsafe static node_allocator5* GetCodecOptionsAllocator(CodecOptions* d)
+    internal unsafe static node_allocator5* GetTreePair5Allocator(TreePair5* d)
     {
         return (node_allocator5*)d;
     }
-    internal unsafe static node_allocator5* GetCodecOptionsAllocatorConst(CodecOptions* d)
+    internal unsafe static node_allocator5* GetTreePair5AllocatorConst(TreePair5* d)
     {
         return (node_allocator5*)d;
     }
-    internal unsafe static less_string* GetTreeData5(tree5* d)
+    internal unsafe static less_string* GetKeyCompare5(tree5* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static less_string* GetTreeDataConst5(tree5* d)
+    internal unsafe static less_string* GetKeyCompareConst5(tree5* d)
     {
         return (less_string*)d;
     }
@@ -864,43 +864,43 @@ internal partial class Module1
         *(long*)d = *(long*)d + _Off;
         return d;
     }
-    internal unsafe static less_string* GetPairData1(anp* d)
+    internal unsafe static less_string* GetPairKeyCompare1(key_compare_pair1* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static less_string* GetPairDataConst1(anp* d)
+    internal unsafe static less_string* GetPairKeyCompareConst1(key_compare_pair1* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static ana* GetPairData2(anq* d)
+    internal unsafe static key_compare2* GetPairKeyCompare2(key_compare_pair2* d)
     {
-        return (ana*)d;
+        return (key_compare2*)d;
     }
-    internal unsafe static ana* GetPairDataConst2(anq* d)
+    internal unsafe static key_compare2* GetPairKeyCompareConst2(key_compare_pair2* d)
     {
-        return (ana*)d;
+        return (key_compare2*)d;
     }
-    internal unsafe static ane* GetPairData3(anr* d)
+    internal unsafe static key_compare3* GetPairKeyCompare3(key_compare_pair3* d)
     {
-        return (ane*)d;
+        return (key_compare3*)d;
     }
-    internal unsafe static ane* GetPairDataConst3(anr* d)
+    internal unsafe static key_compare3* GetPairKeyCompareConst3(key_compare_pair3* d)
     {
-        return (ane*)d;
+        return (key_compare3*)d;
     }
-    internal unsafe static less_string* GetPairData4(ans* d)
-    {
-        return (less_string*)d;
-    }
-    internal unsafe static less_string* GetPairDataConst4(ans* d)
+    internal unsafe static less_string* GetPairKeyCompare4(key_compare_pair4* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static less_string* GetPairData5(ant* d)
+    internal unsafe static less_string* GetPairKeyCompareConst4(key_compare_pair4* d)
     {
         return (less_string*)d;
     }
-    internal unsafe static less_string* GetPairDataConst5(ant* d)
+    internal unsafe static less_string* GetPairKeyCompare5(key_compare_pair5* d)
+    {
+        return (less_string*)d;
+    }
+    internal unsafe static less_string* GetPairKeyCompareConst5(key_compare_pair5* d)
     {
         return (less_string*)d;
     }
@@ -967,7 +967,7 @@ internal partial class Module1
     {
         return (tree_val1*)d;
     }
-    internal unsafe static less_string* ReturnTreeData1(tree1* d, less_string* e)
+    internal unsafe static less_string* ReturnKeyCompare1(tree1* d, less_string* e)
     {
         return e;
     }
@@ -997,7 +997,7 @@ internal partial class Module1
     {
         return (tree_val2*)d;
     }
-    internal unsafe static ana* ReturnTreeData2(tree2* d, ana* e)
+    internal unsafe static key_compare2* ReturnKeyCompare2(tree2* d, key_compare2* e)
     {
         return e;
     }
@@ -1027,7 +1027,7 @@ internal partial class Module1
     {
         return (tree_val3*)d;
     }
-    internal unsafe static ane* ReturnTreeData3(tree3* d, ane* e)
+    internal unsafe static key_compare3* ReturnKeyCompare3(tree3* d, key_compare3* e)
     {
         return e;
     }
@@ -1057,7 +1057,7 @@ internal partial class Module1
     {
         return (tree_val4*)d;
     }
-    internal unsafe static less_string* ReturnTreeData4(tree4* d, less_string* e)
+    internal unsafe static less_string* ReturnKeyCompare4(tree4* d, less_string* e)
     {
         return e;
     }
@@ -1087,7 +1087,7 @@ internal partial class Module1
     {
         return (tree_val5*)d;
     }
-    internal unsafe static less_string* ReturnTreeData5(tree5* d, less_string* e)
+    internal unsafe static less_string* ReturnKeyCompare5(tree5* d, less_string* e)
     {
         return e;
     }

@@ -595,11 +595,11 @@ internal partial class Module1
     {
         return (std.sub_match*)(*(byte**)buffer + _Pos * 24ul);
     }
-    internal static unsafe std.allocator_char* CastQueueNodeToCharAllocator(QueueNode* node)
+    internal static unsafe std.allocator_char* CastCharVectorPairToAllocator(CharVectorPair* node)
     {
         return (std.allocator_char*)node;
     }
-    internal static unsafe std.allocator_int* CastQueueCursorToIntAllocator(QueueCursor* cursor)
+    internal static unsafe std.allocator_int* CastIntVectorPairToAllocator(IntVectorPair* cursor)
     {
         return (std.allocator_int*)cursor;
     }
@@ -792,11 +792,11 @@ internal partial class Module1
     {
         return allocator;
     }
-    internal static unsafe std.allocator_grp* CastStreamBufferToGrpAllocator(StreamBuffer* buffer)
+    internal static unsafe std.allocator_grp* CastGrpVectorPairToAllocator(GrpVectorPair* buffer)
     {
         return (std.allocator_grp*)buffer;
     }
-    internal static unsafe std.allocator_loop_vals* CastDequeBlockToLoopValsAllocator(DequeBlock* block)
+    internal static unsafe std.allocator_loop_vals* CastLoopValsVectorPairToAllocator(LoopValsVectorPair* block)
     {
         return (std.allocator_loop_vals*)block;
     }
@@ -1034,11 +1034,11 @@ internal partial class Module1
         AdvanceBitIterator((std.bit_iterator_base*)iterator, _Off);
         return iterator;
     }
-    internal static unsafe std.allocator_char* CastQueueNodeToCharAllocatorAlt(QueueNode* node)
+    internal static unsafe std.allocator_char* CastCharVectorPairToAllocatorAlt(CharVectorPair* node)
     {
         return (std.allocator_char*)node;
     }
-    internal static unsafe std.allocator_int* CastQueueCursorToIntAllocatorAlt(QueueCursor* cursor)
+    internal static unsafe std.allocator_int* CastIntVectorPairToAllocatorAlt(IntVectorPair* cursor)
     {
         return (std.allocator_int*)cursor;
     }

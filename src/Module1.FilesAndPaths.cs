@@ -1021,7 +1021,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsDirectoryAttribute(sbyte* lpszEntityToTest)
+    internal static unsafe bool LacksDirectoryAttribute(sbyte* lpszEntityToTest)
     {
         return (~(GetFileAttributesA(lpszEntityToTest) >> 4) & 1) != 0;
     }
@@ -1032,7 +1032,7 @@ internal partial class Module1
         bool d = false;
         if (PathExists(GetCSGStringText(filePath), false))
         {
-            d = IsDirectoryAttribute(GetCSGStringText(filePath));
+            d = LacksDirectoryAttribute(GetCSGStringText(filePath));
         }
         return d;
     }
@@ -1043,7 +1043,7 @@ internal partial class Module1
         bool d = false;
         if (PathExists(GetCSGStringText(folderPath), true))
         {
-            d = false == IsDirectoryAttribute(GetCSGStringText(folderPath));
+            d = false == LacksDirectoryAttribute(GetCSGStringText(folderPath));
         }
         return d;
     }

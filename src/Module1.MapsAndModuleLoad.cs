@@ -208,12 +208,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ana* ReturnAnaPointer(std.ana* _Arg)
+    internal static unsafe std.key_compare2* ReturnKeyCompare2Pointer(std.key_compare2* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.ane* ReturnAnePointer(std.ane* _Arg)
+    internal static unsafe std.key_compare3* ReturnKeyCompare3Pointer(std.key_compare3* _Arg)
     {
         return _Arg;
     }
@@ -357,12 +357,12 @@ internal partial class Module1
     internal static unsafe std.node_allocator1* ReturnNodeAllocator1PointerCopy(std.node_allocator1* self) => self;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsIntLessThanAna(std.ana* self, int* _Left, int* _Right) => *_Left < *_Right;
+    internal static unsafe bool IsIntLessThanKeyCompare2(std.key_compare2* self, int* _Left, int* _Right) => *_Left < *_Right;
 
     internal static unsafe std.node_allocator2* ReturnNodeAllocator2PointerCopy(std.node_allocator2* self) => self;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsIntLessThanAne(std.ane* self, int* _Left, int* _Right) => *_Left < *_Right;
+    internal static unsafe bool IsIntLessThanKeyCompare3(std.key_compare3* self, int* _Left, int* _Right) => *_Left < *_Right;
 
     internal static unsafe std.node_allocator3* ReturnNodeAllocator3PointerCopy(std.node_allocator3* self) => self;
 
@@ -510,7 +510,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ana* ReturnAnaPointerAgain(std.ana* _Arg)
+    internal static unsafe std.key_compare2* ReturnKeyCompare2PointerAgain(std.key_compare2* _Arg)
     {
         return _Arg;
     }
@@ -535,7 +535,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ane* ReturnAnePointerAgain(std.ane* _Arg)
+    internal static unsafe std.key_compare3* ReturnKeyCompare3PointerAgain(std.key_compare3* _Arg)
     {
         return _Arg;
     }

@@ -66,16 +66,16 @@ namespace std
     internal struct node_allocator1 { }
     internal struct less_string { }
     internal struct node_allocator2 { }
-    internal struct ana { }
+    internal struct key_compare2 { }
     internal struct node_allocator3 { }
-    internal struct ane { }
+    internal struct key_compare3 { }
     internal struct node_allocator4 { }
     internal struct node_allocator5 { }
-    internal struct anp { }
-    internal struct anq { }
-    internal struct anr { }
-    internal struct ans { }
-    internal struct ant { }
+    internal struct key_compare_pair1 { }
+    internal struct key_compare_pair2 { }
+    internal struct key_compare_pair3 { }
+    internal struct key_compare_pair4 { }
+    internal struct key_compare_pair5 { }
     internal struct aos { }
     internal struct aot { }
     internal struct aou { }
@@ -200,15 +200,16 @@ internal struct CFinancialDate
 }
 internal enum CLOSType { Windows10 }
 internal struct LEDGERBARMAP { }
-internal struct QueueNode { }
-internal struct QueueCursor { }
-internal struct StreamBuffer { }
-internal struct DequeBlock { }
-internal struct CodecBuffer { }
-internal struct CodecOptions { }
-internal struct CodecState { }
-internal struct ConvertBuffer { }
-internal struct ConvertState { }
+// the std compressed pairs: a vector's or a tree's allocator beside its storage.
+internal struct CharVectorPair { }
+internal struct IntVectorPair { }
+internal struct GrpVectorPair { }
+internal struct LoopValsVectorPair { }
+internal struct TreePair1 { }
+internal struct TreePair5 { }
+internal struct TreePair4 { }
+internal struct TreePair3 { }
+internal struct TreePair2 { }
 internal struct ByteSpan { }
 internal struct ArenaSlot { }
 internal struct AlignmentInfo { }
