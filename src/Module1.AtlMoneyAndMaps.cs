@@ -5,18 +5,18 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal unsafe static void* PlacementNew(ulong __unnamed000, void* _Where, r.__clr_placement_new_t __unnamed002)
+    internal unsafe static void* PlacementNew(ulong size, void* _Where, r.__clr_placement_new_t tag)
     {
         return _Where;
     }
-    internal unsafe static void ConstructCriticalSection(ATL.CComCriticalSection* d)
+    internal unsafe static void ConstructCriticalSection(ATL.CComCriticalSection* self)
     {
     }
-    internal unsafe static int InitCriticalSection(ATL.CComCriticalSection* d)
+    internal unsafe static int InitCriticalSection(ATL.CComCriticalSection* self)
     {
         uint e;
         int h = 0;
-        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)d, 0u, 0u) == 0)
+        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)self, 0u, 0u) == 0)
         {
             e = GetLastError();
             uint n;
@@ -32,14 +32,14 @@ internal partial class Module1
         }
         return h;
     }
-    internal unsafe static int TermCriticalSection(ATL.CComCriticalSection* d)
+    internal unsafe static int TermCriticalSection(ATL.CComCriticalSection* self)
     {
-        DeleteCriticalSection((_RTL_CRITICAL_SECTION*)d);
+        DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
         return 0;
     }
-    internal unsafe static char* CopyBstr(ATL.CComBSTR* d)
+    internal unsafe static char* CopyBstr(ATL.CComBSTR* self)
     {
-        ulong e = (ulong)(*(long*)d);
+        ulong e = (ulong)(*(long*)self);
         if (e == 0)
         {
             return null;
@@ -47,150 +47,150 @@ internal partial class Module1
         if (e != 0)
         {
             uint h = SysStringByteLen(e);
-            return SysAllocStringByteLen(*(long*)d, h);
+            return SysAllocStringByteLen(*(long*)self, h);
         }
         return SysAllocStringByteLen(0L, 0u);
     }
-    internal unsafe static int CopyVariant(ATL.CComVariant* d, tagVARIANT* pSrc)
+    internal unsafe static int CopyVariant(ATL.CComVariant* self, tagVARIANT* pSrc)
     {
-        return VariantCopy((tagVARIANT*)d, pSrc);
+        return VariantCopy((tagVARIANT*)self, pSrc);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static ATL.CHandle* MoveHandle(ATL.CHandle* d, ATL.CHandle* h)
+    internal unsafe static ATL.CHandle* MoveHandle(ATL.CHandle* self, ATL.CHandle* h)
     {
         void* e = (void*)*(long*)h;
         *(long*)h = 0L;
-        *(long*)d = (long)e;
-        return d;
+        *(long*)self = (long)e;
+        return self;
     }
-    internal unsafe static void AttachHandle(ATL.CHandle* d, void* h)
+    internal unsafe static void AttachHandle(ATL.CHandle* self, void* h)
     {
-        *(long*)d = (long)h;
+        *(long*)self = (long)h;
     }
-    internal unsafe static void* DetachHandle(ATL.CHandle* d)
+    internal unsafe static void* DetachHandle(ATL.CHandle* self)
     {
-        long e = *(long*)d;
-        *(long*)d = 0L;
+        long e = *(long*)self;
+        *(long*)self = 0L;
         return (void*)e;
     }
-    internal unsafe static ATL.CAtlReleaseManagedClassFactories* ConstructReleaseFactories(ATL.CAtlReleaseManagedClassFactories* d)
+    internal unsafe static ATL.CAtlReleaseManagedClassFactories* ConstructReleaseFactories(ATL.CAtlReleaseManagedClassFactories* self)
     {
-        return d;
+        return self;
     }
     internal unsafe static void RegisterReleaseFactories()
     {
         _atexit_m(&DestroyReleaseFactories);
     }
-    internal unsafe static void FreeStringDispId(ATL.CComTypeInfoHolder.stringdispid* d)
+    internal unsafe static void FreeStringDispId(ATL.CComTypeInfoHolder.stringdispid* self)
     {
-        SysFreeString(*(long*)d);
+        SysFreeString(*(long*)self);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static _variant_t* InitVariant(_variant_t* d, _variant_t* varSrc)
+    internal unsafe static _variant_t* InitVariant(_variant_t* self, _variant_t* varSrc)
     {
-        VariantInit((tagVARIANT*)d);
-        int e = VariantCopy((tagVARIANT*)d, (tagVARIANT*)varSrc);
+        VariantInit((tagVARIANT*)self);
+        int e = VariantCopy((tagVARIANT*)self, (tagVARIANT*)varSrc);
         if (e < 0)
         {
             _com_issue_error(e);
         }
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory1* InitTraceCategory1(ATL.TraceCategory1* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory1* InitTraceCategory1(ATL.TraceCategory1* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory2* InitTraceCategory2(ATL.TraceCategory2* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory2* InitTraceCategory2(ATL.TraceCategory2* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory3* InitTraceCategory3(ATL.TraceCategory3* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory3* InitTraceCategory3(ATL.TraceCategory3* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory4* InitTraceCategory4(ATL.TraceCategory4* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory4* InitTraceCategory4(ATL.TraceCategory4* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory5* InitTraceCategory5(ATL.TraceCategory5* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory5* InitTraceCategory5(ATL.TraceCategory5* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory6* InitTraceCategory6(ATL.TraceCategory6* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory6* InitTraceCategory6(ATL.TraceCategory6* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory7* InitTraceCategory7(ATL.TraceCategory7* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory7* InitTraceCategory7(ATL.TraceCategory7* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory8* InitTraceCategory8(ATL.TraceCategory8* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory8* InitTraceCategory8(ATL.TraceCategory8* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory9* InitTraceCategory9(ATL.TraceCategory9* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory9* InitTraceCategory9(ATL.TraceCategory9* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory10* InitTraceCategory10(ATL.TraceCategory10* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory10* InitTraceCategory10(ATL.TraceCategory10* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory11* InitTraceCategory11(ATL.TraceCategory11* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory11* InitTraceCategory11(ATL.TraceCategory11* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory12* InitTraceCategory12(ATL.TraceCategory12* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory12* InitTraceCategory12(ATL.TraceCategory12* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory13* InitTraceCategory13(ATL.TraceCategory13* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory13* InitTraceCategory13(ATL.TraceCategory13* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory14* InitTraceCategory14(ATL.TraceCategory14* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory14* InitTraceCategory14(ATL.TraceCategory14* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory15* InitTraceCategory15(ATL.TraceCategory15* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory15* InitTraceCategory15(ATL.TraceCategory15* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory16* InitTraceCategory16(ATL.TraceCategory16* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory16* InitTraceCategory16(ATL.TraceCategory16* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory17* InitTraceCategory17(ATL.TraceCategory17* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory17* InitTraceCategory17(ATL.TraceCategory17* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory18* InitTraceCategory18(ATL.TraceCategory18* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory18* InitTraceCategory18(ATL.TraceCategory18* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory19* InitTraceCategory19(ATL.TraceCategory19* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory19* InitTraceCategory19(ATL.TraceCategory19* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory20* InitTraceCategory20(ATL.TraceCategory20* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory20* InitTraceCategory20(ATL.TraceCategory20* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory21* InitTraceCategory21(ATL.TraceCategory21* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory21* InitTraceCategory21(ATL.TraceCategory21* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory22* InitTraceCategory22(ATL.TraceCategory22* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory22* InitTraceCategory22(ATL.TraceCategory22* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static ATL.TraceCategory23* InitTraceCategory23(ATL.TraceCategory23* d, sbyte* pszCategoryName)
+    internal unsafe static ATL.TraceCategory23* InitTraceCategory23(ATL.TraceCategory23* self, sbyte* pszCategoryName)
     {
-        return d;
+        return self;
     }
-    internal unsafe static void ReleaseAtlObject(ATL.CComPtr* d)
+    internal unsafe static void ReleaseAtlObject(ATL.CComPtr* self)
     {
-        ReleaseComPointer(d);
+        ReleaseComPointer(self);
     }
     internal unsafe static int ValidateUTRCheckDigit(CSGString* UTR)
     {
@@ -324,585 +324,585 @@ internal partial class Module1
         }
         return d;
     }
-    internal unsafe static void DestroyTree5(map5* d)
+    internal unsafe static void DestroyTree5(map5* self)
     {
-        EraseHead((tree_val5*)d, (node_allocator5*)d);
+        EraseHead((tree_val5*)self, (node_allocator5*)self);
     }
-    internal unsafe static void DestroyTree4(map4* d)
+    internal unsafe static void DestroyTree4(map4* self)
     {
-        EraseHead((tree_val4*)d, (node_allocator4*)d);
+        EraseHead((tree_val4*)self, (node_allocator4*)self);
     }
-    internal unsafe static void DestroyTree3(map3* d)
+    internal unsafe static void DestroyTree3(map3* self)
     {
-        EraseHead((tree_val3*)d, (node_allocator3*)d);
+        EraseHead((tree_val3*)self, (node_allocator3*)self);
     }
-    internal unsafe static void DestroyTree2(map2* d)
+    internal unsafe static void DestroyTree2(map2* self)
     {
-        EraseHead((tree_val2*)d, (node_allocator2*)d);
+        EraseHead((tree_val2*)self, (node_allocator2*)self);
     }
-    internal unsafe static void DestroyTree1(map1* d)
+    internal unsafe static void DestroyTree1(map1* self)
     {
-        EraseHead((tree_val1*)d, (node_allocator1*)d);
-    }
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual1(tree_const_iterator1* d, tree_const_iterator1* _Right)
-    {
-        return *(long*)d != *(long*)_Right;
+        EraseHead((tree_val1*)self, (node_allocator1*)self);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual3(tree_const_iterator3* d, tree_const_iterator3* _Right)
+    internal unsafe static bool IteratorNotEqual1(tree_const_iterator1* self, tree_const_iterator1* _Right)
     {
-        return *(long*)d != *(long*)_Right;
+        return *(long*)self != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual2(tree_const_iterator2* d, tree_const_iterator2* _Right)
+    internal unsafe static bool IteratorNotEqual3(tree_const_iterator3* self, tree_const_iterator3* _Right)
     {
-        return *(long*)d != *(long*)_Right;
+        return *(long*)self != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual5(tree_const_iterator5* d, tree_const_iterator5* _Right)
+    internal unsafe static bool IteratorNotEqual2(tree_const_iterator2* self, tree_const_iterator2* _Right)
     {
-        return *(long*)d != *(long*)_Right;
+        return *(long*)self != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEqual4(tree_const_iterator4* d, tree_const_iterator4* _Right)
+    internal unsafe static bool IteratorNotEqual5(tree_const_iterator5* self, tree_const_iterator5* _Right)
     {
-        return *(long*)d != *(long*)_Right;
-    }
-    internal unsafe static map1* AssignTree1(map1* d, map1* _Right)
-    {
-        if ((nint)d != (nint)_Right)
-        {
-            ClearTree((tree1*)d);
-            CopyTree((tree1*)d, (tree1*)_Right);
-        }
-        return d;
-    }
-    internal unsafe static tree_iterator1* FindInTree1(tree1* d, tree_iterator1* e, @string* _Keyval)
-    {
-        *(long*)e = FindNode(d, _Keyval);
-        return e;
-    }
-    internal unsafe static tree_iterator1* GetTreeEnd1(tree1* d, tree_iterator1* e)
-    {
-        *(long*)e = *(long*)d;
-        return e;
-    }
-    internal unsafe static void TidyTree1(tree1* d)
-    {
-        EraseHead((tree_val1*)d, (node_allocator1*)d);
-    }
-    internal unsafe static map2* AssignTree2(map2* d, map2* _Right)
-    {
-        if ((nint)d != (nint)_Right)
-        {
-            ClearTree((tree2*)d);
-            CopyTree((tree2*)d, (tree2*)_Right);
-        }
-        return d;
-    }
-    internal unsafe static tree_iterator2* FindInTree2(tree2* d, tree_iterator2* e, int* _Keyval)
-    {
-        *(long*)e = FindNode(d, _Keyval);
-        return e;
-    }
-    internal unsafe static tree_iterator2* GetTreeEnd2(tree2* d, tree_iterator2* e)
-    {
-        *(long*)e = *(long*)d;
-        return e;
-    }
-    internal unsafe static void TidyTree2(tree2* d)
-    {
-        EraseHead((tree_val2*)d, (node_allocator2*)d);
-    }
-    internal unsafe static map3* AssignTree3(map3* d, map3* _Right)
-    {
-        if ((nint)d != (nint)_Right)
-        {
-            ClearTree((tree3*)d);
-            CopyTree((tree3*)d, (tree3*)_Right);
-        }
-        return d;
-    }
-    internal unsafe static tree_iterator3* FindInTree3(tree3* d, tree_iterator3* e, int* _Keyval)
-    {
-        *(long*)e = FindNode(d, _Keyval);
-        return e;
-    }
-    internal unsafe static tree_iterator3* GetTreeEnd3(tree3* d, tree_iterator3* e)
-    {
-        *(long*)e = *(long*)d;
-        return e;
-    }
-    internal unsafe static void TidyTree3(tree3* d)
-    {
-        EraseHead((tree_val3*)d, (node_allocator3*)d);
-    }
-    internal unsafe static map4* AssignTree4(map4* d, map4* _Right)
-    {
-        if ((nint)d != (nint)_Right)
-        {
-            ClearTree((tree4*)d);
-            CopyTree((tree4*)d, (tree4*)_Right);
-        }
-        return d;
-    }
-    internal unsafe static tree_iterator4* FindInTree4(tree4* d, tree_iterator4* e, @string* _Keyval)
-    {
-        *(long*)e = FindNode(d, _Keyval);
-        return e;
-    }
-    internal unsafe static tree_iterator4* GetTreeEnd4(tree4* d, tree_iterator4* e)
-    {
-        *(long*)e = *(long*)d;
-        return e;
-    }
-    internal unsafe static void TidyTree4(tree4* d)
-    {
-        EraseHead((tree_val4*)d, (node_allocator4*)d);
-    }
-    internal unsafe static map5* AssignTree5(map5* d, map5* _Right)
-    {
-        if ((nint)d != (nint)_Right)
-        {
-            ClearTree((tree5*)d);
-            CopyTree((tree5*)d, (tree5*)_Right);
-        }
-        return d;
-    }
-    internal unsafe static tree_iterator5* FindInTree5(tree5* d, tree_iterator5* e, @string* _Keyval)
-    {
-        *(long*)e = FindNode(d, _Keyval);
-        return e;
-    }
-    internal unsafe static tree_iterator5* GetTreeEnd5(tree5* d, tree_iterator5* e)
-    {
-        *(long*)e = *(long*)d;
-        return e;
-    }
-    internal unsafe static void TidyTree5(tree5* d)
-    {
-        EraseHead((tree_val5*)d, (node_allocator5*)d);
-    }
-    internal unsafe static tree_iterator1* ConstructTreeIterator1(tree_iterator1* d, tree_node1* A_0, tree_val1* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_iterator2* ConstructTreeIterator2(tree_iterator2* d, tree_node2* A_0, tree_val2* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_iterator3* ConstructTreeIterator3(tree_iterator3* d, tree_node3* A_0, tree_val3* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_iterator4* ConstructTreeIterator4(tree_iterator4* d, tree_node4* A_0, tree_val4* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_iterator5* ConstructTreeIterator5(tree_iterator5* d, tree_node5* A_0, tree_val5* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_const_iterator1* ConstructConstIterator1(tree_const_iterator1* d, tree_node1* A_0, tree_val1* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_const_iterator2* ConstructConstIterator2(tree_const_iterator2* d, tree_node2* A_0, tree_val2* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_const_iterator3* ConstructConstIterator3(tree_const_iterator3* d, tree_node3* A_0, tree_val3* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_const_iterator4* ConstructConstIterator4(tree_const_iterator4* d, tree_node4* A_0, tree_val4* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
-    }
-    internal unsafe static tree_const_iterator5* ConstructConstIterator5(tree_const_iterator5* d, tree_node5* A_0, tree_val5* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
+        return *(long*)self != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual1(tree_const_iterator1* d, tree_const_iterator1* _Right)
+    internal unsafe static bool IteratorNotEqual4(tree_const_iterator4* self, tree_const_iterator4* _Right)
     {
-        return *(long*)d == *(long*)_Right;
+        return *(long*)self != *(long*)_Right;
     }
-    internal unsafe static tree_unchecked_iterator1* ConstructNodeIterator1(tree_unchecked_iterator1* d, tree_node1* _Pnode, tree_val1* _Plist)
+    internal unsafe static map1* AssignTree1(map1* self, map1* _Right)
     {
-        *(long*)d = (long)_Pnode;
-        return d;
+        if ((nint)self != (nint)_Right)
+        {
+            ClearTree((tree1*)self);
+            CopyTree((tree1*)self, (tree1*)_Right);
+        }
+        return self;
+    }
+    internal unsafe static tree_iterator1* FindInTree1(tree1* self, tree_iterator1* result, @string* _Keyval)
+    {
+        *(long*)result = FindNode(self, _Keyval);
+        return result;
+    }
+    internal unsafe static tree_iterator1* GetTreeEnd1(tree1* self, tree_iterator1* result)
+    {
+        *(long*)result = *(long*)self;
+        return result;
+    }
+    internal unsafe static void TidyTree1(tree1* self)
+    {
+        EraseHead((tree_val1*)self, (node_allocator1*)self);
+    }
+    internal unsafe static map2* AssignTree2(map2* self, map2* _Right)
+    {
+        if ((nint)self != (nint)_Right)
+        {
+            ClearTree((tree2*)self);
+            CopyTree((tree2*)self, (tree2*)_Right);
+        }
+        return self;
+    }
+    internal unsafe static tree_iterator2* FindInTree2(tree2* self, tree_iterator2* result, int* _Keyval)
+    {
+        *(long*)result = FindNode(self, _Keyval);
+        return result;
+    }
+    internal unsafe static tree_iterator2* GetTreeEnd2(tree2* self, tree_iterator2* result)
+    {
+        *(long*)result = *(long*)self;
+        return result;
+    }
+    internal unsafe static void TidyTree2(tree2* self)
+    {
+        EraseHead((tree_val2*)self, (node_allocator2*)self);
+    }
+    internal unsafe static map3* AssignTree3(map3* self, map3* _Right)
+    {
+        if ((nint)self != (nint)_Right)
+        {
+            ClearTree((tree3*)self);
+            CopyTree((tree3*)self, (tree3*)_Right);
+        }
+        return self;
+    }
+    internal unsafe static tree_iterator3* FindInTree3(tree3* self, tree_iterator3* result, int* _Keyval)
+    {
+        *(long*)result = FindNode(self, _Keyval);
+        return result;
+    }
+    internal unsafe static tree_iterator3* GetTreeEnd3(tree3* self, tree_iterator3* result)
+    {
+        *(long*)result = *(long*)self;
+        return result;
+    }
+    internal unsafe static void TidyTree3(tree3* self)
+    {
+        EraseHead((tree_val3*)self, (node_allocator3*)self);
+    }
+    internal unsafe static map4* AssignTree4(map4* self, map4* _Right)
+    {
+        if ((nint)self != (nint)_Right)
+        {
+            ClearTree((tree4*)self);
+            CopyTree((tree4*)self, (tree4*)_Right);
+        }
+        return self;
+    }
+    internal unsafe static tree_iterator4* FindInTree4(tree4* self, tree_iterator4* result, @string* _Keyval)
+    {
+        *(long*)result = FindNode(self, _Keyval);
+        return result;
+    }
+    internal unsafe static tree_iterator4* GetTreeEnd4(tree4* self, tree_iterator4* result)
+    {
+        *(long*)result = *(long*)self;
+        return result;
+    }
+    internal unsafe static void TidyTree4(tree4* self)
+    {
+        EraseHead((tree_val4*)self, (node_allocator4*)self);
+    }
+    internal unsafe static map5* AssignTree5(map5* self, map5* _Right)
+    {
+        if ((nint)self != (nint)_Right)
+        {
+            ClearTree((tree5*)self);
+            CopyTree((tree5*)self, (tree5*)_Right);
+        }
+        return self;
+    }
+    internal unsafe static tree_iterator5* FindInTree5(tree5* self, tree_iterator5* result, @string* _Keyval)
+    {
+        *(long*)result = FindNode(self, _Keyval);
+        return result;
+    }
+    internal unsafe static tree_iterator5* GetTreeEnd5(tree5* self, tree_iterator5* result)
+    {
+        *(long*)result = *(long*)self;
+        return result;
+    }
+    internal unsafe static void TidyTree5(tree5* self)
+    {
+        EraseHead((tree_val5*)self, (node_allocator5*)self);
+    }
+    internal unsafe static tree_iterator1* ConstructTreeIterator1(tree_iterator1* self, tree_node1* node, tree_val1* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_iterator2* ConstructTreeIterator2(tree_iterator2* self, tree_node2* node, tree_val2* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_iterator3* ConstructTreeIterator3(tree_iterator3* self, tree_node3* node, tree_val3* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_iterator4* ConstructTreeIterator4(tree_iterator4* self, tree_node4* node, tree_val4* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_iterator5* ConstructTreeIterator5(tree_iterator5* self, tree_node5* node, tree_val5* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_const_iterator1* ConstructConstIterator1(tree_const_iterator1* self, tree_node1* node, tree_val1* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_const_iterator2* ConstructConstIterator2(tree_const_iterator2* self, tree_node2* node, tree_val2* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_const_iterator3* ConstructConstIterator3(tree_const_iterator3* self, tree_node3* node, tree_val3* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_const_iterator4* ConstructConstIterator4(tree_const_iterator4* self, tree_node4* node, tree_val4* container)
+    {
+        *(long*)self = (long)node;
+        return self;
+    }
+    internal unsafe static tree_const_iterator5* ConstructConstIterator5(tree_const_iterator5* self, tree_node5* node, tree_val5* container)
+    {
+        *(long*)self = (long)node;
+        return self;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual3(tree_const_iterator3* d, tree_const_iterator3* _Right)
+    internal unsafe static bool IteratorEqual1(tree_const_iterator1* self, tree_const_iterator1* _Right)
     {
-        return *(long*)d == *(long*)_Right;
+        return *(long*)self == *(long*)_Right;
     }
-    internal unsafe static tree_unchecked_iterator3* ConstructNodeIterator3(tree_unchecked_iterator3* d, tree_node3* _Pnode, tree_val3* _Plist)
+    internal unsafe static tree_unchecked_iterator1* ConstructNodeIterator1(tree_unchecked_iterator1* self, tree_node1* _Pnode, tree_val1* _Plist)
     {
-        *(long*)d = (long)_Pnode;
-        return d;
-    }
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual2(tree_const_iterator2* d, tree_const_iterator2* _Right)
-    {
-        return *(long*)d == *(long*)_Right;
-    }
-    internal unsafe static tree_unchecked_iterator2* ConstructNodeIterator2(tree_unchecked_iterator2* d, tree_node2* _Pnode, tree_val2* _Plist)
-    {
-        *(long*)d = (long)_Pnode;
-        return d;
+        *(long*)self = (long)_Pnode;
+        return self;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual5(tree_const_iterator5* d, tree_const_iterator5* _Right)
+    internal unsafe static bool IteratorEqual3(tree_const_iterator3* self, tree_const_iterator3* _Right)
     {
-        return *(long*)d == *(long*)_Right;
+        return *(long*)self == *(long*)_Right;
     }
-    internal unsafe static tree_unchecked_iterator5* ConstructNodeIterator5(tree_unchecked_iterator5* d, tree_node5* _Pnode, tree_val5* _Plist)
+    internal unsafe static tree_unchecked_iterator3* ConstructNodeIterator3(tree_unchecked_iterator3* self, tree_node3* _Pnode, tree_val3* _Plist)
     {
-        *(long*)d = (long)_Pnode;
-        return d;
+        *(long*)self = (long)_Pnode;
+        return self;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqual4(tree_const_iterator4* d, tree_const_iterator4* _Right)
+    internal unsafe static bool IteratorEqual2(tree_const_iterator2* self, tree_const_iterator2* _Right)
     {
-        return *(long*)d == *(long*)_Right;
+        return *(long*)self == *(long*)_Right;
     }
-    internal unsafe static tree_unchecked_iterator4* ConstructNodeIterator4(tree_unchecked_iterator4* d, tree_node4* _Pnode, tree_val4* _Plist)
+    internal unsafe static tree_unchecked_iterator2* ConstructNodeIterator2(tree_unchecked_iterator2* self, tree_node2* _Pnode, tree_val2* _Plist)
     {
-        *(long*)d = (long)_Pnode;
-        return d;
+        *(long*)self = (long)_Pnode;
+        return self;
     }
-    internal unsafe static void DestroyNodeValue1(tree_val1* d, tree_node1* _Ptr)
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool IteratorEqual5(tree_const_iterator5* self, tree_const_iterator5* _Right)
+    {
+        return *(long*)self == *(long*)_Right;
+    }
+    internal unsafe static tree_unchecked_iterator5* ConstructNodeIterator5(tree_unchecked_iterator5* self, tree_node5* _Pnode, tree_val5* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool IteratorEqual4(tree_const_iterator4* self, tree_const_iterator4* _Right)
+    {
+        return *(long*)self == *(long*)_Right;
+    }
+    internal unsafe static tree_unchecked_iterator4* ConstructNodeIterator4(tree_unchecked_iterator4* self, tree_node4* _Pnode, tree_val4* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+    internal unsafe static void DestroyNodeValue1(tree_val1* self, tree_node1* _Ptr)
     {
     }
-    internal unsafe static tree_val1* GetTreeVal1(tree1* d)
+    internal unsafe static tree_val1* GetTreeVal1(tree1* self)
     {
-        return (tree_val1*)d;
+        return (tree_val1*)self;
     }
-    internal unsafe static node_allocator1* GetNodeAllocator1(tree1* d)
+    internal unsafe static node_allocator1* GetNodeAllocator1(tree1* self)
     {
-        return (node_allocator1*)d;
+        return (node_allocator1*)self;
     }
-    internal unsafe static node_allocator1* GetNodeAllocatorConst1(tree1* d)
+    internal unsafe static node_allocator1* GetNodeAllocatorConst1(tree1* self)
     {
-        return (node_allocator1*)d;
+        return (node_allocator1*)self;
     }
-    internal unsafe static tree1* AssignTreeValue1(tree1* d, tree1* _Right)
+    internal unsafe static tree1* AssignTreeValue1(tree1* self, tree1* _Right)
     {
-        if ((nint)d == (nint)_Right)
+        if ((nint)self == (nint)_Right)
         {
-            return d;
+            return self;
         }
-        ClearTree(d);
-        CopyTree(d, _Right);
-        return d;
+        ClearTree(self);
+        CopyTree(self, _Right);
+        return self;
     }
-    internal unsafe static node_allocator1* CopyNodeAllocator1(node_allocator1* d, node_allocator1* _Al)
+    internal unsafe static node_allocator1* CopyNodeAllocator1(node_allocator1* self, node_allocator1* _Al)
     {
-        return d;
+        return self;
     }
-    internal unsafe static void DestroyNodeValue2(tree_val2* d, tree_node2* _Ptr)
+    internal unsafe static void DestroyNodeValue2(tree_val2* self, tree_node2* _Ptr)
     {
     }
-    internal unsafe static tree_val2* GetTreeVal2(tree2* d)
+    internal unsafe static tree_val2* GetTreeVal2(tree2* self)
     {
-        return (tree_val2*)d;
+        return (tree_val2*)self;
     }
-    internal unsafe static node_allocator2* GetNodeAllocator2(tree2* d)
+    internal unsafe static node_allocator2* GetNodeAllocator2(tree2* self)
     {
-        return (node_allocator2*)d;
+        return (node_allocator2*)self;
     }
-    internal unsafe static node_allocator2* GetNodeAllocatorConst2(tree2* d)
+    internal unsafe static node_allocator2* GetNodeAllocatorConst2(tree2* self)
     {
-        return (node_allocator2*)d;
+        return (node_allocator2*)self;
     }
-    internal unsafe static tree2* AssignTreeValue2(tree2* d, tree2* _Right)
+    internal unsafe static tree2* AssignTreeValue2(tree2* self, tree2* _Right)
     {
-        if ((nint)d == (nint)_Right)
+        if ((nint)self == (nint)_Right)
         {
-            return d;
+            return self;
         }
-        ClearTree(d);
-        CopyTree(d, _Right);
-        return d;
+        ClearTree(self);
+        CopyTree(self, _Right);
+        return self;
     }
-    internal unsafe static node_allocator2* CopyNodeAllocator2(node_allocator2* d, node_allocator2* _Al)
+    internal unsafe static node_allocator2* CopyNodeAllocator2(node_allocator2* self, node_allocator2* _Al)
     {
-        return d;
+        return self;
     }
-    internal unsafe static void DestroyNodeValue3(tree_val3* d, tree_node3* _Ptr)
+    internal unsafe static void DestroyNodeValue3(tree_val3* self, tree_node3* _Ptr)
     {
     }
-    internal unsafe static tree_val3* GetTreeVal3(tree3* d)
+    internal unsafe static tree_val3* GetTreeVal3(tree3* self)
     {
-        return (tree_val3*)d;
+        return (tree_val3*)self;
     }
-    internal unsafe static node_allocator3* GetNodeAllocator3(tree3* d)
+    internal unsafe static node_allocator3* GetNodeAllocator3(tree3* self)
     {
-        return (node_allocator3*)d;
+        return (node_allocator3*)self;
     }
-    internal unsafe static node_allocator3* GetNodeAllocatorConst3(tree3* d)
+    internal unsafe static node_allocator3* GetNodeAllocatorConst3(tree3* self)
     {
-        return (node_allocator3*)d;
+        return (node_allocator3*)self;
     }
-    internal unsafe static tree3* AssignTreeValue3(tree3* d, tree3* _Right)
+    internal unsafe static tree3* AssignTreeValue3(tree3* self, tree3* _Right)
     {
-        if ((nint)d == (nint)_Right)
+        if ((nint)self == (nint)_Right)
         {
-            return d;
+            return self;
         }
-        ClearTree(d);
-        CopyTree(d, _Right);
-        return d;
+        ClearTree(self);
+        CopyTree(self, _Right);
+        return self;
     }
-    internal unsafe static node_allocator3* CopyNodeAllocator3(node_allocator3* d, node_allocator3* _Al)
+    internal unsafe static node_allocator3* CopyNodeAllocator3(node_allocator3* self, node_allocator3* _Al)
     {
-        return d;
+        return self;
     }
-    internal unsafe static void DestroyNodeValue4(tree_val4* d, tree_node4* _Ptr)
+    internal unsafe static void DestroyNodeValue4(tree_val4* self, tree_node4* _Ptr)
     {
     }
-    internal unsafe static tree_val4* GetTreeVal4(tree4* d)
+    internal unsafe static tree_val4* GetTreeVal4(tree4* self)
     {
-        return (tree_val4*)d;
+        return (tree_val4*)self;
     }
-    internal unsafe static node_allocator4* GetNodeAllocator4(tree4* d)
+    internal unsafe static node_allocator4* GetNodeAllocator4(tree4* self)
     {
-        return (node_allocator4*)d;
+        return (node_allocator4*)self;
     }
-    internal unsafe static node_allocator4* GetNodeAllocatorConst4(tree4* d)
+    internal unsafe static node_allocator4* GetNodeAllocatorConst4(tree4* self)
     {
-        return (node_allocator4*)d;
+        return (node_allocator4*)self;
     }
-    internal unsafe static tree4* AssignTreeValue4(tree4* d, tree4* _Right)
+    internal unsafe static tree4* AssignTreeValue4(tree4* self, tree4* _Right)
     {
-        if ((nint)d == (nint)_Right)
+        if ((nint)self == (nint)_Right)
         {
-            return d;
+            return self;
         }
-        ClearTree(d);
-        CopyTree(d, _Right);
-        return d;
+        ClearTree(self);
+        CopyTree(self, _Right);
+        return self;
     }
-    internal unsafe static node_allocator4* CopyNodeAllocator4(node_allocator4* d, node_allocator4* _Al)
+    internal unsafe static node_allocator4* CopyNodeAllocator4(node_allocator4* self, node_allocator4* _Al)
     {
-        return d;
+        return self;
     }
-    internal unsafe static void DestroyNodeValue5(tree_val5* d, tree_node5* _Ptr)
+    internal unsafe static void DestroyNodeValue5(tree_val5* self, tree_node5* _Ptr)
     {
     }
-    internal unsafe static tree_val5* GetTreeVal5(tree5* d)
+    internal unsafe static tree_val5* GetTreeVal5(tree5* self)
     {
-        return (tree_val5*)d;
+        return (tree_val5*)self;
     }
-    internal unsafe static node_allocator5* GetNodeAllocator5(tree5* d)
+    internal unsafe static node_allocator5* GetNodeAllocator5(tree5* self)
     {
-        return (node_allocator5*)d;
+        return (node_allocator5*)self;
     }
-    internal unsafe static node_allocator5* GetNodeAllocatorConst5(tree5* d)
+    internal unsafe static node_allocator5* GetNodeAllocatorConst5(tree5* self)
     {
-        return (node_allocator5*)d;
+        return (node_allocator5*)self;
     }
-    internal unsafe static tree5* AssignTreeValue5(tree5* d, tree5* _Right)
+    internal unsafe static tree5* AssignTreeValue5(tree5* self, tree5* _Right)
     {
-        if ((nint)d == (nint)_Right)
+        if ((nint)self == (nint)_Right)
         {
-            return d;
+            return self;
         }
-        ClearTree(d);
-        CopyTree(d, _Right);
-        return d;
+        ClearTree(self);
+        CopyTree(self, _Right);
+        return self;
     }
-    internal unsafe static node_allocator5* CopyNodeAllocator5(node_allocator5* d, node_allocator5* _Al)
+    internal unsafe static node_allocator5* CopyNodeAllocator5(node_allocator5* self, node_allocator5* _Al)
     {
-        return d;
+        return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static node_allocator1* ReturnNodeAllocator1PointerCopy(node_allocator1* d, node_allocator1* A_0)
+    internal unsafe static node_allocator1* ReturnNodeAllocator1PointerCopy(node_allocator1* self, node_allocator1* other)
     {
-        return d;
+        return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static node_allocator2* ReturnNodeAllocator2PointerCopy(node_allocator2* d, node_allocator2* A_0)
+    internal unsafe static node_allocator2* ReturnNodeAllocator2PointerCopy(node_allocator2* self, node_allocator2* other)
     {
-        return d;
+        return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static node_allocator3* ReturnNodeAllocator3PointerCopy(node_allocator3* d, node_allocator3* A_0)
+    internal unsafe static node_allocator3* ReturnNodeAllocator3PointerCopy(node_allocator3* self, node_allocator3* other)
     {
-        return d;
+        return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static node_allocator4* ReturnNodeAllocator4PointerCopy(node_allocator4* d, node_allocator4* A_0)
+    internal unsafe static node_allocator4* ReturnNodeAllocator4PointerCopy(node_allocator4* self, node_allocator4* other)
     {
-        return d;
+        return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static node_allocator5* ReturnNodeAllocator5PointerCopy(node_allocator5* d, node_allocator5* A_0)
+    internal unsafe static node_allocator5* ReturnNodeAllocator5PointerCopy(node_allocator5* self, node_allocator5* other)
     {
-        return d;
+        return self;
     }
-    internal unsafe static string_const_iterator* AdvanceCharIterator(string_const_iterator* d, long _Off)
+    internal unsafe static string_const_iterator* AdvanceCharIterator(string_const_iterator* self, long _Off)
     {
-        *(long*)d = *(long*)d + _Off;
-        return d;
+        *(long*)self = *(long*)self + _Off;
+        return self;
     }
-    internal unsafe static node_allocator1* GetTreePair1Allocator(TreePair1* d)
+    internal unsafe static node_allocator1* GetTreePair1Allocator(TreePair1* self)
     {
-        return (node_allocator1*)d;
+        return (node_allocator1*)self;
     }
-    internal unsafe static node_allocator1* GetTreePair1AllocatorConst(TreePair1* d)
+    internal unsafe static node_allocator1* GetTreePair1AllocatorConst(TreePair1* self)
     {
-        return (node_allocator1*)d;
+        return (node_allocator1*)self;
     }
-    internal unsafe static less_string* GetKeyCompare1(tree1* d)
+    internal unsafe static less_string* GetKeyCompare1(tree1* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetKeyCompareConst1(tree1* d)
+    internal unsafe static less_string* GetKeyCompareConst1(tree1* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static void AllocateHead1(tree1* d)
+    internal unsafe static void AllocateHead1(tree1* self)
     {
-        *(long*)d = AllocateHeadNode((node_allocator1*)d);
+        *(long*)self = AllocateHeadNode((node_allocator1*)self);
     }
-    internal unsafe static node_allocator2* GetTreePair2Allocator(TreePair2* d)
+    internal unsafe static node_allocator2* GetTreePair2Allocator(TreePair2* self)
     {
-        return (node_allocator2*)d;
+        return (node_allocator2*)self;
     }
-    internal unsafe static node_allocator2* GetTreePair2AllocatorConst(TreePair2* d)
+    internal unsafe static node_allocator2* GetTreePair2AllocatorConst(TreePair2* self)
     {
-        return (node_allocator2*)d;
+        return (node_allocator2*)self;
     }
-    internal unsafe static key_compare2* GetKeyCompare2(tree2* d)
+    internal unsafe static key_compare2* GetKeyCompare2(tree2* self)
     {
-        return (key_compare2*)d;
+        return (key_compare2*)self;
     }
-    internal unsafe static key_compare2* GetKeyCompareConst2(tree2* d)
+    internal unsafe static key_compare2* GetKeyCompareConst2(tree2* self)
     {
-        return (key_compare2*)d;
+        return (key_compare2*)self;
     }
-    internal unsafe static void AllocateHead2(tree2* d)
+    internal unsafe static void AllocateHead2(tree2* self)
     {
-        *(long*)d = AllocateHeadNode((node_allocator2*)d);
+        *(long*)self = AllocateHeadNode((node_allocator2*)self);
     }
-    internal unsafe static node_allocator3* GetTreePair3Allocator(TreePair3* d)
+    internal unsafe static node_allocator3* GetTreePair3Allocator(TreePair3* self)
     {
-        return (node_allocator3*)d;
+        return (node_allocator3*)self;
     }
-    internal unsafe static node_allocator3* GetTreePair3AllocatorConst(TreePair3* d)
+    internal unsafe static node_allocator3* GetTreePair3AllocatorConst(TreePair3* self)
     {
-        return (node_allocator3*)d;
+        return (node_allocator3*)self;
     }
-    internal unsafe static key_compare3* GetKeyCompare3(tree3* d)
+    internal unsafe static key_compare3* GetKeyCompare3(tree3* self)
     {
-        return (key_compare3*)d;
+        return (key_compare3*)self;
     }
-    internal unsafe static key_compare3* GetKeyCompareConst3(tree3* d)
+    internal unsafe static key_compare3* GetKeyCompareConst3(tree3* self)
     {
-        return (key_compare3*)d;
+        return (key_compare3*)self;
     }
-    internal unsafe static void AllocateHead3(tree3* d)
+    internal unsafe static void AllocateHead3(tree3* self)
     {
-        *(long*)d = AllocateHeadNode((node_allocator3*)d);
+        *(long*)self = AllocateHeadNode((node_allocator3*)self);
     }
-    internal unsafe static node_allocator4* GetTreePair4Allocator(TreePair4* d)
+    internal unsafe static node_allocator4* GetTreePair4Allocator(TreePair4* self)
     {
-        return (node_allocator4*)d;
+        return (node_allocator4*)self;
     }
-    internal unsafe static node_allocator4* GetTreePair4AllocatorConst(TreePair4* d)
+    internal unsafe static node_allocator4* GetTreePair4AllocatorConst(TreePair4* self)
     {
-        return (node_allocator4*)d;
+        return (node_allocator4*)self;
     }
-    internal unsafe static less_string* GetKeyCompare4(tree4* d)
+    internal unsafe static less_string* GetKeyCompare4(tree4* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetKeyCompareConst4(tree4* d)
+    internal unsafe static less_string* GetKeyCompareConst4(tree4* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static void AllocateHead4(tree4* d)
+    internal unsafe static void AllocateHead4(tree4* self)
     {
-        *(long*)d = AllocateHeadNode((node_allocator4*)d);
+        *(long*)self = AllocateHeadNode((node_allocator4*)self);
     }
-    internal unsafe static node_allocator5* GetTreePair5Allocator(TreePair5* d)
+    internal unsafe static node_allocator5* GetTreePair5Allocator(TreePair5* self)
     {
-        return (node_allocator5*)d;
+        return (node_allocator5*)self;
     }
-    internal unsafe static node_allocator5* GetTreePair5AllocatorConst(TreePair5* d)
+    internal unsafe static node_allocator5* GetTreePair5AllocatorConst(TreePair5* self)
     {
-        return (node_allocator5*)d;
+        return (node_allocator5*)self;
     }
-    internal unsafe static less_string* GetKeyCompare5(tree5* d)
+    internal unsafe static less_string* GetKeyCompare5(tree5* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetKeyCompareConst5(tree5* d)
+    internal unsafe static less_string* GetKeyCompareConst5(tree5* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static void AllocateHead5(tree5* d)
+    internal unsafe static void AllocateHead5(tree5* self)
     {
-        *(long*)d = AllocateHeadNode((node_allocator5*)d);
+        *(long*)self = AllocateHeadNode((node_allocator5*)self);
     }
-    internal unsafe static string_iterator* AdvanceIterator(string_iterator* d, long _Off)
+    internal unsafe static string_iterator* AdvanceIterator(string_iterator* self, long _Off)
     {
-        *(long*)d = *(long*)d + _Off;
-        return d;
+        *(long*)self = *(long*)self + _Off;
+        return self;
     }
-    internal unsafe static less_string* GetPairKeyCompare1(key_compare_pair1* d)
+    internal unsafe static less_string* GetPairKeyCompare1(key_compare_pair1* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetPairKeyCompareConst1(key_compare_pair1* d)
+    internal unsafe static less_string* GetPairKeyCompareConst1(key_compare_pair1* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static key_compare2* GetPairKeyCompare2(key_compare_pair2* d)
+    internal unsafe static key_compare2* GetPairKeyCompare2(key_compare_pair2* self)
     {
-        return (key_compare2*)d;
+        return (key_compare2*)self;
     }
-    internal unsafe static key_compare2* GetPairKeyCompareConst2(key_compare_pair2* d)
+    internal unsafe static key_compare2* GetPairKeyCompareConst2(key_compare_pair2* self)
     {
-        return (key_compare2*)d;
+        return (key_compare2*)self;
     }
-    internal unsafe static key_compare3* GetPairKeyCompare3(key_compare_pair3* d)
+    internal unsafe static key_compare3* GetPairKeyCompare3(key_compare_pair3* self)
     {
-        return (key_compare3*)d;
+        return (key_compare3*)self;
     }
-    internal unsafe static key_compare3* GetPairKeyCompareConst3(key_compare_pair3* d)
+    internal unsafe static key_compare3* GetPairKeyCompareConst3(key_compare_pair3* self)
     {
-        return (key_compare3*)d;
+        return (key_compare3*)self;
     }
-    internal unsafe static less_string* GetPairKeyCompare4(key_compare_pair4* d)
+    internal unsafe static less_string* GetPairKeyCompare4(key_compare_pair4* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetPairKeyCompareConst4(key_compare_pair4* d)
+    internal unsafe static less_string* GetPairKeyCompareConst4(key_compare_pair4* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetPairKeyCompare5(key_compare_pair5* d)
+    internal unsafe static less_string* GetPairKeyCompare5(key_compare_pair5* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
-    internal unsafe static less_string* GetPairKeyCompareConst5(key_compare_pair5* d)
+    internal unsafe static less_string* GetPairKeyCompareConst5(key_compare_pair5* self)
     {
-        return (less_string*)d;
+        return (less_string*)self;
     }
     internal unsafe static sbyte* DereferenceCharIterator(string_const_iterator* _It)
     {
@@ -963,15 +963,15 @@ internal partial class Module1
     internal unsafe static void SwapAllocators5(node_allocator5* _Left, node_allocator5* _Right)
     {
     }
-    internal unsafe static tree_val1* GetTreeValConst1(tree1* d)
+    internal unsafe static tree_val1* GetTreeValConst1(tree1* self)
     {
-        return (tree_val1*)d;
+        return (tree_val1*)self;
     }
-    internal unsafe static less_string* ReturnKeyCompare1(tree1* d, less_string* e)
+    internal unsafe static less_string* ReturnKeyCompare1(tree1* self, less_string* result)
     {
-        return e;
+        return result;
     }
-    internal unsafe static tree_node1* AllocateNodes1(node_allocator1* d, ulong _Count)
+    internal unsafe static tree_node1* AllocateNodes1(node_allocator1* self, ulong _Count)
     {
         if (_Count > 192153584101141162)
         {
@@ -993,15 +993,15 @@ internal partial class Module1
         }
         return (tree_node1*)h;
     }
-    internal unsafe static tree_val2* GetTreeValConst2(tree2* d)
+    internal unsafe static tree_val2* GetTreeValConst2(tree2* self)
     {
-        return (tree_val2*)d;
+        return (tree_val2*)self;
     }
-    internal unsafe static key_compare2* ReturnKeyCompare2(tree2* d, key_compare2* e)
+    internal unsafe static key_compare2* ReturnKeyCompare2(tree2* self, key_compare2* result)
     {
-        return e;
+        return result;
     }
-    internal unsafe static tree_node2* AllocateNodes2(node_allocator2* d, ulong _Count)
+    internal unsafe static tree_node2* AllocateNodes2(node_allocator2* self, ulong _Count)
     {
         if (_Count > 256204778801521550)
         {
@@ -1023,15 +1023,15 @@ internal partial class Module1
         }
         return (tree_node2*)h;
     }
-    internal unsafe static tree_val3* GetTreeValConst3(tree3* d)
+    internal unsafe static tree_val3* GetTreeValConst3(tree3* self)
     {
-        return (tree_val3*)d;
+        return (tree_val3*)self;
     }
-    internal unsafe static key_compare3* ReturnKeyCompare3(tree3* d, key_compare3* e)
+    internal unsafe static key_compare3* ReturnKeyCompare3(tree3* self, key_compare3* result)
     {
-        return e;
+        return result;
     }
-    internal unsafe static tree_node3* AllocateNodes3(node_allocator3* d, ulong _Count)
+    internal unsafe static tree_node3* AllocateNodes3(node_allocator3* self, ulong _Count)
     {
         if (_Count > 329406144173384850)
         {
@@ -1053,15 +1053,15 @@ internal partial class Module1
         }
         return (tree_node3*)h;
     }
-    internal unsafe static tree_val4* GetTreeValConst4(tree4* d)
+    internal unsafe static tree_val4* GetTreeValConst4(tree4* self)
     {
-        return (tree_val4*)d;
+        return (tree_val4*)self;
     }
-    internal unsafe static less_string* ReturnKeyCompare4(tree4* d, less_string* e)
+    internal unsafe static less_string* ReturnKeyCompare4(tree4* self, less_string* result)
     {
-        return e;
+        return result;
     }
-    internal unsafe static tree_node4* AllocateNodes4(node_allocator4* d, ulong _Count)
+    internal unsafe static tree_node4* AllocateNodes4(node_allocator4* self, ulong _Count)
     {
         if (_Count > 256204778801521550)
         {
@@ -1083,15 +1083,15 @@ internal partial class Module1
         }
         return (tree_node4*)h;
     }
-    internal unsafe static tree_val5* GetTreeValConst5(tree5* d)
+    internal unsafe static tree_val5* GetTreeValConst5(tree5* self)
     {
-        return (tree_val5*)d;
+        return (tree_val5*)self;
     }
-    internal unsafe static less_string* ReturnKeyCompare5(tree5* d, less_string* e)
+    internal unsafe static less_string* ReturnKeyCompare5(tree5* self, less_string* result)
     {
-        return e;
+        return result;
     }
-    internal unsafe static tree_node5* AllocateNodes5(node_allocator5* d, ulong _Count)
+    internal unsafe static tree_node5* AllocateNodes5(node_allocator5* self, ulong _Count)
     {
         if (_Count > 230584300921369395)
         {
@@ -1113,43 +1113,43 @@ internal partial class Module1
         }
         return (tree_node5*)h;
     }
-    internal unsafe static void ReleaseByteSpan(aos* d)
+    internal unsafe static void ReleaseByteSpan(aos* self)
     {
-        Destroy((ByteSpan*)d);
+        Destroy((ByteSpan*)self);
     }
-    internal unsafe static void ReleaseArenaSlot(aot* d)
+    internal unsafe static void ReleaseArenaSlot(aot* self)
     {
-        Destroy((ArenaSlot*)d);
+        Destroy((ArenaSlot*)self);
     }
-    internal unsafe static void ReleaseAlignmentInfo(aou* d)
+    internal unsafe static void ReleaseAlignmentInfo(aou* self)
     {
-        Destroy((AlignmentInfo*)d);
+        Destroy((AlignmentInfo*)self);
     }
-    internal unsafe static void ReleaseAllocationInfo(aov* d)
+    internal unsafe static void ReleaseAllocationInfo(aov* self)
     {
-        Destroy((AllocationInfo*)d);
+        Destroy((AllocationInfo*)self);
     }
-    internal unsafe static void ReleaseChunkInfo(aow* d)
+    internal unsafe static void ReleaseChunkInfo(aow* self)
     {
-        Destroy((ChunkInfo*)d);
+        Destroy((ChunkInfo*)self);
     }
-    internal unsafe static ulong MaxSizeTree1(tree1* d)
+    internal unsafe static ulong MaxSizeTree1(tree1* self)
     {
         return 192153584101141162;
     }
-    internal unsafe static ulong MaxSizeTree2(tree2* d)
+    internal unsafe static ulong MaxSizeTree2(tree2* self)
     {
         return 256204778801521550;
     }
-    internal unsafe static ulong MaxSizeTree3(tree3* d)
+    internal unsafe static ulong MaxSizeTree3(tree3* self)
     {
         return 329406144173384850;
     }
-    internal unsafe static ulong MaxSizeTree4(tree4* d)
+    internal unsafe static ulong MaxSizeTree4(tree4* self)
     {
         return 256204778801521550;
     }
-    internal unsafe static ulong MaxSizeTree5(tree5* d)
+    internal unsafe static ulong MaxSizeTree5(tree5* self)
     {
         return 230584300921369395;
     }

@@ -46,45 +46,45 @@ internal partial class Module1
         return grown < newSize ? newSize : grown;
     }
 
-    internal static unsafe void Tidy(std.vector_byte* d) => FreeVector(d);
-    internal static unsafe void Reallocate(std.vector_byte* d, ulong newCapacity) => GrowVector(d, newCapacity, 1);
+    internal static unsafe void Tidy(std.vector_byte* self) => FreeVector(self);
+    internal static unsafe void Reallocate(std.vector_byte* self, ulong newCapacity) => GrowVector(self, newCapacity, 1);
     internal static unsafe void CopyByteRange(sbyte* first, sbyte* last, byte* dest) => MoveBytes((sbyte*)dest, first, (ulong)(last - first));
 
-    internal static unsafe void PushBack(std.vector_int* d, int* val)
+    internal static unsafe void PushBack(std.vector_int* self, int* val)
     {
         int v = *val;
-        ulong size = (ulong)((int*)d->_Mylast - (int*)d->_Myfirst);
-        Reallocate(d, NextCapacity(d, size + 1, 4, MaxIntVectorCount(d)));
-        *(int*)d->_Mylast = v;
-        d->_Mylast = (int*)d->_Mylast + 1;
+        ulong size = (ulong)((int*)self->_Mylast - (int*)self->_Myfirst);
+        Reallocate(self, NextCapacity(self, size + 1, 4, MaxIntVectorCount(self)));
+        *(int*)self->_Mylast = v;
+        self->_Mylast = (int*)self->_Mylast + 1;
     }
 
-    internal static unsafe void Reallocate(std.vector_int* d, ulong newCapacity) => GrowVector(d, newCapacity, 4);
-    internal static unsafe void Tidy(std.vector_int* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.vector_sub_match* d) => FreeVector(d);
-    internal static unsafe void Reallocate(std.vector_sub_match* d, ulong newCapacity) => GrowVector(d, newCapacity, 24);
-    internal static unsafe void Tidy(std.vector_char* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.vector_grp* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.vector_loop_vals* d) => FreeVector(d);
-    internal static unsafe void Tidy(std.vector_uint* d) => FreeVector(d);
+    internal static unsafe void Reallocate(std.vector_int* self, ulong newCapacity) => GrowVector(self, newCapacity, 4);
+    internal static unsafe void Tidy(std.vector_int* self) => FreeVector(self);
+    internal static unsafe void Tidy(std.vector_sub_match* self) => FreeVector(self);
+    internal static unsafe void Reallocate(std.vector_sub_match* self, ulong newCapacity) => GrowVector(self, newCapacity, 24);
+    internal static unsafe void Tidy(std.vector_char* self) => FreeVector(self);
+    internal static unsafe void Tidy(std.vector_grp* self) => FreeVector(self);
+    internal static unsafe void Tidy(std.vector_loop_vals* self) => FreeVector(self);
+    internal static unsafe void Tidy(std.vector_uint* self) => FreeVector(self);
 
-    internal static unsafe void Resize(std.vector_uint* d, ulong newSize, uint* val)
+    internal static unsafe void Resize(std.vector_uint* self, ulong newSize, uint* val)
     {
         uint v = *val;
-        GrowVector(d, NextCapacity(d, newSize, 4, MaxUintVectorCount(d)), 4);
-        for (uint* p = (uint*)d->_Mylast; p < (uint*)d->_Myfirst + newSize; p++)
+        GrowVector(self, NextCapacity(self, newSize, 4, MaxUintVectorCount(self)), 4);
+        for (uint* p = (uint*)self->_Mylast; p < (uint*)self->_Myfirst + newSize; p++)
         {
             *p = v;
         }
-        d->_Mylast = (uint*)d->_Myfirst + newSize;
+        self->_Mylast = (uint*)self->_Myfirst + newSize;
     }
 
     // A bit iterator: the word pointer, then the bit offset in it.
-    internal static unsafe void AdvanceBitIterator(std.bit_iterator_base* d, long off)
+    internal static unsafe void AdvanceBitIterator(std.bit_iterator_base* self, long off)
     {
-        long bit = *((long*)d + 1) + off;
-        *(uint**)d += bit >> 5;
-        *((long*)d + 1) = bit & 31;
+        long bit = *((long*)self + 1) + off;
+        *(uint**)self += bit >> 5;
+        *((long*)self + 1) = bit & 31;
     }
 
     internal static unsafe void DeleteOwned(ulong owned) => delete((void*)owned, 0);
@@ -127,11 +127,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void Destroy(ByteSpan* d) => FreeHeld(d);
-    internal static unsafe void Destroy(ArenaSlot* d) => FreeHeld(d);
-    internal static unsafe void Destroy(AlignmentInfo* d) => FreeHeld(d);
-    internal static unsafe void Destroy(AllocationInfo* d) => FreeHeld(d);
-    internal static unsafe void Destroy(ChunkInfo* d) => FreeHeld(d);
+    internal static unsafe void Destroy(ByteSpan* self) => FreeHeld(self);
+    internal static unsafe void Destroy(ArenaSlot* self) => FreeHeld(self);
+    internal static unsafe void Destroy(AlignmentInfo* self) => FreeHeld(self);
+    internal static unsafe void Destroy(AllocationInfo* self) => FreeHeld(self);
+    internal static unsafe void Destroy(ChunkInfo* self) => FreeHeld(self);
 
     // Ordered maps, kinds 1..5: string pair, int and string, int key, string key, string key.
     // All nodes start left, parent, right, color, isnil, the value at +32.
@@ -205,21 +205,21 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe void ConstructPair(std.tree_value1* d, std.tree_value1* source)
+    internal static unsafe void ConstructPair(std.tree_value1* self, std.tree_value1* source)
     {
-        ConstructStringCopy((std.@string*)d, (std.@string*)source);
-        ConstructStringCopy((std.@string*)d + 1, (std.@string*)source + 1);
+        ConstructStringCopy((std.@string*)self, (std.@string*)source);
+        ConstructStringCopy((std.@string*)self + 1, (std.@string*)source + 1);
     }
 
-    internal static unsafe void ConstructPair(std.tree_value2* d, std.tree_value2* source)
+    internal static unsafe void ConstructPair(std.tree_value2* self, std.tree_value2* source)
     {
-        *(int*)d = *(int*)source;
-        ConstructStringCopy((std.@string*)((byte*)d + 8), (std.@string*)((byte*)source + 8));
+        *(int*)self = *(int*)source;
+        ConstructStringCopy((std.@string*)((byte*)self + 8), (std.@string*)((byte*)source + 8));
     }
 
-    internal static unsafe void ConstructEmptyValue(std.tree_value5* d, uint unused)
+    internal static unsafe void ConstructEmptyValue(std.tree_value5* self, uint unused)
     {
-        std.@string* v = (std.@string*)d;
+        std.@string* v = (std.@string*)self;
         v->_Mysize = 0;
         v->_Myres = 15;
         v->_Buf[0] = 0;
@@ -359,24 +359,24 @@ internal partial class Module1
         return (long)(best == head || KeyLess(text, key, (byte*)best + 32) ? head : best);
     }
 
-    internal static unsafe void ClearTree(std.tree1* d) => ClearTree(1, d);
-    internal static unsafe void ClearTree(std.tree2* d) => ClearTree(2, d);
-    internal static unsafe void ClearTree(std.tree3* d) => ClearTree(3, d);
-    internal static unsafe void ClearTree(std.tree4* d) => ClearTree(4, d);
-    internal static unsafe void ClearTree(std.tree5* d) => ClearTree(5, d);
-    internal static unsafe void CopyTree(std.tree1* d, std.tree1* right) => CopyTree(1, d, right);
-    internal static unsafe void CopyTree(std.tree2* d, std.tree2* right) => CopyTree(2, d, right);
-    internal static unsafe void CopyTree(std.tree3* d, std.tree3* right) => CopyTree(3, d, right);
-    internal static unsafe void CopyTree(std.tree4* d, std.tree4* right) => CopyTree(4, d, right);
-    internal static unsafe void CopyTree(std.tree5* d, std.tree5* right) => CopyTree(5, d, right);
-    internal static unsafe long FindNode(std.tree1* d, std.@string* key) => FindNode(d, key, true);
-    internal static unsafe long FindNode(std.tree2* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long FindNode(std.tree3* d, int* key) => FindNode(d, key, false);
-    internal static unsafe long FindNode(std.tree4* d, std.@string* key) => FindNode(d, key, true);
-    internal static unsafe long FindNode(std.tree5* d, std.@string* key) => FindNode(d, key, true);
-    internal static unsafe void EraseHead(std.tree_val1* d, std.node_allocator1* al) => DestroyTree(1, d);
-    internal static unsafe void EraseHead(std.tree_val2* d, std.node_allocator2* al) => DestroyTree(2, d);
-    internal static unsafe void EraseHead(std.tree_val3* d, std.node_allocator3* al) => DestroyTree(3, d);
-    internal static unsafe void EraseHead(std.tree_val4* d, std.node_allocator4* al) => DestroyTree(4, d);
-    internal static unsafe void EraseHead(std.tree_val5* d, std.node_allocator5* al) => DestroyTree(5, d);
+    internal static unsafe void ClearTree(std.tree1* self) => ClearTree(1, self);
+    internal static unsafe void ClearTree(std.tree2* self) => ClearTree(2, self);
+    internal static unsafe void ClearTree(std.tree3* self) => ClearTree(3, self);
+    internal static unsafe void ClearTree(std.tree4* self) => ClearTree(4, self);
+    internal static unsafe void ClearTree(std.tree5* self) => ClearTree(5, self);
+    internal static unsafe void CopyTree(std.tree1* self, std.tree1* right) => CopyTree(1, self, right);
+    internal static unsafe void CopyTree(std.tree2* self, std.tree2* right) => CopyTree(2, self, right);
+    internal static unsafe void CopyTree(std.tree3* self, std.tree3* right) => CopyTree(3, self, right);
+    internal static unsafe void CopyTree(std.tree4* self, std.tree4* right) => CopyTree(4, self, right);
+    internal static unsafe void CopyTree(std.tree5* self, std.tree5* right) => CopyTree(5, self, right);
+    internal static unsafe long FindNode(std.tree1* self, std.@string* key) => FindNode(self, key, true);
+    internal static unsafe long FindNode(std.tree2* self, int* key) => FindNode(self, key, false);
+    internal static unsafe long FindNode(std.tree3* self, int* key) => FindNode(self, key, false);
+    internal static unsafe long FindNode(std.tree4* self, std.@string* key) => FindNode(self, key, true);
+    internal static unsafe long FindNode(std.tree5* self, std.@string* key) => FindNode(self, key, true);
+    internal static unsafe void EraseHead(std.tree_val1* self, std.node_allocator1* al) => DestroyTree(1, self);
+    internal static unsafe void EraseHead(std.tree_val2* self, std.node_allocator2* al) => DestroyTree(2, self);
+    internal static unsafe void EraseHead(std.tree_val3* self, std.node_allocator3* al) => DestroyTree(3, self);
+    internal static unsafe void EraseHead(std.tree_val4* self, std.node_allocator4* al) => DestroyTree(4, self);
+    internal static unsafe void EraseHead(std.tree_val5* self, std.node_allocator5* al) => DestroyTree(5, self);
 }

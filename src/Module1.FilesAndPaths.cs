@@ -1,26 +1,26 @@
 internal partial class Module1
 {
-    internal static unsafe std.filesystem.path* ReleasePath(std.filesystem.path* d)
+    internal static unsafe std.filesystem.path* ReleasePath(std.filesystem.path* self)
     {
-        Destroy((std.wstring*)d);
-        return d;
+        Destroy((std.wstring*)self);
+        return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.filesystem.path* AssignPath(std.filesystem.path* d, std.filesystem.path* A_0)
+    internal static unsafe std.filesystem.path* AssignPath(std.filesystem.path* self, std.filesystem.path* other)
     {
-        Assign((std.wstring*)d, (std.wstring*)A_0);
-        return d;
+        Assign((std.wstring*)self, (std.wstring*)other);
+        return self;
     }
 
-    internal static unsafe void SetFileType(std.filesystem.file_status* d, std.filesystem.file_type _Ft)
+    internal static unsafe void SetFileType(std.filesystem.file_status* self, std.filesystem.file_type _Ft)
     {
-        *(int*)d = (int)_Ft;
+        *(int*)self = (int)_Ft;
     }
 
-    internal static unsafe std.filesystem.file_type GetFileType(std.filesystem.file_status* d)
+    internal static unsafe std.filesystem.file_type GetFileType(std.filesystem.file_status* self)
     {
-        return (std.filesystem.file_type)(*(int*)d);
+        return (std.filesystem.file_type)(*(int*)self);
     }
 
     internal static std.filesystem.directory_options IntersectDirectoryOptions(std.filesystem.directory_options _Left, std.filesystem.directory_options _Right)
@@ -47,37 +47,37 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe std.filesystem._Find_file_handle* InvalidateFindHandle(std.filesystem._Find_file_handle* d)
+    internal static unsafe std.filesystem._Find_file_handle* InvalidateFindHandle(std.filesystem._Find_file_handle* self)
     {
-        *(long*)d = (-1);
-        return d;
+        *(long*)self = (-1);
+        return self;
     }
 
-    internal static unsafe std.filesystem.path* AssignPathIfDifferent(std.filesystem.path* d, std.filesystem.path* A_0)
+    internal static unsafe std.filesystem.path* AssignPathIfDifferent(std.filesystem.path* self, std.filesystem.path* other)
     {
-        if ((nint)d != (nint)A_0)
+        if ((nint)self != (nint)other)
         {
-            ReleaseStorage((std.wstring*)d);
-            CopyConstruct((std.wstring*)d, (std.wstring*)A_0);
+            ReleaseStorage((std.wstring*)self);
+            CopyConstruct((std.wstring*)self, (std.wstring*)other);
         }
 
-        return d;
+        return self;
     }
 
-    internal static unsafe std.filesystem.directory_entry* GetCurrentEntry(std.filesystem.directory_iterator* d)
+    internal static unsafe std.filesystem.directory_entry* GetCurrentEntry(std.filesystem.directory_iterator* self)
     {
-        return (std.filesystem.directory_entry*)(*(long*)d);
+        return (std.filesystem.directory_entry*)(*(long*)self);
     }
 
-    internal static unsafe std.filesystem.directory_entry* GetCurrentEntryAlias(std.filesystem.directory_iterator* d)
+    internal static unsafe std.filesystem.directory_entry* GetCurrentEntryAlias(std.filesystem.directory_iterator* self)
     {
-        return (std.filesystem.directory_entry*)(*(long*)d);
+        return (std.filesystem.directory_entry*)(*(long*)self);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IteratorEquals(std.filesystem.directory_iterator* d, std.filesystem.directory_iterator* _Rhs)
+    internal static unsafe bool IteratorEquals(std.filesystem.directory_iterator* self, std.filesystem.directory_iterator* _Rhs)
     {
-        return !IteratorNotEquals((std.shared_ptr_dir_enum_impl*)d, (std.shared_ptr_dir_enum_impl*)_Rhs);
+        return !IteratorNotEquals((std.shared_ptr_dir_enum_impl*)self, (std.shared_ptr_dir_enum_impl*)_Rhs);
     }
 
     internal static unsafe void AppendDataSubfolder(sbyte* szPath, ulong BufferLen)
@@ -167,73 +167,73 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe void DisposeContainer(std.wstring* d)
+    internal static unsafe void DisposeContainer(std.wstring* self)
     {
     }
 
-    internal static unsafe ulong GetMaxSize(std.wstring* d)
+    internal static unsafe ulong GetMaxSize(std.wstring* self)
     {
         return 9223372036854775806;
     }
 
-    internal static unsafe std.wstring* AssignContainer(std.wstring* d, std.wstring* _Right)
+    internal static unsafe std.wstring* AssignContainer(std.wstring* self, std.wstring* _Right)
     {
-        if ((nint)d == (nint)_Right)
+        if ((nint)self == (nint)_Right)
         {
-            return d;
+            return self;
         }
 
-        ReleaseStorage(d);
-        CopyConstruct(d, _Right);
-        return d;
+        ReleaseStorage(self);
+        CopyConstruct(self, _Right);
+        return self;
     }
 
-    internal static unsafe std.allocator_wchar* AsAllocatorBase(std.allocator_wchar* d)
+    internal static unsafe std.allocator_wchar* AsAllocatorBase(std.allocator_wchar* self)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe std.@string* AppendChar(std.@string* d, sbyte _Ch)
+    internal static unsafe std.@string* AppendChar(std.@string* self, sbyte _Ch)
     {
-        PushBack(d, _Ch);
-        return d;
+        PushBack(self, _Ch);
+        return self;
     }
 
-    internal static unsafe std.@string* AppendString(std.@string* d, std.@string* _Right)
+    internal static unsafe std.@string* AppendString(std.@string* self, std.@string* _Right)
     {
-        return Append(d, _Right);
+        return Append(self, _Right);
     }
 
-    internal static unsafe void DisposeHolder(std.dz* d)
-    {
-    }
-
-    internal static unsafe void DisposeStringVal(std.string_val* d)
+    internal static unsafe void DisposeHolder(std.dz* self)
     {
     }
 
-    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImpl(std.ptr_base_dir_enum_impl* d)
-    {
-        return (std.filesystem._Dir_enum_impl*)(*(long*)d);
-    }
-
-    internal static unsafe std.allocator_wchar* CastToBase(std.wstring* d)
-    {
-        return (std.allocator_wchar*)d;
-    }
-
-    internal static unsafe std.allocator_wchar* CastToBaseView(std.wstring* d)
-    {
-        return (std.allocator_wchar*)d;
-    }
-
-    internal static unsafe void DisposeBxty(std.string_val._Bxty* d)
+    internal static unsafe void DisposeStringVal(std.string_val* self)
     {
     }
 
-    internal static unsafe std.allocator_wchar* AssignAllocator(std.allocator_wchar* d, std.allocator_wchar* _Al)
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImpl(std.ptr_base_dir_enum_impl* self)
     {
-        return d;
+        return (std.filesystem._Dir_enum_impl*)(*(long*)self);
+    }
+
+    internal static unsafe std.allocator_wchar* CastToBase(std.wstring* self)
+    {
+        return (std.allocator_wchar*)self;
+    }
+
+    internal static unsafe std.allocator_wchar* CastToBaseView(std.wstring* self)
+    {
+        return (std.allocator_wchar*)self;
+    }
+
+    internal static unsafe void DisposeBxty(std.string_val._Bxty* self)
+    {
+    }
+
+    internal static unsafe std.allocator_wchar* AssignAllocator(std.allocator_wchar* self, std.allocator_wchar* _Al)
+    {
+        return self;
     }
 
     internal static unsafe ulong GetMaxAllocSize(std.allocator_wchar* A_0)
@@ -241,9 +241,9 @@ internal partial class Module1
         return long.MaxValue;
     }
 
-    internal static unsafe std.allocator_char* AssignCharAllocator(std.allocator_char* d, std.allocator_char* _Al)
+    internal static unsafe std.allocator_char* AssignCharAllocator(std.allocator_char* self, std.allocator_char* _Al)
     {
-        return d;
+        return self;
     }
 
     internal static unsafe void AssignChar(char* _Left, char* _Right)
@@ -257,33 +257,33 @@ internal partial class Module1
         return _First1;
     }
 
-    internal static unsafe std.allocator_wchar* AsAllocatorFromHolder(std.dz* d)
+    internal static unsafe std.allocator_wchar* AsAllocatorFromHolder(std.dz* self)
     {
-        return (std.allocator_wchar*)d;
+        return (std.allocator_wchar*)self;
     }
 
-    internal static unsafe std.allocator_wchar* AsAllocatorFromHolderView(std.dz* d)
+    internal static unsafe std.allocator_wchar* AsAllocatorFromHolderView(std.dz* self)
     {
-        return (std.allocator_wchar*)d;
+        return (std.allocator_wchar*)self;
     }
 
-    internal static unsafe void SwapContainers(std.wstring* d, std.wstring* _Right)
-    {
-    }
-
-    internal static unsafe void ReleaseBxty(std.string_val._Bxty* d)
+    internal static unsafe void SwapContainers(std.wstring* self, std.wstring* _Right)
     {
     }
 
-    internal static unsafe void ReleaseStringVal(std.string_val* d)
+    internal static unsafe void ReleaseBxty(std.string_val._Bxty* self)
     {
     }
 
-    internal static unsafe void AssignStringBase(std.@string* d, std.@string* _Right)
+    internal static unsafe void ReleaseStringVal(std.string_val* self)
     {
     }
 
-    internal static unsafe void ReleaseEf(std.ef* d)
+    internal static unsafe void AssignStringBase(std.@string* self, std.@string* _Right)
+    {
+    }
+
+    internal static unsafe void ReleaseEf(std.ef* self)
     {
     }
 
@@ -341,9 +341,9 @@ internal partial class Module1
         return (_Left & _Elements) == _Elements;
     }
 
-    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplFromSharedPtr(std.shared_ptr_dir_enum_impl* d)
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplFromSharedPtr(std.shared_ptr_dir_enum_impl* self)
     {
-        return (std.filesystem._Dir_enum_impl*)(*(long*)d);
+        return (std.filesystem._Dir_enum_impl*)(*(long*)self);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -362,9 +362,9 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplAlias(std.shared_ptr_dir_enum_impl* d)
+    internal static unsafe std.filesystem._Dir_enum_impl* GetDirEnumImplAlias(std.shared_ptr_dir_enum_impl* self)
     {
-        return (std.filesystem._Dir_enum_impl*)(*(long*)d);
+        return (std.filesystem._Dir_enum_impl*)(*(long*)self);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -445,14 +445,14 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void AssignCharPointer(char** _Obj, char** d)
+    internal static unsafe void AssignCharPointer(char** _Obj, char** source)
     {
-        *(long*)_Obj = *(long*)d;
+        *(long*)_Obj = *(long*)source;
     }
 
-    internal static unsafe void AssignBytePointer(sbyte** _Obj, sbyte** d)
+    internal static unsafe void AssignBytePointer(sbyte** _Obj, sbyte** source)
     {
-        *(long*)_Obj = *(long*)d;
+        *(long*)_Obj = *(long*)source;
     }
 
     internal static unsafe void SwapRefCounts(std._Ref_count_base** _Left, std._Ref_count_base** _Right)
@@ -469,9 +469,9 @@ internal partial class Module1
         *(long*)_Right = (long)d;
     }
 
-    internal static unsafe void AssignCharIterator(char** _Obj, char** d)
+    internal static unsafe void AssignCharIterator(char** _Obj, char** source)
     {
-        *(long*)_Obj = *(long*)d;
+        *(long*)_Obj = *(long*)source;
     }
 
     internal static unsafe void ResetCharIterator(char** _Obj)
@@ -479,15 +479,15 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.ej* AssignEj(std.ej* d, std.ej* A_0)
+    internal static unsafe std.ej* AssignEj(std.ej* self, std.ej* other)
     {
-        return d;
+        return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.ek* AssignEk(std.ek* d, std.ek* A_0)
+    internal static unsafe std.ek* AssignEk(std.ek* self, std.ek* other)
     {
-        return d;
+        return self;
     }
 
     internal static unsafe std._Generic_error_category* IdentityGenericErrorCategory(std._Generic_error_category* _Val)
@@ -595,7 +595,7 @@ internal partial class Module1
         return AllocateChars(_Al, (ulong)(*(long*)_Count));
     }
 
-    internal static unsafe char* AllocateChars(std.allocator_wchar* d, ulong _Count)
+    internal static unsafe char* AllocateChars(std.allocator_wchar* self, ulong _Count)
     {
         if (_Count > long.MaxValue)
         {
@@ -620,9 +620,9 @@ internal partial class Module1
         return (char*)h;
     }
 
-    internal static unsafe void InitDirEnumImpl(std.filesystem._Dir_enum_impl* _Obj, std.filesystem._Dir_enum_impl._Creator* d, std.filesystem.directory_options* e)
+    internal static unsafe void InitDirEnumImpl(std.filesystem._Dir_enum_impl* _Obj, std.filesystem._Dir_enum_impl._Creator* creator, std.filesystem.directory_options* options)
     {
-        OpenDirEnumImpl(_Obj, d, (std.filesystem.directory_options)(*(int*)e));
+        OpenDirEnumImpl(_Obj, creator, (std.filesystem.directory_options)(*(int*)options));
     }
 
     internal static ulong GetCharByteSize(ulong _Count)
@@ -645,7 +645,7 @@ internal partial class Module1
         return _mbslen((byte*)_String);
     }
 
-    internal static unsafe void delete(void* A_0, void* A_1, ad.__clr_placement_new_t A_2)
+    internal static unsafe void delete(void* pointer, void* place, ad.__clr_placement_new_t tag)
     {
     }
 
@@ -679,46 +679,46 @@ internal partial class Module1
         return CreateDirectoryA(lpPathName, lpSecurityAttributes);
     }
 
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ad.__clr_placement_new_t __unnamed002)
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, ad.__clr_placement_new_t tag)
     {
         return _Where;
     }
 
-    internal static unsafe void ResetFinancialDate(CFinancialDate* d)
+    internal static unsafe void ResetFinancialDate(CFinancialDate* self)
     {
     }
 
-    internal static unsafe ushort GetFinancialDay(CFinancialDate* d)
+    internal static unsafe ushort GetFinancialDay(CFinancialDate* self)
     {
-        return GetDay(d);
+        return GetDay(self);
     }
 
-    internal static unsafe ushort GetFinancialMonthValue(CFinancialDate* d)
+    internal static unsafe ushort GetFinancialMonthValue(CFinancialDate* self)
     {
-        return GetMonth(d);
+        return GetMonth(self);
     }
 
-    internal static unsafe ushort GetFinancialDayAlias(CFinancialDate* d)
+    internal static unsafe ushort GetFinancialDayAlias(CFinancialDate* self)
     {
-        return GetDay(d);
+        return GetDay(self);
     }
 
-    internal static unsafe ushort GetFinancialYearValue(CFinancialDate* d)
+    internal static unsafe ushort GetFinancialYearValue(CFinancialDate* self)
     {
-        return GetYear(d);
+        return GetYear(self);
     }
 
-    internal static unsafe ushort GetFinancialMonthEnd(CFinancialDate* d)
+    internal static unsafe ushort GetFinancialMonthEnd(CFinancialDate* self)
     {
-        return GetMonthEnd(d);
+        return GetMonthEnd(self);
     }
 
-    internal static unsafe ushort GetFinancialMonthValueAlias(CFinancialDate* d)
+    internal static unsafe ushort GetFinancialMonthValueAlias(CFinancialDate* self)
     {
-        return GetMonth(d);
+        return GetMonth(self);
     }
 
-    internal static unsafe int GetDaysInMonth(CFinancialDate* d, CFinancialDate.eMonths month, int nYear)
+    internal static unsafe int GetDaysInMonth(CFinancialDate* self, CFinancialDate.eMonths month, int nYear)
     {
         switch ((int)month - 1)
         {
@@ -730,7 +730,7 @@ internal partial class Module1
             case 1:
             {
                 int e;
-                if (!IsLeapYear2(d, nYear))
+                if (!IsLeapYear2(self, nYear))
                 {
                     e = 28;
                 }
@@ -799,7 +799,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsLeapYear2(CFinancialDate* d, int nYear)
+    internal static unsafe bool IsLeapYear2(CFinancialDate* self, int nYear)
     {
         if (nYear % 4 != 0)
         {
@@ -823,143 +823,143 @@ internal partial class Module1
         return e != 0;
     }
 
-    internal static unsafe Sage.SBD.GridExport.CGridExportSink* IdentityGridExportSink(Sage.SBD.GridExport.CGridExportSink* d, Sage.SBD.GridExport.CGridExportSink* A_0)
+    internal static unsafe Sage.SBD.GridExport.CGridExportSink* IdentityGridExportSink(Sage.SBD.GridExport.CGridExportSink* self, Sage.SBD.GridExport.CGridExportSink* other)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe void* DeleteGridExportSink(Sage.SBD.GridExport.CGridExportSink* d, uint A_0)
+    internal static unsafe void* DeleteGridExportSink(Sage.SBD.GridExport.CGridExportSink* self, uint flags)
     {
-        DestroyGridExportSink(d);
-        if ((A_0 & 1) != 0)
+        DestroyGridExportSink(self);
+        if ((flags & 1) != 0)
         {
-            delete(d, 8);
+            delete(self, 8);
         }
 
-        return d;
+        return self;
     }
 
-    internal static unsafe void ReleaseGridExporter(Sage.SBD.GridExport.CGridExporter* d)
+    internal static unsafe void ReleaseGridExporter(Sage.SBD.GridExport.CGridExporter* self)
     {
     }
 
-    internal static unsafe void DisposeGridExporter(Sage.SBD.GridExport.CGridExporter* d)
+    internal static unsafe void DisposeGridExporter(Sage.SBD.GridExport.CGridExporter* self)
     {
     }
 
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ah.__clr_placement_new_t __unnamed002)
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, ah.__clr_placement_new_t tag)
     {
         return _Where;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool OnStartExport(Sage.SBD.GridExport.CGridExportSink* d, HWND__* hDlg)
+    internal static unsafe bool OnStartExport(Sage.SBD.GridExport.CGridExportSink* self, HWND__* hDlg)
     {
         return false;
     }
 
-    internal static unsafe void OnEndExport(Sage.SBD.GridExport.CGridExportSink* d, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSuccess)
+    internal static unsafe void OnEndExport(Sage.SBD.GridExport.CGridExportSink* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSuccess)
     {
     }
 
-    internal static unsafe void OnBeginTable(Sage.SBD.GridExport.CGridExportSink* d)
+    internal static unsafe void OnBeginTable(Sage.SBD.GridExport.CGridExportSink* self)
     {
     }
 
-    internal static unsafe void WriteCell(Sage.SBD.GridExport.CGridExportSink* d, sbyte* szContents)
+    internal static unsafe void WriteCell(Sage.SBD.GridExport.CGridExportSink* self, sbyte* szContents)
     {
     }
 
-    internal static unsafe void WriteFormattedCell(Sage.SBD.GridExport.CGridExportSink* d, sbyte* szContents, sbyte* szFormat)
+    internal static unsafe void WriteFormattedCell(Sage.SBD.GridExport.CGridExportSink* self, sbyte* szContents, sbyte* szFormat)
     {
     }
 
-    internal static unsafe void SetCellAlignment(Sage.SBD.GridExport.CGridExportSink* d, Sage.SBD.GridExport.CellAlignment alignment)
+    internal static unsafe void SetCellAlignment(Sage.SBD.GridExport.CGridExportSink* self, Sage.SBD.GridExport.CellAlignment alignment)
     {
     }
 
-    internal static unsafe void SetCellBold(Sage.SBD.GridExport.CGridExportSink* d, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBold)
+    internal static unsafe void SetCellBold(Sage.SBD.GridExport.CGridExportSink* self, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bBold)
     {
     }
 
-    internal static unsafe void SetDecimalPlaces(Sage.SBD.GridExport.CGridExportSink* d, int iDecimals)
+    internal static unsafe void SetDecimalPlaces(Sage.SBD.GridExport.CGridExportSink* self, int iDecimals)
     {
     }
 
-    internal static unsafe int GetRowHeight(Sage.SBD.GridExport.CGridExportSink* d, int gridRowCount)
+    internal static unsafe int GetRowHeight(Sage.SBD.GridExport.CGridExportSink* self, int gridRowCount)
     {
         return 0;
     }
 
-    internal static unsafe void EndRow(Sage.SBD.GridExport.CGridExportSink* d)
+    internal static unsafe void EndRow(Sage.SBD.GridExport.CGridExportSink* self)
     {
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsCancelled(Sage.SBD.GridExport.CGridExportSink* d)
+    internal static unsafe bool IsCancelled(Sage.SBD.GridExport.CGridExportSink* self)
     {
         return false;
     }
 
-    internal static unsafe std.rg* ResetPrintItemPtr(std.rg* d)
+    internal static unsafe std.rg* ResetPrintItemPtr(std.rg* self)
     {
-        *(long*)d = 0;
-        return d;
+        *(long*)self = 0;
+        return self;
     }
 
-    internal static unsafe Sage.SBD.GridExport.tagPRINTITEM* GetPrintItem(std.rg* d)
+    internal static unsafe Sage.SBD.GridExport.tagPRINTITEM* GetPrintItem(std.rg* self)
     {
-        return (Sage.SBD.GridExport.tagPRINTITEM*)(*(long*)d);
-    }
-
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEqualsPrintItem(std.rh* d, std.rh* _Right)
-    {
-        return *(long*)d != *(long*)_Right;
-    }
-
-    internal static unsafe std.rh* ResetPrintItemIterator(std.rh* d)
-    {
-        *(long*)d = 0;
-        return d;
-    }
-
-    internal static unsafe std.rg* AssignRgFromRf(std.rf* d, std.rg* e)
-    {
-        *(long*)e = *(long*)d;
-        return e;
-    }
-
-    internal static unsafe std.rg* InitPrintItemPtr(std.rg* d, Sage.SBD.GridExport.tagPRINTITEM* A_0, std._Container_base0* A_1)
-    {
-        *(long*)d = (long)A_0;
-        return d;
+        return (Sage.SBD.GridExport.tagPRINTITEM*)(*(long*)self);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IteratorEqualsPrintItem(std.rh* d, std.rh* _Right)
+    internal static unsafe bool IteratorNotEqualsPrintItem(std.rh* self, std.rh* _Right)
     {
-        return *(long*)d == *(long*)_Right;
+        return *(long*)self != *(long*)_Right;
     }
 
-    internal static unsafe std.rh* AdvancePrintItemIterator(std.rh* d)
+    internal static unsafe std.rh* ResetPrintItemIterator(std.rh* self)
     {
-        *(long*)d = *(long*)d + 160;
-        return d;
+        *(long*)self = 0;
+        return self;
     }
 
-    internal static unsafe Sage.SBD.GridExport.tagPRINTITEM* GetPrintItemIterator(std.rh* d)
+    internal static unsafe std.rg* AssignRgFromRf(std.rf* self, std.rg* result)
     {
-        return (Sage.SBD.GridExport.tagPRINTITEM*)(*(long*)d);
+        *(long*)result = *(long*)self;
+        return result;
     }
 
-    internal static unsafe std.rh* InitPrintItemIterator(std.rh* d, Sage.SBD.GridExport.tagPRINTITEM* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.rg* InitPrintItemPtr(std.rg* self, Sage.SBD.GridExport.tagPRINTITEM* item, std._Container_base0* container)
     {
-        *(long*)d = (long)_Parg;
-        return d;
+        *(long*)self = (long)item;
+        return self;
     }
 
-    internal static unsafe void AssignPrintItemIterator(std.rh* d, std.rh* _Right)
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IteratorEqualsPrintItem(std.rh* self, std.rh* _Right)
+    {
+        return *(long*)self == *(long*)_Right;
+    }
+
+    internal static unsafe std.rh* AdvancePrintItemIterator(std.rh* self)
+    {
+        *(long*)self = *(long*)self + 160;
+        return self;
+    }
+
+    internal static unsafe Sage.SBD.GridExport.tagPRINTITEM* GetPrintItemIterator(std.rh* self)
+    {
+        return (Sage.SBD.GridExport.tagPRINTITEM*)(*(long*)self);
+    }
+
+    internal static unsafe std.rh* InitPrintItemIterator(std.rh* self, Sage.SBD.GridExport.tagPRINTITEM* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void AssignPrintItemIterator(std.rh* self, std.rh* _Right)
     {
     }
 
@@ -968,30 +968,30 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ai.__clr_placement_new_t __unnamed002)
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, ai.__clr_placement_new_t tag)
     {
         return _Where;
     }
 
-    internal static unsafe SBD.Line50.Utils.INIToRegistryUtils* IdentityIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* d)
+    internal static unsafe SBD.Line50.Utils.INIToRegistryUtils* IdentityIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* self)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe void DisposeIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* d)
-    {
-    }
-
-    internal static unsafe SBD.Line50.Utils.INIToRegistryUtils* AssignIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* d, SBD.Line50.Utils.INIToRegistryUtils* A_0)
-    {
-        return d;
-    }
-
-    internal static unsafe void delete(void* A_0, void* A_1, u.__clr_placement_new_t A_2)
+    internal static unsafe void DisposeIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* self)
     {
     }
 
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, u.__clr_placement_new_t __unnamed002)
+    internal static unsafe SBD.Line50.Utils.INIToRegistryUtils* AssignIniToRegistry(SBD.Line50.Utils.INIToRegistryUtils* self, SBD.Line50.Utils.INIToRegistryUtils* other)
+    {
+        return self;
+    }
+
+    internal static unsafe void delete(void* pointer, void* place, u.__clr_placement_new_t tag)
+    {
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, u.__clr_placement_new_t tag)
     {
         return _Where;
     }
@@ -1015,7 +1015,7 @@ internal partial class Module1
         return (ulong)d;
     }
 
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, k.__clr_placement_new_t __unnamed002)
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, k.__clr_placement_new_t tag)
     {
         return _Where;
     }
@@ -1048,11 +1048,11 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe void delete(void* A_0, void* A_1, o.__clr_placement_new_t A_2)
+    internal static unsafe void delete(void* pointer, void* place, o.__clr_placement_new_t tag)
     {
     }
 
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, o.__clr_placement_new_t __unnamed002)
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, o.__clr_placement_new_t tag)
     {
         return _Where;
     }
@@ -1094,50 +1094,50 @@ internal partial class Module1
         return IsUserLanguage(9, 2);
     }
 
-    internal static unsafe Sage.Security.MD5Hash* AssignMd5Hash(Sage.Security.MD5Hash* d, Sage.Security.MD5Hash* A_0)
+    internal static unsafe Sage.Security.MD5Hash* AssignMd5Hash(Sage.Security.MD5Hash* self, Sage.Security.MD5Hash* other)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe Sage.Security.MD5Hash* AssignMd5HashAlias(Sage.Security.MD5Hash* d, Sage.Security.MD5Hash* A_0)
+    internal static unsafe Sage.Security.MD5Hash* AssignMd5HashAlias(Sage.Security.MD5Hash* self, Sage.Security.MD5Hash* other)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe byte* GetDataAt(std.vector_byte* d, ulong _Pos)
+    internal static unsafe byte* GetDataAt(std.vector_byte* self, ulong _Pos)
     {
-        return (byte*)(*(long*)d + (long)_Pos);
+        return (byte*)(*(long*)self + (long)_Pos);
     }
 
-    internal static unsafe byte* GetDataAtAlias(std.vector_byte* d, ulong _Pos)
+    internal static unsafe byte* GetDataAtAlias(std.vector_byte* self, ulong _Pos)
     {
-        return (byte*)(*(long*)d + (long)_Pos);
+        return (byte*)(*(long*)self + (long)_Pos);
     }
 
-    internal static unsafe void ShrinkToFit(std.vector_byte* d)
+    internal static unsafe void ShrinkToFit(std.vector_byte* self)
     {
-        Tidy(d);
+        Tidy(self);
     }
 
-    internal static unsafe std.allocator_byte* IdentityByteAllocator(std.allocator_byte* d)
+    internal static unsafe std.allocator_byte* IdentityByteAllocator(std.allocator_byte* self)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe std.string_iterator* InitStringIterator(std.string_iterator* d, sbyte* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.string_iterator* InitStringIterator(std.string_iterator* self, sbyte* _Parg, std._Container_base0* _Pstring)
     {
-        *(long*)d = (long)_Parg;
-        return d;
+        *(long*)self = (long)_Parg;
+        return self;
     }
 
-    internal static unsafe std.allocator_byte* AsByteAllocatorFromVector(std.vector_byte* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorFromVector(std.vector_byte* self)
     {
-        return (std.allocator_byte*)d;
+        return (std.allocator_byte*)self;
     }
 
-    internal static unsafe std.allocator_byte* AsByteAllocatorFromRo(std.ro* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorFromRo(std.ro* self)
     {
-        return (std.allocator_byte*)d;
+        return (std.allocator_byte*)self;
     }
 
     internal static unsafe sbyte* GetStringIterator(std.string_iterator* _It)
@@ -1160,43 +1160,43 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.allocator_byte* AssignByteAllocator(std.allocator_byte* d, std.allocator_byte* A_0)
+    internal static unsafe std.allocator_byte* AssignByteAllocator(std.allocator_byte* self, std.allocator_byte* other)
     {
-        return d;
+        return self;
     }
 
-    internal static unsafe void FreeIfAllocated(std.rp* d)
+    internal static unsafe void FreeIfAllocated(std.rp* self)
     {
-        ulong e = (ulong)(*(long*)d);
+        ulong e = (ulong)(*(long*)self);
         if (e != 0)
         {
             Tidy((std.vector_byte*)e);
         }
     }
 
-    internal static unsafe sbyte* GetStringData(std.string_iterator* d)
+    internal static unsafe sbyte* GetStringData(std.string_iterator* self)
     {
-        return (sbyte*)(*(long*)d);
+        return (sbyte*)(*(long*)self);
     }
 
-    internal static unsafe void ReserveCapacity(std.vector_byte* d, ulong _Newcapacity)
+    internal static unsafe void ReserveCapacity(std.vector_byte* self, ulong _Newcapacity)
     {
         if (_Newcapacity > long.MaxValue)
         {
             ThrowVectorTooLong();
         }
 
-        Reallocate(d, _Newcapacity);
+        Reallocate(self, _Newcapacity);
     }
 
-    internal static unsafe ulong GetMaxSizeByteVector(std.vector_byte* d)
+    internal static unsafe ulong GetMaxSizeByteVector(std.vector_byte* self)
     {
         return long.MaxValue;
     }
 
-    internal static unsafe std.allocator_byte* AsByteAllocatorView(std.vector_byte* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorView(std.vector_byte* self)
     {
-        return (std.allocator_byte*)d;
+        return (std.allocator_byte*)self;
     }
 
     internal static unsafe ulong GetMaxSizeByteAllocator(std.allocator_byte* A_0)
@@ -1204,9 +1204,9 @@ internal partial class Module1
         return ulong.MaxValue;
     }
 
-    internal static unsafe std.allocator_byte* AsByteAllocatorViewRo(std.ro* d)
+    internal static unsafe std.allocator_byte* AsByteAllocatorViewRo(std.ro* self)
     {
-        return (std.allocator_byte*)d;
+        return (std.allocator_byte*)self;
     }
 
     internal static unsafe void ReleaseStringRange(std.string_iterator* _First, std.string_iterator* _Last)
@@ -1250,11 +1250,11 @@ internal partial class Module1
         return (byte*)e;
     }
 
-    internal static unsafe void DisposeRs(std.rs* d)
+    internal static unsafe void DisposeRs(std.rs* self)
     {
     }
 
-    internal static unsafe byte* AllocateByteCount(std.allocator_byte* d, ulong _Count)
+    internal static unsafe byte* AllocateByteCount(std.allocator_byte* self, ulong _Count)
     {
         void* e;
         if (_Count >= 4096)

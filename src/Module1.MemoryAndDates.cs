@@ -44,23 +44,23 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe ushort GetDay(CFinancialDate* d)
+    internal static unsafe ushort GetDay(CFinancialDate* self)
     {
-        return d->m_nDay;
+        return self->m_nDay;
     }
 
-    internal static unsafe ushort GetMonth(CFinancialDate* d)
+    internal static unsafe ushort GetMonth(CFinancialDate* self)
     {
-        return d->m_nMonth;
+        return self->m_nMonth;
     }
 
-    internal static unsafe ushort GetYear(CFinancialDate* d)
+    internal static unsafe ushort GetYear(CFinancialDate* self)
     {
-        return d->m_nYear;
+        return self->m_nYear;
     }
 
-    internal static unsafe ushort GetMonthEnd(CFinancialDate* d)
+    internal static unsafe ushort GetMonthEnd(CFinancialDate* self)
     {
-        return (ushort)GetDaysInMonth(d, (CFinancialDate.eMonths)d->m_nMonth, d->m_nYear);
+        return (ushort)GetDaysInMonth(self, (CFinancialDate.eMonths)self->m_nMonth, self->m_nYear);
     }
 }

@@ -3,60 +3,60 @@ using System;
 internal partial class Module1
 {
     // The text of a std::string: its buffer while small (capacity < 16), else the heap block.
-    internal static unsafe sbyte* GetStringText(std.@string* d)
+    internal static unsafe sbyte* GetStringText(std.@string* self)
     {
-        return d->_Myres < 16 ? d->_Buf : *(sbyte**)d->_Buf;
+        return self->_Myres < 16 ? self->_Buf : *(sbyte**)self->_Buf;
     }
 
     // Makes room for newSize characters, keeping the text, growing by half again at the least.
-    internal static unsafe void ReserveString(std.@string* d, ulong newSize)
+    internal static unsafe void ReserveString(std.@string* self, ulong newSize)
     {
-        if (newSize <= d->_Myres)
+        if (newSize <= self->_Myres)
         {
             return;
         }
         ulong cap = newSize | 15;
-        if (cap < d->_Myres + d->_Myres / 2)
+        if (cap < self->_Myres + self->_Myres / 2)
         {
-            cap = d->_Myres + d->_Myres / 2;
+            cap = self->_Myres + self->_Myres / 2;
         }
         sbyte* block = (sbyte*)AllocateByteCount(null, cap + 1);
-        sbyte* old = GetStringText(d);
-        MoveBytes(block, old, d->_Mysize + 1);
-        if (d->_Myres >= 16)
+        sbyte* old = GetStringText(self);
+        MoveBytes(block, old, self->_Mysize + 1);
+        if (self->_Myres >= 16)
         {
-            delete(old, d->_Myres + 1);
+            delete(old, self->_Myres + 1);
         }
-        *(sbyte**)d->_Buf = block;
-        d->_Myres = cap;
+        *(sbyte**)self->_Buf = block;
+        self->_Myres = cap;
     }
 
-    internal static unsafe void PushBack(std.@string* d, sbyte ch)
+    internal static unsafe void PushBack(std.@string* self, sbyte ch)
     {
-        ReserveString(d, d->_Mysize + 1);
-        sbyte* p = GetStringText(d);
-        p[d->_Mysize] = ch;
-        d->_Mysize++;
-        p[d->_Mysize] = 0;
+        ReserveString(self, self->_Mysize + 1);
+        sbyte* p = GetStringText(self);
+        p[self->_Mysize] = ch;
+        self->_Mysize++;
+        p[self->_Mysize] = 0;
     }
 
-    internal static unsafe std.@string* Append(std.@string* d, std.@string* right)
+    internal static unsafe std.@string* Append(std.@string* self, std.@string* right)
     {
         ulong count = right->_Mysize;
-        ReserveString(d, d->_Mysize + count);
-        sbyte* p = GetStringText(d);
-        MoveBytes(p + d->_Mysize, GetStringText(right), count);
-        d->_Mysize += count;
-        p[d->_Mysize] = 0;
-        return d;
+        ReserveString(self, self->_Mysize + count);
+        sbyte* p = GetStringText(self);
+        MoveBytes(p + self->_Mysize, GetStringText(right), count);
+        self->_Mysize += count;
+        p[self->_Mysize] = 0;
+        return self;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool EqualsCString(std.@string* d, sbyte* right)
+    internal static unsafe bool EqualsCString(std.@string* self, sbyte* right)
     {
-        sbyte* p = GetStringText(d);
+        sbyte* p = GetStringText(self);
         ulong i = 0;
-        for (; i < d->_Mysize; i++)
+        for (; i < self->_Mysize; i++)
         {
             if (right[i] != p[i])
             {
@@ -66,10 +66,10 @@ internal partial class Module1
         return right[i] == 0;
     }
 
-    internal static unsafe int Compare(std.@string* d, std.@string* right)
+    internal static unsafe int Compare(std.@string* self, std.@string* right)
     {
-        ulong count = d->_Mysize < right->_Mysize ? d->_Mysize : right->_Mysize;
-        byte* l = (byte*)GetStringText(d);
+        ulong count = self->_Mysize < right->_Mysize ? self->_Mysize : right->_Mysize;
+        byte* l = (byte*)GetStringText(self);
         byte* r = (byte*)GetStringText(right);
         for (ulong i = 0; i < count; i++)
         {
@@ -78,29 +78,29 @@ internal partial class Module1
                 return l[i] < r[i] ? -1 : 1;
             }
         }
-        return d->_Mysize < right->_Mysize ? -1 : d->_Mysize > right->_Mysize ? 1 : 0;
+        return self->_Mysize < right->_Mysize ? -1 : self->_Mysize > right->_Mysize ? 1 : 0;
     }
 
-    internal static unsafe void ReleaseStorage(std.@string* d)
+    internal static unsafe void ReleaseStorage(std.@string* self)
     {
-        if (d->_Myres >= 16)
+        if (self->_Myres >= 16)
         {
-            delete(*(sbyte**)d->_Buf, d->_Myres + 1);
+            delete(*(sbyte**)self->_Buf, self->_Myres + 1);
         }
-        d->_Mysize = 0;
-        d->_Myres = 15;
-        d->_Buf[0] = 0;
+        self->_Mysize = 0;
+        self->_Myres = 15;
+        self->_Buf[0] = 0;
     }
 
-    internal static unsafe void CopyFrom(std.@string* d, std.@string* right)
+    internal static unsafe void CopyFrom(std.@string* self, std.@string* right)
     {
-        d->_Mysize = 0;
-        Append(d, right);
+        self->_Mysize = 0;
+        Append(self, right);
     }
 
-    internal static unsafe string ToManagedString(std.@string* d)
+    internal static unsafe string ToManagedString(std.@string* self)
     {
-        return new string(GetStringText(d), 0, (int)d->_Mysize, AnsiCodePage(0));
+        return new string(GetStringText(self), 0, (int)self->_Mysize, AnsiCodePage(0));
     }
 
     // An empty CSGString holds no block; its text is then this empty C string.
@@ -221,52 +221,52 @@ internal partial class Module1
         return d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf;
     }
 
-    internal static unsafe void Destroy(std.wstring* d)
+    internal static unsafe void Destroy(std.wstring* self)
     {
-        ReleaseStorage(d);
+        ReleaseStorage(self);
     }
 
-    internal static unsafe void Assign(std.wstring* d, std.wstring* right)
+    internal static unsafe void Assign(std.wstring* self, std.wstring* right)
     {
-        if (d == right)
+        if (self == right)
         {
             return;
         }
-        if (right->_Mysize <= d->_Myres)
+        if (right->_Mysize <= self->_Myres)
         {
-            MoveChars(GetWstringText(d), GetWstringText(right), right->_Mysize + 1);
-            d->_Mysize = right->_Mysize;
+            MoveChars(GetWstringText(self), GetWstringText(right), right->_Mysize + 1);
+            self->_Mysize = right->_Mysize;
             return;
         }
-        ReleaseStorage(d);
-        CopyConstruct(d, right);
+        ReleaseStorage(self);
+        CopyConstruct(self, right);
     }
 
-    internal static unsafe void ReleaseStorage(std.wstring* d)
+    internal static unsafe void ReleaseStorage(std.wstring* self)
     {
-        if (d->_Myres >= 8)
+        if (self->_Myres >= 8)
         {
-            delete(*(char**)d->_Buf, (d->_Myres + 1) * 2);
+            delete(*(char**)self->_Buf, (self->_Myres + 1) * 2);
         }
-        d->_Mysize = 0;
-        d->_Myres = 7;
-        d->_Buf[0] = '\0';
+        self->_Mysize = 0;
+        self->_Myres = 7;
+        self->_Buf[0] = '\0';
     }
 
     // Copies right into d, which holds no block.
-    internal static unsafe void CopyConstruct(std.wstring* d, std.wstring* right)
+    internal static unsafe void CopyConstruct(std.wstring* self, std.wstring* right)
     {
         ulong size = right->_Mysize;
-        char* dest = d->_Buf;
-        d->_Myres = 7;
+        char* dest = self->_Buf;
+        self->_Myres = 7;
         if (size >= 8)
         {
             ulong cap = size | 7;
             dest = AllocateCharsIncremented(null, &cap);
-            *(char**)d->_Buf = dest;
-            d->_Myres = cap;
+            *(char**)self->_Buf = dest;
+            self->_Myres = cap;
         }
         MoveChars(dest, GetWstringText(right), size + 1);
-        d->_Mysize = size;
+        self->_Mysize = size;
     }
 }
