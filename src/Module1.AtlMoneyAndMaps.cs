@@ -14,23 +14,23 @@ internal partial class Module1
     }
     internal unsafe static int InitCriticalSection(ATL.CComCriticalSection* self)
     {
-        uint e;
-        int h = 0;
+        uint error;
+        int hr = 0;
         if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)self, 0u, 0u) == 0)
         {
-            e = GetLastError();
-            uint n;
-            if ((int)e <= 0)
+            error = GetLastError();
+            uint hresult;
+            if ((int)error <= 0)
             {
-                n = e;
+                hresult = error;
             }
             else
             {
-                n = ((e & 65535u) | 2147942400u);
+                hresult = ((error & 65535u) | 2147942400u);
             }
-            h = (int)n;
+            hr = (int)hresult;
         }
-        return h;
+        return hr;
     }
     internal unsafe static int TermCriticalSection(ATL.CComCriticalSection* self)
     {
@@ -39,15 +39,15 @@ internal partial class Module1
     }
     internal unsafe static char* CopyBstr(ATL.CComBSTR* self)
     {
-        ulong e = (ulong)(*(long*)self);
-        if (e == 0)
+        ulong bstr = (ulong)(*(long*)self);
+        if (bstr == 0)
         {
             return null;
         }
-        if (e != 0)
+        if (bstr != 0)
         {
-            uint h = SysStringByteLen(e);
-            return SysAllocStringByteLen(*(long*)self, h);
+            uint byteLength = SysStringByteLen(bstr);
+            return SysAllocStringByteLen(*(long*)self, byteLength);
         }
         return SysAllocStringByteLen(0L, 0u);
     }
@@ -58,9 +58,9 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal unsafe static ATL.CHandle* MoveHandle(ATL.CHandle* self, ATL.CHandle* h)
     {
-        void* e = (void*)*(long*)h;
+        void* handle = (void*)*(long*)h;
         *(long*)h = 0L;
-        *(long*)self = (long)e;
+        *(long*)self = (long)handle;
         return self;
     }
     internal unsafe static void AttachHandle(ATL.CHandle* self, void* h)
@@ -69,9 +69,9 @@ internal partial class Module1
     }
     internal unsafe static void* DetachHandle(ATL.CHandle* self)
     {
-        long e = *(long*)self;
+        long handle = *(long*)self;
         *(long*)self = 0L;
-        return (void*)e;
+        return (void*)handle;
     }
     internal unsafe static ATL.CAtlReleaseManagedClassFactories* ConstructReleaseFactories(ATL.CAtlReleaseManagedClassFactories* self)
     {
@@ -89,10 +89,10 @@ internal partial class Module1
     internal unsafe static _variant_t* InitVariant(_variant_t* self, _variant_t* varSrc)
     {
         VariantInit((tagVARIANT*)self);
-        int e = VariantCopy((tagVARIANT*)self, (tagVARIANT*)varSrc);
-        if (e < 0)
+        int hr = VariantCopy((tagVARIANT*)self, (tagVARIANT*)varSrc);
+        if (hr < 0)
         {
-            _com_issue_error(e);
+            _com_issue_error(hr);
         }
         return self;
     }
@@ -204,17 +204,17 @@ internal partial class Module1
         {
             return 0;
         }
-        int d;
-        int e = 0;
+        int checkDigit;
+        int i = 0;
         do
         {
-            if (isdigit(GetCSGStringChar(UTR, e)) == 0)
+            if (isdigit(GetCSGStringChar(UTR, i)) == 0)
             {
                 return 0;
             }
-            e = (e + 1);
+            i = (i + 1);
         }
-        while (e < 10);
+        while (i < 10);
         int by = (GetCSGStringChar(UTR, 4) - 288) * 3;
         int @as = GetCSGStringChar(UTR, 1) * 2 + by;
         int x = (GetCSGStringChar(UTR, 8) + @as) * 3;
@@ -223,13 +223,13 @@ internal partial class Module1
         int p = (GetCSGStringChar(UTR, 9) + s) * 2 + x;
         int n = GetCSGStringChar(UTR, 5) * 2;
         int h = (GetCSGStringChar(UTR, 6) + n) * 5 + p;
-        d = GetCSGStringChar(UTR, 2) * 7 + h;
-        d = (d / 11 + 1) * 11 - d;
-        if (d > 9)
+        checkDigit = GetCSGStringChar(UTR, 2) * 7 + h;
+        checkDigit = (checkDigit / 11 + 1) * 11 - checkDigit;
+        if (checkDigit > 9)
         {
-            d = d + -9;
+            checkDigit = checkDigit + -9;
         }
-        return (d == GetCSGStringChar(UTR, 0) - 48) ? 1 : 0;
+        return (checkDigit == GetCSGStringChar(UTR, 0) - 48) ? 1 : 0;
     }
     internal unsafe static int DoesCSGStringHaveValidTextContent(CSGString* editText)
     {
@@ -249,46 +249,46 @@ internal partial class Module1
     }
     internal static double Round(double dfValue, short iPlaces)
     {
-        double d = 0f;
-        short e;
-        double h;
-        int n = 0;
+        double result = 0f;
+        short i;
+        double fraction;
+        int negative = 0;
         if (Math.Abs(dfValue) < 5e-09)
         {
             dfValue = new double();
         }
         if (dfValue < 0f)
         {
-            n = 1;
+            negative = 1;
             dfValue = 0f - dfValue;
         }
-        e = 0;
-        while (e < iPlaces)
+        i = 0;
+        while (i < iPlaces)
         {
             dfValue = dfValue * 10f;
-            e = (short)(e + 1);
+            i = (short)(i + 1);
         }
-        d = Math.Floor(dfValue);
-        h = dfValue - d;
-        if (Math.Abs(h - 0.5) < 5e-09)
+        result = Math.Floor(dfValue);
+        fraction = dfValue - result;
+        if (Math.Abs(fraction - 0.5) < 5e-09)
         {
-            h = 0.5;
+            fraction = 0.5;
         }
-        if (h >= 0.5)
+        if (fraction >= 0.5)
         {
-            d = d + 1f;
+            result = result + 1f;
         }
-        e = 0;
-        while (e < iPlaces)
+        i = 0;
+        while (i < iPlaces)
         {
-            d = d / 10f;
-            e = (short)(e + 1);
+            result = result / 10f;
+            i = (short)(i + 1);
         }
-        if (n != 0)
+        if (negative != 0)
         {
-            d = 0f - d;
+            result = 0f - result;
         }
-        return d;
+        return result;
     }
     internal static int ConvertMoneyToPennies(double money)
     {
@@ -296,12 +296,12 @@ internal partial class Module1
     }
     internal static double CalculateEuroFromSterling(double dfAmount, double dfRate)
     {
-        double d = 0f;
+        double euro = 0f;
         if (dfRate != 0f)
         {
-            d = Round(dfAmount / dfRate, 2);
+            euro = Round(dfAmount / dfRate, 2);
         }
-        return d;
+        return euro;
     }
     internal unsafe static long MakeTime64(tm* _Tm)
     {
@@ -317,12 +317,12 @@ internal partial class Module1
     }
     internal static sbyte GetVATReconciled(sbyte cVatFlag)
     {
-        sbyte d = 78;
+        sbyte flag = 78;
         if (cVatFlag != 0)
         {
-            d = 82;
+            flag = 82;
         }
-        return d;
+        return flag;
     }
     internal unsafe static void DestroyTree5(map5* self)
     {
@@ -977,21 +977,21 @@ internal partial class Module1
         {
             ThrowBadArrayNewLength();
         }
-        ulong e = _Count * 96;
-        void* h;
-        if (e >= 4096)
+        ulong bytes = _Count * 96;
+        void* block;
+        if (bytes >= 4096)
         {
-            h = AllocateLargeBlock(e);
+            block = AllocateLargeBlock(bytes);
         }
-        else if (e != 0)
+        else if (bytes != 0)
         {
-            h = @new(e);
+            block = @new(bytes);
         }
         else
         {
-            h = null;
+            block = null;
         }
-        return (tree_node1*)h;
+        return (tree_node1*)block;
     }
     internal unsafe static tree_val2* GetTreeValConst2(tree2* self)
     {
@@ -1007,21 +1007,21 @@ internal partial class Module1
         {
             ThrowBadArrayNewLength();
         }
-        ulong e = _Count * 72;
-        void* h;
-        if (e >= 4096)
+        ulong bytes = _Count * 72;
+        void* block;
+        if (bytes >= 4096)
         {
-            h = AllocateLargeBlock(e);
+            block = AllocateLargeBlock(bytes);
         }
-        else if (e != 0)
+        else if (bytes != 0)
         {
-            h = @new(e);
+            block = @new(bytes);
         }
         else
         {
-            h = null;
+            block = null;
         }
-        return (tree_node2*)h;
+        return (tree_node2*)block;
     }
     internal unsafe static tree_val3* GetTreeValConst3(tree3* self)
     {
@@ -1037,21 +1037,21 @@ internal partial class Module1
         {
             ThrowBadArrayNewLength();
         }
-        ulong e = _Count * 56;
-        void* h;
-        if (e >= 4096)
+        ulong bytes = _Count * 56;
+        void* block;
+        if (bytes >= 4096)
         {
-            h = AllocateLargeBlock(e);
+            block = AllocateLargeBlock(bytes);
         }
-        else if (e != 0)
+        else if (bytes != 0)
         {
-            h = @new(e);
+            block = @new(bytes);
         }
         else
         {
-            h = null;
+            block = null;
         }
-        return (tree_node3*)h;
+        return (tree_node3*)block;
     }
     internal unsafe static tree_val4* GetTreeValConst4(tree4* self)
     {
@@ -1067,21 +1067,21 @@ internal partial class Module1
         {
             ThrowBadArrayNewLength();
         }
-        ulong e = _Count * 72;
-        void* h;
-        if (e >= 4096)
+        ulong bytes = _Count * 72;
+        void* block;
+        if (bytes >= 4096)
         {
-            h = AllocateLargeBlock(e);
+            block = AllocateLargeBlock(bytes);
         }
-        else if (e != 0)
+        else if (bytes != 0)
         {
-            h = @new(e);
+            block = @new(bytes);
         }
         else
         {
-            h = null;
+            block = null;
         }
-        return (tree_node4*)h;
+        return (tree_node4*)block;
     }
     internal unsafe static tree_val5* GetTreeValConst5(tree5* self)
     {
@@ -1097,21 +1097,21 @@ internal partial class Module1
         {
             ThrowBadArrayNewLength();
         }
-        ulong e = _Count * 80;
-        void* h;
-        if (e >= 4096)
+        ulong bytes = _Count * 80;
+        void* block;
+        if (bytes >= 4096)
         {
-            h = AllocateLargeBlock(e);
+            block = AllocateLargeBlock(bytes);
         }
-        else if (e != 0)
+        else if (bytes != 0)
         {
-            h = @new(e);
+            block = @new(bytes);
         }
         else
         {
-            h = null;
+            block = null;
         }
-        return (tree_node5*)h;
+        return (tree_node5*)block;
     }
     internal unsafe static void ReleaseByteSpan(aos* self)
     {

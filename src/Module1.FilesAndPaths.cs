@@ -32,13 +32,13 @@ internal partial class Module1
     {
         if (IsDotOrDotDot(_Data))
         {
-            __std_win_error d;
+            __std_win_error error;
             do
             {
-                d = __std_fs_directory_iterator_advance(_Dir_handle, _Data);
-                if ((uint)d != 0)
+                error = __std_fs_directory_iterator_advance(_Dir_handle, _Data);
+                if ((uint)error != 0)
                 {
-                    return d;
+                    return error;
                 }
             }
             while (IsDotOrDotDot(_Data));
@@ -83,12 +83,12 @@ internal partial class Module1
     internal static unsafe void AppendDataSubfolder(sbyte* szPath, ulong BufferLen)
     {
         _strupr_s(szPath, BufferLen);
-        sbyte* d;
-        sbyte* e = GetResourceString2(2003, g_hUtilsInstance);
-        if (libc_strstr(szPath, e) == (sbyte*)0)
+        sbyte* alternateName;
+        sbyte* subfolderName = GetResourceString2(2003, g_hUtilsInstance);
+        if (libc_strstr(szPath, subfolderName) == (sbyte*)0)
         {
-            d = GetResourceString2(1377, g_hUtilsInstance);
-            if (libc_strstr(szPath, d) == (sbyte*)0)
+            alternateName = GetResourceString2(1377, g_hUtilsInstance);
+            if (libc_strstr(szPath, alternateName) == (sbyte*)0)
             {
                 AddSlash(szPath);
                 strcat_s(szPath, BufferLen, GetResourceString2(2003, g_hUtilsInstance));
@@ -129,25 +129,25 @@ internal partial class Module1
 
     internal static unsafe int DoesDirExist(sbyte* szPath)
     {
-        int d;
-        uint e = GetFileAttributesA(szPath);
-        if (e != uint.MaxValue)
+        int exists;
+        uint attributes = GetFileAttributesA(szPath);
+        if (attributes != uint.MaxValue)
         {
-            if ((e & 16) != 0)
+            if ((attributes & 16) != 0)
             {
-                d = 1;
+                exists = 1;
             }
             else
             {
-                d = 0;
+                exists = 0;
             }
         }
         else
         {
-            d = 0;
+            exists = 0;
         }
 
-        return d;
+        return exists;
     }
 
     internal static unsafe void RemoveDirectories(sbyte* lpszPath, int bDoICare)
@@ -157,14 +157,14 @@ internal partial class Module1
 
     internal static unsafe int SgCopyFile(sbyte* lpSource, sbyte* lpDest)
     {
-        int d = 1;
+        int copied = 1;
         if (CopyFileA(lpSource, lpDest, 0) == 0)
         {
-            d = 0;
+            copied = 0;
             LogSystemError();
         }
 
-        return d;
+        return copied;
     }
 
     internal static unsafe void DisposeContainer(std.wstring* self)
@@ -319,9 +319,9 @@ internal partial class Module1
 
     internal static unsafe __std_fs_dir_handle ExchangeDirHandle(__std_fs_dir_handle* _Val, __std_fs_dir_handle* _New_val)
     {
-        long d = *(long*)_Val;
+        long old = *(long*)_Val;
         *(long*)_Val = *(long*)_New_val;
-        return (__std_fs_dir_handle)d;
+        return (__std_fs_dir_handle)old;
     }
 
     internal static unsafe char** IdentityCharPtr(char** _Arg)
@@ -457,16 +457,16 @@ internal partial class Module1
 
     internal static unsafe void SwapRefCounts(std._Ref_count_base** _Left, std._Ref_count_base** _Right)
     {
-        std._Ref_count_base* d = (std._Ref_count_base*)(*(long*)_Left);
+        std._Ref_count_base* held = (std._Ref_count_base*)(*(long*)_Left);
         *(long*)_Left = *(long*)_Right;
-        *(long*)_Right = (long)d;
+        *(long*)_Right = (long)held;
     }
 
     internal static unsafe void SwapDirEnumImpls(std.filesystem._Dir_enum_impl** _Left, std.filesystem._Dir_enum_impl** _Right)
     {
-        std.filesystem._Dir_enum_impl* d = (std.filesystem._Dir_enum_impl*)(*(long*)_Left);
+        std.filesystem._Dir_enum_impl* held = (std.filesystem._Dir_enum_impl*)(*(long*)_Left);
         *(long*)_Left = *(long*)_Right;
-        *(long*)_Right = (long)d;
+        *(long*)_Right = (long)held;
     }
 
     internal static unsafe void AssignCharIterator(char** _Obj, char** source)
@@ -514,10 +514,10 @@ internal partial class Module1
     internal static unsafe char* AllocateCharsIncremented(std.allocator_wchar* _Al, ulong* _Capacity)
     {
         *(long*)_Capacity = *(long*)_Capacity + 1;
-        ulong d = (ulong)(*(long*)_Capacity);
-        char* e = AllocateChars(_Al, d);
+        ulong count = (ulong)(*(long*)_Capacity);
+        char* chars = AllocateChars(_Al, count);
         *(long*)_Capacity = *(long*)_Capacity - 1;
-        return e;
+        return chars;
     }
 
     internal static unsafe std.allocator_wchar* IdentityAllocatorAlias(std.allocator_wchar* _Arg)
@@ -602,22 +602,22 @@ internal partial class Module1
             ThrowBadArrayNewLength();
         }
 
-        ulong e = _Count * 2;
-        void* h;
-        if (e >= 4096)
+        ulong bytes = _Count * 2;
+        void* block;
+        if (bytes >= 4096)
         {
-            h = AllocateLargeBlock(e);
+            block = AllocateLargeBlock(bytes);
         }
-        else if (e == 0)
+        else if (bytes == 0)
         {
-            h = (void*)0;
+            block = (void*)0;
         }
         else
         {
-            h = @new(e);
+            block = @new(bytes);
         }
 
-        return (char*)h;
+        return (char*)block;
     }
 
     internal static unsafe void InitDirEnumImpl(std.filesystem._Dir_enum_impl* _Obj, std.filesystem._Dir_enum_impl._Creator* creator, std.filesystem.directory_options* options)
@@ -729,16 +729,16 @@ internal partial class Module1
 
             case 1:
             {
-                int e;
+                int days;
                 if (!IsLeapYear2(self, nYear))
                 {
-                    e = 28;
+                    days = 28;
                 }
                 else
                 {
-                    e = 29;
+                    days = 29;
                 }
-                return e;
+                return days;
             }
 
             case 2:
@@ -811,16 +811,16 @@ internal partial class Module1
             return true;
         }
 
-        int e;
+        int notCentury;
         if (nYear - nYear / 100 * 100 != 0)
         {
-            e = 1;
+            notCentury = 1;
         }
         else
         {
-            e = 0;
+            notCentury = 0;
         }
-        return e != 0;
+        return notCentury != 0;
     }
 
     internal static unsafe Sage.SBD.GridExport.CGridExportSink* IdentityGridExportSink(Sage.SBD.GridExport.CGridExportSink* self, Sage.SBD.GridExport.CGridExportSink* other)
@@ -1003,16 +1003,16 @@ internal partial class Module1
 
     internal static unsafe ulong SafeStrLength(sbyte* _String, ulong _MaxCount)
     {
-        long d;
+        long length;
         if (_String == (sbyte*)0)
         {
-            d = 0;
+            length = 0;
         }
         else
         {
-            d = (long)strnlen(_String, _MaxCount);
+            length = (long)strnlen(_String, _MaxCount);
         }
-        return (ulong)d;
+        return (ulong)length;
     }
 
     internal static unsafe void* PlacementNew(ulong size, void* _Where, k.__clr_placement_new_t tag)
@@ -1029,23 +1029,23 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsExistingFile(CSGString* filePath)
     {
-        bool d = false;
+        bool exists = false;
         if (PathExists(GetCSGStringText(filePath), false))
         {
-            d = LacksDirectoryAttribute(GetCSGStringText(filePath));
+            exists = LacksDirectoryAttribute(GetCSGStringText(filePath));
         }
-        return d;
+        return exists;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsExistingFolder(CSGString* folderPath)
     {
-        bool d = false;
+        bool exists = false;
         if (PathExists(GetCSGStringText(folderPath), true))
         {
-            d = false == LacksDirectoryAttribute(GetCSGStringText(folderPath));
+            exists = false == LacksDirectoryAttribute(GetCSGStringText(folderPath));
         }
-        return d;
+        return exists;
     }
 
     internal static unsafe void delete(void* pointer, void* place, o.__clr_placement_new_t tag)
@@ -1059,29 +1059,29 @@ internal partial class Module1
 
     internal static int MatchesLanguage(ushort wLangIdToTest, ushort wTargetPrimaryLangId, ushort wTargetSubLangId)
     {
-        int d;
+        int matches;
         if ((ushort)(wLangIdToTest & 1023) == wTargetPrimaryLangId)
         {
             if ((wLangIdToTest >> 10) == wTargetSubLangId)
             {
-                d = 1;
+                matches = 1;
             }
             else
             {
-                d = 0;
+                matches = 0;
             }
         }
         else
         {
-            d = 0;
+            matches = 0;
         }
-        return d;
+        return matches;
     }
 
     internal static int IsUserLanguage(ushort wTargetPrimaryLangId, ushort wTargetSubLangId)
     {
-        ushort e = (ushort)GetUserDefaultLCID();
-        return 0 == MatchesLanguage(e, wTargetPrimaryLangId, wTargetSubLangId) ? 0 : 1;
+        ushort langId = (ushort)GetUserDefaultLCID();
+        return 0 == MatchesLanguage(langId, wTargetPrimaryLangId, wTargetSubLangId) ? 0 : 1;
     }
 
     internal static int LocaleIsEire()
@@ -1167,10 +1167,10 @@ internal partial class Module1
 
     internal static unsafe void FreeIfAllocated(std.rp* self)
     {
-        ulong e = (ulong)(*(long*)self);
-        if (e != 0)
+        ulong vector = (ulong)(*(long*)self);
+        if (vector != 0)
         {
-            Tidy((std.vector_byte*)e);
+            Tidy((std.vector_byte*)vector);
         }
     }
 
@@ -1230,24 +1230,24 @@ internal partial class Module1
 
     internal static unsafe byte* AllocateBytes(std.allocator_byte* _Al, ulong* _Count)
     {
-        ulong d = (ulong)(*(long*)_Count);
-        void* e;
-        if (d >= 4096)
+        ulong count = (ulong)(*(long*)_Count);
+        void* block;
+        if (count >= 4096)
         {
-            e = AllocateLargeBlock(d);
+            block = AllocateLargeBlock(count);
         }
         else
         {
-            if (d == 0)
+            if (count == 0)
             {
-                e = (void*)0;
+                block = (void*)0;
             }
             else
             {
-                e = @new(d);
+                block = @new(count);
             }
         }
-        return (byte*)e;
+        return (byte*)block;
     }
 
     internal static unsafe void DisposeRs(std.rs* self)
@@ -1256,22 +1256,22 @@ internal partial class Module1
 
     internal static unsafe byte* AllocateByteCount(std.allocator_byte* self, ulong _Count)
     {
-        void* e;
+        void* block;
         if (_Count >= 4096)
         {
-            e = AllocateLargeBlock(_Count);
+            block = AllocateLargeBlock(_Count);
         }
         else
         {
             if (_Count == 0)
             {
-                e = (void*)0;
+                block = (void*)0;
             }
             else
             {
-                e = @new(_Count);
+                block = @new(_Count);
             }
         }
-        return (byte*)e;
+        return (byte*)block;
     }
 }
