@@ -878,46 +878,46 @@ internal partial class Module1
 
     internal static unsafe void ShowMessageWindowWithLink(HWND__* hWnd, std.@string* caption, std.@string* content, std.@string* linkLabel, std.@string* linkNumber)
     {
-        var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
-        _wpfArg0.Caption = ToManagedString(caption);
-        _wpfArg0.Content = ToManagedString(content);
-        _wpfArg0.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Information;
-        _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
-        _wpfArg0.HyperLinkText = ToManagedString(linkLabel);
-        _wpfArg0.HyperLinkNumber = ToManagedString(linkNumber);
-        var _owner = new System.IntPtr(hWnd);
-        var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
-        _wpfArg1.ShowDialog(_owner);
+        var configuration = new Sage.WPF.Controls.MessageWindowConfiguration();
+        configuration.Caption = ToManagedString(caption);
+        configuration.Content = ToManagedString(content);
+        configuration.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Information;
+        configuration.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
+        configuration.HyperLinkText = ToManagedString(linkLabel);
+        configuration.HyperLinkNumber = ToManagedString(linkNumber);
+        var owner = new System.IntPtr(hWnd);
+        var window = new Sage.WPF.Controls.MessageWindow(configuration, owner);
+        window.ShowDialog(owner);
     }
 
     internal static unsafe void ShowMessageWindowWithButton(HWND__* hWnd, std.@string* caption, std.@string* content, std.@string* linkLabel, std.@string* linkNumber, std.@string* buttonLabel)
     {
-        var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
-        var _buttonStyle = new Sage.WPF.Controls.ButtonStyle();
-        _buttonStyle.Content = ToManagedString(buttonLabel);
-        _buttonStyle.ButtonStyleType = Sage.WPF.Controls.ButtonStyleType.Primary;
-        _wpfArg0.Caption = ToManagedString(caption);
-        _wpfArg0.Content = ToManagedString(content);
-        _wpfArg0.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Warning;
-        _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
-        _wpfArg0.OkButtonStyle = _buttonStyle;
-        _wpfArg0.HyperLinkNumber = ToManagedString(linkNumber);
-        _wpfArg0.HyperLinkText = ToManagedString(linkLabel);
-        var _owner = new System.IntPtr(hWnd);
-        var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
-        _wpfArg1.ShowDialog(_owner);
+        var configuration = new Sage.WPF.Controls.MessageWindowConfiguration();
+        var buttonStyle = new Sage.WPF.Controls.ButtonStyle();
+        buttonStyle.Content = ToManagedString(buttonLabel);
+        buttonStyle.ButtonStyleType = Sage.WPF.Controls.ButtonStyleType.Primary;
+        configuration.Caption = ToManagedString(caption);
+        configuration.Content = ToManagedString(content);
+        configuration.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Warning;
+        configuration.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
+        configuration.OkButtonStyle = buttonStyle;
+        configuration.HyperLinkNumber = ToManagedString(linkNumber);
+        configuration.HyperLinkText = ToManagedString(linkLabel);
+        var owner = new System.IntPtr(hWnd);
+        var window = new Sage.WPF.Controls.MessageWindow(configuration, owner);
+        window.ShowDialog(owner);
     }
 
     internal static unsafe void ShowMessageWindow(HWND__* hWnd, std.@string* caption, std.@string* content)
     {
-        var _wpfArg0 = new Sage.WPF.Controls.MessageWindowConfiguration();
-        _wpfArg0.Caption = ToManagedString(caption);
-        _wpfArg0.Content = ToManagedString(content);
-        _wpfArg0.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Warning;
-        _wpfArg0.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
-        var _owner = new System.IntPtr(hWnd);
-        var _wpfArg1 = new Sage.WPF.Controls.MessageWindow(_wpfArg0, _owner);
-        _wpfArg1.ShowDialog(_owner);
+        var configuration = new Sage.WPF.Controls.MessageWindowConfiguration();
+        configuration.Caption = ToManagedString(caption);
+        configuration.Content = ToManagedString(content);
+        configuration.Icon = Sage.WPF.Controls.MessageWindowIcon.Type.Warning;
+        configuration.MessageWindowType = Sage.WPF.Controls.MessageWindowType.OK;
+        var owner = new System.IntPtr(hWnd);
+        var window = new Sage.WPF.Controls.MessageWindow(configuration, owner);
+        window.ShowDialog(owner);
     }
 
     internal static unsafe void* PlacementNew(ulong size, void* _Where, an.__clr_placement_new_t tag)
