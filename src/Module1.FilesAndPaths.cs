@@ -378,7 +378,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe int CopyToPathBuffer(a.char_array_260* _Destination, sbyte* _Source)
+    internal static unsafe int CopyToPathBuffer(char_array_260* _Destination, sbyte* _Source)
     {
         return strcpy_s((sbyte*)_Destination, 260, _Source);
     }
@@ -996,7 +996,7 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe int CopyToSmallBuffer(a.char_array_20* _Destination, sbyte* _Source)
+    internal static unsafe int CopyToSmallBuffer(char_array_20* _Destination, sbyte* _Source)
     {
         return strcpy_s((sbyte*)_Destination, 20, _Source);
     }

@@ -165,11 +165,6 @@ namespace std.regex_constants
     internal enum match_flag_type { }
     internal enum error_type { }
 }
-namespace a
-{
-    internal struct char_array_260 { }
-    internal struct char_array_20 { }
-}
 namespace ad { internal struct __clr_placement_new_t { } }
 namespace ae { internal struct __clr_placement_new_t { } }
 namespace af { internal struct __clr_placement_new_t { } }
@@ -199,6 +194,9 @@ internal struct CFinancialDate
     internal enum eMonths { January = 1, February, March, April, May, June, July, August, September, October, November, December }
 }
 internal enum CLOSType { Windows10 }
+// fixed char arrays: a path of MAX_PATH (260) and a short field of 20.
+internal struct char_array_260 { }
+internal struct char_array_20 { }
 internal struct LEDGERBARMAP { }
 // the std compressed pairs: a vector's or a tree's allocator beside its storage.
 internal struct CharVectorPair { }

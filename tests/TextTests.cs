@@ -124,14 +124,14 @@ public unsafe class TextTests
     {
         sbyte* small = stackalloc sbyte[21];
         small[20] = 9;
-        Assert.Equal(0, Module1.CopyToSmallBuffer((a.char_array_20*)small, C("nineteen characters")));
+        Assert.Equal(0, Module1.CopyToSmallBuffer((char_array_20*)small, C("nineteen characters")));
         Assert.Equal("nineteen characters", Text(small));
-        Assert.Equal(34, Module1.CopyToSmallBuffer((a.char_array_20*)small, C("twenty characters!!!")));
+        Assert.Equal(34, Module1.CopyToSmallBuffer((char_array_20*)small, C("twenty characters!!!")));
         Assert.Equal(0, small[0]);
         Assert.Equal(9, small[20]);
         sbyte* path = stackalloc sbyte[260];
-        Assert.Equal(22, Module1.CopyToPathBuffer((a.char_array_260*)path, null));
-        Assert.Equal(0, Module1.CopyToPathBuffer((a.char_array_260*)path, C("C:\\Data")));
+        Assert.Equal(22, Module1.CopyToPathBuffer((char_array_260*)path, null));
+        Assert.Equal(0, Module1.CopyToPathBuffer((char_array_260*)path, C("C:\\Data")));
         Assert.Equal("C:\\Data", Text(path));
 
         char* wide = stackalloc char[4];
