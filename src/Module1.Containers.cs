@@ -117,10 +117,10 @@ internal partial class Module1
     }
 
     // Holders of one block at their start.
-    private static unsafe void FreeHeld(void* d)
+    private static unsafe void FreeHeld(void* self)
     {
-        void* p = *(void**)d;
-        *(void**)d = null;
+        void* p = *(void**)self;
+        *(void**)self = null;
         if (p != null)
         {
             delete(p, 0);
@@ -152,12 +152,12 @@ internal partial class Module1
         return (byte*)n + 32;
     }
 
-    private static unsafe void ConstructStringCopy(std.@string* d, std.@string* source)
+    private static unsafe void ConstructStringCopy(std.@string* self, std.@string* source)
     {
-        d->_Mysize = 0;
-        d->_Myres = 15;
-        d->_Buf[0] = 0;
-        CopyFrom(d, source);
+        self->_Mysize = 0;
+        self->_Myres = 15;
+        self->_Buf[0] = 0;
+        CopyFrom(self, source);
     }
 
     internal static unsafe long AllocateHeadNode(std.node_allocator1* al) => InitHead(AllocateNodes1(al, 1));

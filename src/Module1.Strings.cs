@@ -216,9 +216,9 @@ internal partial class Module1
     }
 
     // The text of a std::wstring: its buffer while small (capacity < 8), else the heap block.
-    private static unsafe char* GetWstringText(std.wstring* d)
+    private static unsafe char* GetWstringText(std.wstring* self)
     {
-        return d->_Myres < 8 ? d->_Buf : *(char**)d->_Buf;
+        return self->_Myres < 8 ? self->_Buf : *(char**)self->_Buf;
     }
 
     internal static unsafe void Destroy(std.wstring* self)
