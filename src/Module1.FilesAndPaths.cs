@@ -85,10 +85,10 @@ internal partial class Module1
         _strupr_s(szPath, BufferLen);
         sbyte* alternateName;
         sbyte* subfolderName = GetResourceString2(2003, g_hUtilsInstance);
-        if (libc_strstr(szPath, subfolderName) == (sbyte*)0)
+        if (libc_strstr(szPath, subfolderName) == null)
         {
             alternateName = GetResourceString2(1377, g_hUtilsInstance);
-            if (libc_strstr(szPath, alternateName) == (sbyte*)0)
+            if (libc_strstr(szPath, alternateName) == null)
             {
                 AddSlash(szPath);
                 strcat_s(szPath, BufferLen, GetResourceString2(2003, g_hUtilsInstance));
@@ -610,7 +610,7 @@ internal partial class Module1
         }
         else if (bytes == 0)
         {
-            block = (void*)0;
+            block = null;
         }
         else
         {
@@ -1004,7 +1004,7 @@ internal partial class Module1
     internal static unsafe ulong SafeStrLength(sbyte* _String, ulong _MaxCount)
     {
         long length;
-        if (_String == (sbyte*)0)
+        if (_String == null)
         {
             length = 0;
         }
@@ -1240,7 +1240,7 @@ internal partial class Module1
         {
             if (count == 0)
             {
-                block = (void*)0;
+                block = null;
             }
             else
             {
@@ -1265,7 +1265,7 @@ internal partial class Module1
         {
             if (_Count == 0)
             {
-                block = (void*)0;
+                block = null;
             }
             else
             {
