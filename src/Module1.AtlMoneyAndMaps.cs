@@ -1,7 +1,5 @@
-using ATL;
 using std;
 using System;
-using System.Runtime.InteropServices;
 
 internal partial class Module1
 {

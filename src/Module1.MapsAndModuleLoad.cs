@@ -1,16 +1,9 @@
 using System;
-using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Runtime.ConstrainedExecution;
 using System.Diagnostics;
-using System.Security.Permissions;
 using System.Threading;
-using Sage.Security;
-using Sage.SBD.Utils;
-using Sage.WPF.Controls;
-using Sage.WPF.Controls.Controls.Windows;
 using SBD.Line50.Utils;
-using System.Runtime.CompilerServices;
 using System.Security;
 
 internal partial class Module1
