@@ -730,7 +730,7 @@ internal partial class Module1
             case 1:
             {
                 int days;
-                if (!IsLeapYear2(self, nYear))
+                if (!IsLeapYear(self, nYear))
                 {
                     days = 28;
                 }
@@ -799,7 +799,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsLeapYear2(CFinancialDate* self, int nYear)
+    internal static unsafe bool IsLeapYear(CFinancialDate* self, int nYear)
     {
         if (nYear % 4 != 0)
         {

@@ -24,8 +24,8 @@ public unsafe class DatesAndMoneyTests
         Assert.Equal(31, Module1.GetDaysInMonth(&date, CFinancialDate.eMonths.January, 2023));
         Assert.Equal(30, Module1.GetDaysInMonth(&date, CFinancialDate.eMonths.November, 2023));
         Assert.Equal(0, Module1.GetDaysInMonth(&date, (CFinancialDate.eMonths)13, 2023));
-        Assert.False(Module1.IsLeapYear2(&date, 1900));
-        Assert.True(Module1.IsLeapYear2(&date, 2000));
+        Assert.False(Module1.IsLeapYear(&date, 1900));
+        Assert.True(Module1.IsLeapYear(&date, 2000));
     }
 
     [Fact]
